@@ -1,0 +1,34 @@
+using System;
+using System.Linq;
+
+public static class DbConnectionHelper
+{
+    public static string LocalConnectionString
+    {
+        get
+        {
+            string data = DbAyarManager.Oku();
+
+            // Accepts CRLF or LF line ends. The first line starting with "LOCAL=" wins, and the
+            // rest of it is returned, e.g. "LOCAL=Server=.;" gives "Server=.;".
+            return data
+                .Split(new[] { "\r\n", "\n" }, StringSplitOptions.None)
+                .First(x => x.StartsWith("LOCAL="))
+                .Substring("LOCAL=".Length);
+        }
+    }
+
+    public static string ServerConnectionString
+    {
+        get
+        {
+            string data = DbAyarManager.Oku();
+
+            // First throws when no line starts with "SERVER=".
+            return data
+                .Split(new[] { "\r\n", "\n" }, StringSplitOptions.None)
+                .First(x => x.StartsWith("SERVER="))
+                .Substring("SERVER=".Length);
+        }
+    }
+}
