@@ -51,6 +51,7 @@ namespace telmeTia
 
     public class EtiketYazdir1
     {
+        public int Id { get; set; }
     }
 
     /// <summary>

@@ -1,0 +1,4 @@
+-- SQLite schema of the firm database (drasatro_FirmaDBEntities).
+CREATE TABLE IF NOT EXISTS "FirmaConnectionString" (
+  "Id" INTEGER PRIMARY KEY AUTOINCREMENT
+);

@@ -1,0 +1,10 @@
+namespace telmeTia
+{
+    using System;
+
+    public class GENEL_AYAR
+    {
+        public int Id { get; set; }
+        public string KASAAGIRLIK { get; set; }
+    }
+}

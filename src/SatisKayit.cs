@@ -1,0 +1,9 @@
+namespace telmeTia
+{
+    using System;
+
+    public class SatisKayit
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace telmeTia
+{
+    using System;
+
+    public class StokHareket
+    {
+        public int Id { get; set; }
+    }
+}

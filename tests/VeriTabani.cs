@@ -1,0 +1,49 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace telmeTia.Tests
+{
+    /// <summary>
+    /// Fresh local and server SQLite files made from the shipped schema, with dbsettings.cfg pointing at them.
+    /// </summary>
+    public class VeriTabani : IDisposable
+    {
+        public readonly string Klasor = Path.Combine(Path.GetTempPath(), "telmeTiaTest", Guid.NewGuid().ToString("N"));
+        public string YerelDosya => Path.Combine(Klasor, "local.db");
+        public string ServerDosya => Path.Combine(Klasor, "server.db");
+
+        public VeriTabani()
+        {
+            Directory.CreateDirectory(Klasor);
+            Olustur(YerelDosya, "local.sql");
+            Olustur(ServerDosya, "server.sql");
+            DbAyarManager.Kaydet("LOCAL=" + Baglanti("prinovikDBModel", YerelDosya) + "\nSERVER=" + Baglanti("drasatro_prinovikDBModel", ServerDosya));
+        }
+
+        public static string Baglanti(string model, string dosya) =>
+            $"metadata=res://*/{model}.csdl|res://*/{model}.ssdl|res://*/{model}.msl;provider=System.Data.SQLite.EF6;provider connection string=\"data source={dosya}\"";
+
+        private static void Olustur(string dosya, string sema)
+        {
+            string sql = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema", sema));
+            using (var baglanti = new SQLiteConnection("data source=" + dosya))
+            {
+                baglanti.Open();
+                using (var komut = new SQLiteCommand(sql, baglanti))
+                    komut.ExecuteNonQuery();
+            }
+        }
+
+        public prinovikDBEntities Yerel() => new prinovikDBEntities(DbConnectionHelper.LocalConnectionString);
+        public drasatro_prinovikDBEntities1 Server() => new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString);
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Klasor, true); } catch { }
+        }
+    }
+}
