@@ -254,7 +254,6 @@ namespace telmeTia
             // MusteridataGridView5
             // 
             this.MusteridataGridView5.AllowUserToAddRows = false;
-            this.MusteridataGridView5.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.MusteridataGridView5.BackgroundColor = System.Drawing.Color.White;
             this.MusteridataGridView5.Dock = System.Windows.Forms.DockStyle.Right;
             this.MusteridataGridView5.Name = "MusteridataGridView5";
