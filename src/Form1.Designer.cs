@@ -20,6 +20,8 @@ namespace telmeTia
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.yedekleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.musteriEsitleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.webUrunListesiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.baglantiAyarlariToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panelUst = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.BarkodTextBox = new System.Windows.Forms.TextBox();
@@ -65,7 +67,9 @@ namespace telmeTia
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.yedekleToolStripMenuItem,
-            this.musteriEsitleToolStripMenuItem});
+            this.musteriEsitleToolStripMenuItem,
+            this.webUrunListesiToolStripMenuItem,
+            this.baglantiAyarlariToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1100, 24);
@@ -82,6 +86,18 @@ namespace telmeTia
             this.musteriEsitleToolStripMenuItem.Name = "musteriEsitleToolStripMenuItem";
             this.musteriEsitleToolStripMenuItem.Text = "Müşterileri Eşitle";
             this.musteriEsitleToolStripMenuItem.Click += new System.EventHandler(this.musteriEsitleToolStripMenuItem_Click);
+            // 
+            // webUrunListesiToolStripMenuItem
+            // 
+            this.webUrunListesiToolStripMenuItem.Name = "webUrunListesiToolStripMenuItem";
+            this.webUrunListesiToolStripMenuItem.Text = "Web Ürün Listesi";
+            this.webUrunListesiToolStripMenuItem.Click += new System.EventHandler(this.webUrunListesiToolStripMenuItem_Click);
+            // 
+            // baglantiAyarlariToolStripMenuItem
+            // 
+            this.baglantiAyarlariToolStripMenuItem.Name = "baglantiAyarlariToolStripMenuItem";
+            this.baglantiAyarlariToolStripMenuItem.Text = "Bağlantı Ayarları";
+            this.baglantiAyarlariToolStripMenuItem.Click += new System.EventHandler(this.baglantiAyarlariToolStripMenuItem_Click);
             // 
             // panelUst
             // 
@@ -427,6 +443,8 @@ namespace telmeTia
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem yedekleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem musteriEsitleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem webUrunListesiToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem baglantiAyarlariToolStripMenuItem;
         private System.Windows.Forms.Panel panelUst;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox BarkodTextBox;

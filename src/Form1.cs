@@ -486,5 +486,35 @@ namespace telmeTia
                 MessageBox.Show(ex.Message);
             }
         }
+
+        private async void webUrunListesiToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var urunler = JsonHandler.GetProductListFromJson(await new ProductManager().GetProductsAsync());
+                MessageBox.Show(urunler.Count + " ürün alındı");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Edits the LOCAL= and SERVER= lines of dbsettings.cfg; an emptied (cancelled) box keeps them.
+        /// </summary>
+        private void baglantiAyarlariToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string yerel = Microsoft.VisualBasic.Interaction.InputBox("LOCAL", "Bağlantı Ayarları", DbConnectionHelper.LocalConnectionString);
+                string server = Microsoft.VisualBasic.Interaction.InputBox("SERVER", "Bağlantı Ayarları", DbConnectionHelper.ServerConnectionString);
+                if (yerel != "" && server != "") DbAyarManager.Kaydet("LOCAL=" + yerel + "\nSERVER=" + server);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
     }
 }

@@ -68,9 +68,8 @@ namespace telmeTia
                 maliyet = Convert.ToDouble(text);
             else
                 Console.WriteLine("Geçersiz veri, sayı değil.");
-            // Math.Round uses banker's rounding here, so 12.5 gives 12 and then moves up to 12.5
-            // through the +0.5 branch.
-            double YuvarlanmasıDüşünülen = Math.Round(maliyet);
+            // Halves round down to the whole number, so 12.5 and 13.5 stay through the +0.5 branch.
+            double YuvarlanmasıDüşünülen = Math.Ceiling(maliyet - 0.5);
             if (maliyet < YuvarlanmasıDüşünülen)
             {
                 if (maliyet > YuvarlanmasıDüşünülen - 0.25)
@@ -87,9 +86,8 @@ namespace telmeTia
             return sonuc;
         }
         /// <summary>
-        /// Both branches subtract 0.1 from the nearest whole number, giving a price ending in .90.
-        /// For example, 12.3 gives 11.9 and 12.7 gives 12.9, while a whole number such as 12 stays
-        /// 12.
+        /// Rounds up to a price ending in .90. For example, 12.3 and 12.7 give 12.9, while a whole
+        /// number such as 12 stays 12.
         /// </summary>
         public static double yuvarla90(string text)
         {
@@ -98,7 +96,7 @@ namespace telmeTia
             double YuvarlanmasıDüşünülen = Math.Round(maliyet);
             if (maliyet > YuvarlanmasıDüşünülen)
             
-                    sonuc = YuvarlanmasıDüşünülen-0.1;
+                    sonuc = YuvarlanmasıDüşünülen+0.9;
                 
                 else if (YuvarlanmasıDüşünülen > maliyet)
                     sonuc = YuvarlanmasıDüşünülen-0.1;
@@ -245,7 +243,7 @@ namespace telmeTia
         public static void Backup()
         {
 	        SaveFileDialog diyalog = new SaveFileDialog();
-	        diyalog.Filter = "Veri yedek dosyası|0.bak";
+	        diyalog.Filter = "Veri yedek dosyası|*.bak";
 	        diyalog.FileName = "telmeTia_yedek_" + DateTime.Now.ToShortDateString();   
 	        if (diyalog.ShowDialog() == DialogResult.OK)
 	        {
