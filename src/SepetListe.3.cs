@@ -1,4 +1,3 @@
-using ImageMagick;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using OpenQA.Selenium;
