@@ -51,6 +51,13 @@ namespace telmeTia
         public Form1()
         {
             InitializeComponent();
+            menuStrip1.Items.Add("Web Siparişleri", null, (s, e) => new SepetListe().Show());
+            menuStrip1.Items.Add("iskonto", null, (s, e) => { iskToplamTutar = dataGridView5.Rows.Cast<DataGridViewRow>().Sum(r => Convert.ToDouble(r.Cells["UMiktar"].Value) * Convert.ToDouble(r.Cells["Fiyat"].Value)); new iskonto().ShowDialog(); });
+            menuStrip1.Items.Add("Dekont", null, (s, e) => new Dekontlar().ShowDialog());
+            menuStrip1.Items.Add("A4 Fiş", null, A4FisToolStripMenuItem_Click);
+            menuStrip1.Items.Add("Fiyat Teklifi", null, (s, e) => new A4Yazdir(dataGridView5.Rows.Cast<DataGridViewRow>().Select(r => new A4Yazdir.Satir { UrunBarkod = (string)r.Cells["UBarkod"].Value, UrunAd = (string)r.Cells["UAdi"].Value, Birim = (string)r.Cells["Birim"].Value, Miktar = Convert.ToDecimal(r.Cells["UMiktar"].Value), SatisFiyat = Convert.ToDecimal(r.Cells["NetFiyat"].Value), Toplam = Convert.ToDecimal(r.Cells["Tutar"].Value) }).ToList()).TeklifYazdir());
+            menuStrip1.Items.Add("Müşteri Ekstresi", null, EkstreToolStripMenuItem_Click);
+            iadebutton.Click += (s, e) => new KasaIade().ShowDialog();
         }
 
         /// <summary>
@@ -214,7 +221,15 @@ namespace telmeTia
 
         private void NakitButton_Click(object sender, EventArgs e) => satisYap("Nakit");
 
-        private void KartButton_Click(object sender, EventArgs e) => satisYap("Kart");
+        private void KartButton_Click(object sender, EventArgs e)
+        {
+            using (var odeme = new KasaDirekSatis())
+            {
+                odeme.Show();
+                odeme.Refresh();
+                satisYap("Kart");
+            }
+        }
 
         /// <summary>
         /// Split payment: the cash part is asked for, the card pays the rest.
@@ -466,6 +481,39 @@ namespace telmeTia
                 }
             }
             ToplamHesapla();
+        }
+
+        /// <summary>
+        /// The last sale (the number before the current one) on A4, with the customer chosen in
+        /// MusteridataGridView5, if any.
+        /// </summary>
+        private void A4FisToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var musteri = MusteridataGridView5.CurrentRow?.DataBoundItem as Musteriler;
+            using (var db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
+            {
+                new A4Yazdir(db.Islem.First().IslemNo - 1, musteri?.Id ?? 0, musteri?.Id.ToString() ?? "0").Yazdir();
+            }
+        }
+
+        /// <summary>
+        /// The chosen customer's ledger rows (IslemOzetMusHareket) as a statement on A4.
+        /// </summary>
+        private void EkstreToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!(MusteridataGridView5.CurrentRow?.DataBoundItem is Musteriler musteri))
+            {
+                MessageBox.Show("Müşteri Seçilmedi");
+                return;
+            }
+            var grid = new DataGridView { AllowUserToAddRows = false };
+            for (int i = 1; i <= 6; i++) grid.Columns.Add("Column" + i, "");
+            using (var db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
+            {
+                foreach (var h in db.IslemOzetMusHareket.Where(a => a.Musid == musteri.musteriNo).OrderBy(a => a.Id).ToList())
+                    grid.Rows.Add(h.islemTuru, h.OdemeSekli, h.Tarih, h.Tutar, h.islemNo, h.MusBakiye);
+            }
+            new A4MusteriHareketYazdir(grid, musteri.MusteriAdi, Convert.ToString(musteri.Bakiye ?? 0)).Yazdir();
         }
 
         private void yedekleToolStripMenuItem_Click(object sender, EventArgs e)
