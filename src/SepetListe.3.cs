@@ -81,7 +81,7 @@ namespace telmeTia
                                         f.musteriSatis(MusteriAdiLabel.Text, Convert.ToDouble(bakiyeLabel8.Text), kalan, Musid);
 
                                         var musteri = localDb.Musteriler.Where(a => a.musteriNo == Musid).FirstOrDefault();
-                                        bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + Toplam).ToString();
+                                        bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + kalan).ToString();
                                         Toplam = 0;
                                         dataGridView1.Refresh();
                                         siparisDurumu = "Sipariş Tamamlandı";
@@ -170,7 +170,7 @@ namespace telmeTia
                                 double kalan = Toplam - (nakitTutar + kartTutar);
                                 f.musteriSatis(MusteriAdiLabel.Text, Convert.ToDouble(bakiyeLabel8.Text), kalan, Musid);
                                 var musteri = localDb.Musteriler.Where(a => a.musteriNo == Musid).FirstOrDefault();
-                                bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + Toplam).ToString();
+                                bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + kalan).ToString();
                                 dataGridView1.Refresh();
 
 
@@ -224,7 +224,7 @@ namespace telmeTia
                                     f.musteriSatis(MusteriAdiLabel.Text, Convert.ToDouble(bakiyeLabel8.Text), kalan, Musid);
 
                                     var musteri = localDb.Musteriler.Where(a => a.musteriNo == Musid).FirstOrDefault();
-                                    bakiyeLabel.Text = (Convert.ToDouble(bakiyeLabel8.Text ) + Toplam).ToString();
+                                    bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + kalan).ToString();
                                     dataGridView1.Refresh();
 
 

@@ -141,7 +141,7 @@ namespace telmeTia.Tests
 
         /// <summary>
         /// Short payment goes onto Ali's balance, an overpayment comes off it, an exact one leaves
-        /// it; each sells the order.
+        /// it; each sells the order and the ledger row holds the new balance.
         /// </summary>
         [Theory]
         [InlineData("20", 115)]
@@ -157,6 +157,7 @@ namespace telmeTia.Tests
                 using (var db = vt.Yerel())
                 {
                     Assert.Equal(bakiye, db.Musteriler.Single().Bakiye);
+                    Assert.Equal(bakiye, db.IslemOzetMusHareket.Single().MusBakiye);
                     Assert.Equal(2, db.Satis1.Count());
                 }
             });
