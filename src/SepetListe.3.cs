@@ -1,4 +1,3 @@
-using ImageMagick;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using OpenQA.Selenium;
@@ -82,7 +81,7 @@ namespace telmeTia
                                         f.musteriSatis(MusteriAdiLabel.Text, Convert.ToDouble(bakiyeLabel8.Text), kalan, Musid);
 
                                         var musteri = localDb.Musteriler.Where(a => a.musteriNo == Musid).FirstOrDefault();
-                                        bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + Toplam).ToString();
+                                        bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + kalan).ToString();
                                         Toplam = 0;
                                         dataGridView1.Refresh();
                                         siparisDurumu = "Sipariş Tamamlandı";
@@ -171,7 +170,7 @@ namespace telmeTia
                                 double kalan = Toplam - (nakitTutar + kartTutar);
                                 f.musteriSatis(MusteriAdiLabel.Text, Convert.ToDouble(bakiyeLabel8.Text), kalan, Musid);
                                 var musteri = localDb.Musteriler.Where(a => a.musteriNo == Musid).FirstOrDefault();
-                                bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + Toplam).ToString();
+                                bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + kalan).ToString();
                                 dataGridView1.Refresh();
 
 
@@ -225,7 +224,7 @@ namespace telmeTia
                                     f.musteriSatis(MusteriAdiLabel.Text, Convert.ToDouble(bakiyeLabel8.Text), kalan, Musid);
 
                                     var musteri = localDb.Musteriler.Where(a => a.musteriNo == Musid).FirstOrDefault();
-                                    bakiyeLabel.Text = (Convert.ToDouble(bakiyeLabel8.Text ) + Toplam).ToString();
+                                    bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + kalan).ToString();
                                     dataGridView1.Refresh();
 
 
