@@ -20,6 +20,8 @@ namespace telmeTia
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.yedekleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.musteriEsitleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.urunEkleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.urunKartiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panelUst = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.BarkodTextBox = new System.Windows.Forms.TextBox();
@@ -65,7 +67,9 @@ namespace telmeTia
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.yedekleToolStripMenuItem,
-            this.musteriEsitleToolStripMenuItem});
+            this.musteriEsitleToolStripMenuItem,
+            this.urunEkleToolStripMenuItem,
+            this.urunKartiToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1100, 24);
@@ -82,6 +86,18 @@ namespace telmeTia
             this.musteriEsitleToolStripMenuItem.Name = "musteriEsitleToolStripMenuItem";
             this.musteriEsitleToolStripMenuItem.Text = "Müşterileri Eşitle";
             this.musteriEsitleToolStripMenuItem.Click += new System.EventHandler(this.musteriEsitleToolStripMenuItem_Click);
+            // 
+            // urunEkleToolStripMenuItem
+            // 
+            this.urunEkleToolStripMenuItem.Name = "urunEkleToolStripMenuItem";
+            this.urunEkleToolStripMenuItem.Text = "Ürün Ekle";
+            this.urunEkleToolStripMenuItem.Click += new System.EventHandler(this.urunEkleToolStripMenuItem_Click);
+            // 
+            // urunKartiToolStripMenuItem
+            // 
+            this.urunKartiToolStripMenuItem.Name = "urunKartiToolStripMenuItem";
+            this.urunKartiToolStripMenuItem.Text = "Ürün Kartı";
+            this.urunKartiToolStripMenuItem.Click += new System.EventHandler(this.urunKartiToolStripMenuItem_Click);
             // 
             // panelUst
             // 
@@ -427,6 +443,8 @@ namespace telmeTia
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem yedekleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem musteriEsitleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem urunEkleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem urunKartiToolStripMenuItem;
         private System.Windows.Forms.Panel panelUst;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox BarkodTextBox;

@@ -486,5 +486,15 @@ namespace telmeTia
                 MessageBox.Show(ex.Message);
             }
         }
+
+        private void urunEkleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new UrunEkle().ShowDialog();
+        }
+
+        private void urunKartiToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new UrunKarti().ShowDialog();
+        }
     }
 }

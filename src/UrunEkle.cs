@@ -1261,7 +1261,7 @@ public class UrunEkle : Form
 			yzcKontrol = 2;
 			UrunEkleBarkodTextBox.ReadOnly = true;
 			// The barcode is passed as the search key for the image dialog.
-			using (resimAraBOT resimAraBOT = new resimAraBOT(UrunEkleBarkodTextBox.Text))
+			using (webOtoResimBul resimAraBOT = new webOtoResimBul(UrunEkleBarkodTextBox.Text))
 			{
 				// The picture is refreshed whatever the dialog returns, because an image may have
 				// been uploaded before the dialog was cancelled.

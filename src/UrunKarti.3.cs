@@ -653,7 +653,7 @@ namespace telmeTia
         private async void button7_Click(object sender, EventArgs e)
         {
 
-            using (resimAraBOT bot = new resimAraBOT(UrunEkleBarkodTextBox.Text))
+            using (webOtoResimBul bot = new webOtoResimBul(UrunEkleBarkodTextBox.Text))
             {
                 if (bot.ShowDialog() == DialogResult.OK)
                 {

@@ -45,23 +45,10 @@ namespace telmeTia
 
                 if (UrunEkleGrup1ComboBox.Text != null && UrunEkleUrunAdiTextBox.Text!= "MUHTELİF ÜRÜN"&& UrunEkleUrunAdiTextBox.Text != "Silinmiş Ürün")
                 {
-                    F00k_fiyatKontrol fiyatKontrolFormu= null;
+                    ToptanciWebFiyatKontrol fiyatKontrolFormu= null;
                     this.Invoke(new Action(() =>
                     {
-                        if (!string.IsNullOrWhiteSpace(U005_Barkod1_Text.Text))
-                            fiyatKontrolFormu = new F00k_fiyatKontrol(
-                                UrunEkleUrunAdiTextBox.Text,
-                                UrunEkleGrup1ComboBox.Text,
-                                TB_NurunKodu.Text,
-                                U005_Barkod1_Text.Text,
-                                U005_Barkod2_Text.Text,
-                                U005_Barkod3_Text.Text,
-                                U005_Barkod4_Text.Text);
-                        else
-                            fiyatKontrolFormu = new F00k_fiyatKontrol(
-                                UrunEkleUrunAdiTextBox.Text,
-                                UrunEkleGrup1ComboBox.Text,
-                                TB_NurunKodu.Text);
+                        fiyatKontrolFormu = new ToptanciWebFiyatKontrol(UrunEkleBarkodTextBox.Text, UrunEkleGrup1ComboBox.Text, gorev);
 
                     }));
 

@@ -70,12 +70,12 @@ namespace telmeTia
                         UrunEkleEtiketFiyatiNetTextBox.Text = "0,00";
                     }
                     decimal UrunEkleEtiketFiyatiNetD = decimal.Parse(UrunEkleEtiketFiyatiNetTextBox.Text, System.Globalization.CultureInfo.CurrentCulture);
-                    if (UrunEkleKdvComboBox.Text == "BOŞ")
+                    if (UrunEkleKDVComboBox.Text == "BOŞ")
                     {
-                        UrunEkleKdvComboBox.Text = "0";
+                        UrunEkleKDVComboBox.Text = "0";
                     }
 
-                    int kdvOraniV = int.Parse(UrunEkleKdvComboBox.Text);
+                    int kdvOraniV = int.Parse(UrunEkleKDVComboBox.Text);
                     // The VAT is removed from the gross price. For example, 118,00 at 18 gives 118
                     // / 1.18 = 100,00.
                     decimal hesaplananNetEtiket = UrunEkleEtiketFiyatiD / (1 + ((decimal)kdvOraniV / 100));
@@ -89,6 +89,16 @@ namespace telmeTia
             {
                 ToggleCalculationHandlers(true);
             }
+        }
+
+        /// <summary>
+        /// Detaches (false) or re-attaches (true) the VAT combo's price calculation.
+        /// </summary>
+        private void ToggleCalculationHandlers(bool acik)
+        {
+            UrunEkleKDVComboBox.TextChanged -= UrunEkleKDVComboBox_TextChanged;
+            if (acik)
+                UrunEkleKDVComboBox.TextChanged += UrunEkleKDVComboBox_TextChanged;
         }
     }
 }

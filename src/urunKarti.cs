@@ -1,4 +1,3 @@
-using Google.Api;
 using Microsoft.VisualBasic.ApplicationServices;
 using System;
 using System.Collections.Generic;
