@@ -2415,6 +2415,7 @@ public class UrunEkle : Form
 		this.etiketYazdirbutton.Click += new System.EventHandler(etiketYazdirbutton_Click);
 		this.comboBox1.FormattingEnabled = true;
 		this.comboBox1.ItemHeight = 16;
+		this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 		this.comboBox1.Items.AddRange(new object[3] { "Kuruş yok", "90 kuruşa yuvarla", "25 kuruş katlarına yuvarla" });
 		this.comboBox1.Location = new System.Drawing.Point(6, 33);
 		this.comboBox1.Margin = new System.Windows.Forms.Padding(4);

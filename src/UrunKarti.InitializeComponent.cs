@@ -285,6 +285,7 @@ namespace telmeTia
             this.UrunEkleUrunAdiTextBox.TextChanged += new System.EventHandler(this.UrunEkleUrunAdiTextBox_TextChanged);
             this.UrunEkleUrunAdiTextBox.MouseDown += new MouseEventHandler(this.UrunEkleUrunAdiTextBox_MouseDown);
             this.UrunEkleBirimComboBox.FormattingEnabled = true;
+            this.UrunEkleBirimComboBox.Items.AddRange(new object[] { "Adet", "Metre", "Kilo", "Koli", "Düzine", "Paket", "Deste", "Stant" });
             this.UrunEkleBirimComboBox.Location = new Point(451, 135);
             this.UrunEkleBirimComboBox.Name = "UrunEkleBirimComboBox";
             this.UrunEkleBirimComboBox.Size = new Size(69, 24);
@@ -306,6 +307,7 @@ namespace telmeTia
             this.label17.Text = "*";
             this.UrunEkleKDVComboBox.FormattingEnabled = true;
             this.UrunEkleKDVComboBox.ItemHeight = 16;
+            this.UrunEkleKDVComboBox.Items.AddRange(new object[] { "1", "5", "10", "20" });
             this.UrunEkleKDVComboBox.Location = new Point(451, 188);
             this.UrunEkleKDVComboBox.Name = "UrunEkleKDVComboBox";
             this.UrunEkleKDVComboBox.Size = new Size(68, 24);
@@ -631,8 +633,10 @@ namespace telmeTia
             this.artiKDVcheckBox1.TabIndex = 1112;
             this.artiKDVcheckBox1.Text = "+ KDV";
             this.artiKDVcheckBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox1.FormattingEnabled = true;
             this.comboBox1.ItemHeight = 16;
+            this.comboBox1.Items.AddRange(new object[] { "Kuruş yok", "90 kuruşa yuvarla", "25 kuruş katlarına yuvarla" });
             this.comboBox1.Location = new Point(6, 33);
             this.comboBox1.Name = "comboBox1";
             this.comboBox1.Size = new Size(120, 24);
@@ -912,6 +916,7 @@ namespace telmeTia
             this.GrupCheckBox.Name = "GrupCheckBox";
             this.GrupCheckBox.Size = new Size(200, 20);
             this.GrupCheckBox.Text = "Grup fiyatını ayır ( _ )";
+            this.webViewUrunResimAra.Visible = false;
             this.webViewUrunResimAra.Location = new Point(10, 330);
             this.webViewUrunResimAra.Name = "webViewUrunResimAra";
             this.webViewUrunResimAra.Size = new Size(250, 140);

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace telmeTia.Tests
+{
+    /// <summary>
+    /// The product card (UrunKarti) and the new-product dialog (UrunEkle), opened over Form1 as the
+    /// program opens them, and the rounding rules their prices rest on.
+    /// </summary>
+    public class UrunTests
+    {
+        /// <summary>
+        /// Settings rows the forms read (as Deneme's sync leaves them), a supplier, the product "111"
+        /// and an open Form1 (with Deneme) whose message boxes are answered by <paramref name="evet"/>.
+        /// </summary>
+        private static void Calistir(Action<Form1, VeriTabani, List<string>> is_, bool evet = true)
+        {
+            using (var vt = new VeriTabani())
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Kullanici.Add(new Kullanici { KullaniciAdi = "admin", FiyatGuncelle = true });
+                    db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 1, Fiyat1 = "Fiyat 1", Fiyat2 = "Fiyat 2", Fiyat3 = "Fiyat 3", Fiyat4 = "Fiyat 4" });
+                    db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 2, Fiyat1 = "0", Fiyat2 = "10", Fiyat3 = "20", Fiyat4 = "30" });
+                    db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 3, Fiyat1 = "0" });
+                    db.VeriKayit.Add(new VeriKayit { Id = 1, FiyatYuvarla = "Kuruş yok", ArtiKDV = false, Birim = "Adet", KdvOrani = "20", a5 = "0" });
+                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, Sube = "1", EtiketTuru = 2 });
+                    db.Firma.Add(new Firma { FirmaAdi = "TOPTANCI", FirmaKarOrani = "25" });
+                    db.Urunler.Add(new Urunler { UrunAdi = "Şeker", UrunBarkod = "222", Birim = "Adet", SatisFiyati1 = 5 });
+                    db.Urunler.Add(new Urunler { UrunAdi = "Çay", UrunBarkod = "111", Birim = "Adet", Grup1 = "TOPTANCI", KdvOrani = 20, AlisFiyati = 6, SatisFiyati1 = 10, SatisFiyati2 = 10, SatisFiyati3 = 10, SatisFiyati4 = 10, StokMiktari = 5, Tarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Server())
+                {
+                    db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 1 });
+                    db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 2, Fiyat1 = "0" });
+                    db.SaveChanges();
+                }
+                var mesajlar = new List<string>();
+                var zamanlayici = new Timer { Interval = 100 };
+                zamanlayici.Tick += (s, e) =>
+                {
+                    foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => x.GetType().DeclaringType == typeof(MessageBox)).ToList())
+                    {
+                        mesajlar.Add(kutu.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(kutu) as string);
+                        kutu.DialogResult = evet ? DialogResult.Yes : DialogResult.No;
+                    }
+                };
+                using (var f = new Form1())
+                {
+                    f.Show();
+                    if (Application.OpenForms["Deneme"] == null)
+                        new Deneme().Show();
+                    zamanlayici.Start();
+                    try { is_(f, vt, mesajlar); }
+                    finally { zamanlayici.Stop(); }
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x != f).ToList())
+                        form.Close();
+                    f.Close();
+                }
+            }
+        }
+
+        private static object Cagir(object form, string yontem, EventArgs e = null) =>
+            form.GetType().GetMethod(yontem, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e ?? EventArgs.Empty });
+
+        private static T Alan<T>(object form, string ad) =>
+            (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+
+        private static void Bekle(Func<bool> kosul)
+        {
+            var sure = Stopwatch.StartNew();
+            while (!kosul() && sure.ElapsedMilliseconds < 15000)
+                Application.DoEvents();
+            Assert.True(kosul());
+        }
+
+        /// <summary>The card as Form1's menu opens it for the product in Form1.Barkodlabel, loaded.</summary>
+        private static UrunKarti KartAc(Form1 f)
+        {
+            f.SepeteEkle("111");
+            var kart = new UrunKarti();
+            kart.Show();
+            Bekle(() => Alan<Label>(kart, "FDegisimTarihlabel").Text != "");
+            return kart;
+        }
+
+        [Fact]
+        public void UrunEkleYeniUrunuVeYardimciBarkodunuKaydeder()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var ekle = new UrunEkle("8691234567890");
+                ekle.Show();
+                Application.DoEvents();
+                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
+                Alan<ComboBox>(ekle, "UrunEkleGrup1ComboBox").Text = "TOPTANCI";
+                Alan<TextBox>(ekle, "UrunEkleSatisFiyat1TextBox").Text = "25";
+                Cagir(ekle, "button5_Click");
+                using (var db = vt.Yerel())
+                {
+                    var urun = db.Urunler.Single(x => x.UrunBarkod == "8691234567890");
+                    Assert.Equal("ŞEKER", urun.UrunAdi);
+                    Assert.Equal(25, urun.SatisFiyati1);
+                    Assert.False(urun.kayitKontrol);
+                    var yb = db.YardimciBarkod.Single();
+                    Assert.Equal("8691234567890", yb.KontakBarkod);
+                    Assert.Equal(6, yb.YBarkod.Length);
+                }
+            });
+        }
+
+        [Fact]
+        public void UrunEkleBosBarkoduReddeder()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var ekle = new UrunEkle();
+                ekle.Show();
+                Application.DoEvents();
+                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
+                Cagir(ekle, "button1_Click");
+                Assert.Contains("Barkod boş bırakılamaz!", mesajlar);
+                using (var db = vt.Yerel())
+                    Assert.Equal(2, db.Urunler.Count());
+            });
+        }
+
+        [Fact]
+        public void UrunKartiFiyatDegisiminiKaydederVeForm1eIletir()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var kart = KartAc(f);
+                Assert.Equal("ÇAY", kart.UrunEkleUrunAdiTextBox.Text);
+                Assert.Equal("111", kart.UrunEkleBarkodTextBox.Text);
+                kart.miktarTextBox.Text = "";
+                kart.UrunEkleSatisFiyat1TextBox.Text = "12";
+                Assert.Equal("13", kart.UrunEkleSatisFiyat2TextBox.Text);
+                Assert.Equal("16", kart.UrunEkleSatisFiyat4TextBox.Text);
+                Cagir(kart, "button4_Click_1");
+                using (var db = vt.Yerel())
+                {
+                    var urun = db.Urunler.Single(x => x.UrunBarkod == "111");
+                    Assert.Equal(12, urun.SatisFiyati1);
+                    Assert.Equal(13, urun.SatisFiyati2);
+                    Assert.Equal("Etiket Çıkacak", urun.Aciklama);
+                    Assert.Equal(5, urun.StokMiktari);
+                }
+                Assert.Equal(12, double.Parse(f.ToplamtextBox1.Text));
+                Assert.True(kart.IsDisposed);
+            });
+        }
+
+        [Fact]
+        public void UrunKartiYardimciBarkodEklerVeSiler()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var kart = KartAc(f);
+                kart.textBoxYBarkod.Text = "999";
+                kart.textBoxYBMiktar.Text = "6";
+                Cagir(kart, "textBoxYBOzellik_KeyDown", new KeyEventArgs(Keys.Return));
+                Assert.Equal(1, kart.YardimciGridView.Rows.Count);
+                Assert.Equal("999", kart.YardimciGridView.Rows[0].Cells[1].Value);
+                Cagir(kart, "YardimciGridView_CellContentClick", new DataGridViewCellEventArgs(6, 0));
+                Assert.Equal(0, kart.YardimciGridView.Rows.Count);
+                using (var db = vt.Yerel())
+                {
+                    var yb = db.YardimciBarkod.Single();
+                    Assert.Equal("Sil999", yb.YBarkod);
+                    Assert.Equal("Sil111", yb.KontakBarkod);
+                    Assert.Equal(6, yb.Miktar);
+                }
+            });
+        }
+
+        [Fact]
+        public void UrunKartiRafEtiketiniKuyrugaYazar()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var kart = KartAc(f);
+                kart.miktarTextBox.Text = "";
+                kart.EtiketAdetTextBox.Text = "3";
+                Alan<CheckBox>(kart, "FiyatYokcheckBox").Checked = true;
+                Cagir(kart, "etiketYazdirbutton_Click");
+                using (var db = vt.Yerel())
+                {
+                    var etiket = db.Etiketdb.Single();
+                    Assert.Equal("111", etiket.Barkod);
+                    Assert.Equal(10, etiket.Fiyat1);
+                    Assert.Equal(3, etiket.EtiketAdet);
+                    Assert.Equal("20", etiket.YazdirmaDurumu);
+                    Assert.Equal("1", etiket.Sube);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Price 1 from purchase price and markup under each rounding mode of the card
+        /// (islemler.tamsayiyayuvarla, yuvarla90, yuvarla), with and without VAT, and tiers 2-4
+        /// from price 1 by the percentages of SatisFiyatButon row 2 (10, 20, 30).
+        /// </summary>
+        [Fact]
+        public void FiyatHesabiYuvarlamaVeKademeKurallari()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var kart = KartAc(f);
+                Alan<CheckBox>(kart, "checkBoxOtoHesap").Checked = true;
+                Func<string, string, double> hesapla = (mod, kar) =>
+                {
+                    kart.comboBox1.SelectedItem = mod;
+                    kart.karOraniTextBox.Text = "";
+                    kart.UrunEkleAlisFiyatTextBox.Text = "10";
+                    kart.karOraniTextBox.Text = kar;
+                    return double.Parse(kart.UrunEkleSatisFiyat1TextBox.Text);
+                };
+                Assert.Equal(13, hesapla("Kuruş yok", "25"));
+                Assert.Equal(11.9, hesapla("90 kuruşa yuvarla", "23"), 6);
+                Assert.Equal(12.9, hesapla("90 kuruşa yuvarla", "27"), 6);
+                Assert.Equal(12.25, hesapla("25 kuruş katlarına yuvarla", "21"));
+                Assert.Equal(12.5, hesapla("25 kuruş katlarına yuvarla", "23"));
+                Assert.Equal(13, hesapla("25 kuruş katlarına yuvarla", "28"));
+                Assert.Equal(new[] { "14", "16", "17" }, new[] { kart.UrunEkleSatisFiyat2TextBox.Text, kart.UrunEkleSatisFiyat3TextBox.Text, kart.UrunEkleSatisFiyat4TextBox.Text });
+                Alan<CheckBox>(kart, "artiKDVcheckBox1").Checked = true;
+                Assert.Equal(15, hesapla("Kuruş yok", "25"));
+            });
+        }
+    }
+}
