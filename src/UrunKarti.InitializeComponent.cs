@@ -154,6 +154,7 @@ namespace telmeTia
             this.splitContainer1.Dock = DockStyle.Fill;
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Orientation = Orientation.Horizontal;
+            this.splitContainer1.Size = new Size(1070, 485);
             this.splitContainer1.SplitterDistance = 250;
             this.splitContainer1.TabIndex = 46;
             this.panel1.Controls.Add(this.ResimEklebutton5);
@@ -697,6 +698,7 @@ namespace telmeTia
             this.panel3.Dock = DockStyle.Right;
             this.panel3.Location = new Point(0, 0);
             this.panel3.Name = "panel3";
+            this.panel3.Size = new Size(270, 485);
             this.panel3.Paint += new PaintEventHandler(this.panel3_Paint);
             this.SubeStokMLabel.AutoSize = true;
             this.SubeStokMLabel.Location = new Point(120, 60);
@@ -760,12 +762,12 @@ namespace telmeTia
             this.label25.Text = "Üretici Kodu";
             this.subeyeGonderButton.Location = new Point(10, 212);
             this.subeyeGonderButton.Name = "subeyeGonderButton";
-            this.subeyeGonderButton.Size = new Size(185, 26);
+            this.subeyeGonderButton.Size = new Size(180, 26);
             this.subeyeGonderButton.Text = "Şubeye Gönder";
             this.subeyeGonderButton.Click += new System.EventHandler(this.subeyeGonderButton_Click);
             this.GonderTextBox.Location = new Point(135, 185);
             this.GonderTextBox.Name = "GonderTextBox";
-            this.GonderTextBox.Size = new Size(60, 22);
+            this.GonderTextBox.Size = new Size(55, 22);
             this.GonderTextBox.Text = "";
             this.label26.AutoSize = true;
             this.label26.Location = new Point(10, 275);
@@ -777,9 +779,9 @@ namespace telmeTia
             this.SubecomboBox.Name = "SubecomboBox";
             this.SubecomboBox.Size = new Size(120, 24);
             this.SubecomboBox.Text = "";
-            this.button6.Location = new Point(200, 212);
+            this.button6.Location = new Point(195, 212);
             this.button6.Name = "button6";
-            this.button6.Size = new Size(60, 26);
+            this.button6.Size = new Size(55, 26);
             this.button6.Text = "button6";
             this.button6.Click += new System.EventHandler(this.button6_Click);
             this.button7.Location = new Point(880, 185);
@@ -859,6 +861,7 @@ namespace telmeTia
             this.comboBoxYBBirim.Text = "Adet";
             this.YardimciGridView.AllowUserToAddRows = false;
             this.YardimciGridView.AutoGenerateColumns = false;
+            this.YardimciGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.YardimciGridView.Columns.AddRange(new DataGridViewColumn[] {
             this.Column1,
             this.Column2,
@@ -986,16 +989,16 @@ namespace telmeTia
             this.checkBoxFiyat2.CheckedChanged += new System.EventHandler(this.checkBoxFiyat2_CheckedChanged);
             this.UrunEkleUreticiKoduTextBox.Location = new Point(130, 247);
             this.UrunEkleUreticiKoduTextBox.Name = "UrunEkleUreticiKoduTextBox";
-            this.UrunEkleUreticiKoduTextBox.Size = new Size(130, 22);
+            this.UrunEkleUreticiKoduTextBox.Size = new Size(120, 22);
             this.UrunEkleUreticiKoduTextBox.Text = "";
             this.UrunEkleEtiketFiyatiTextBox.Location = new Point(130, 272);
             this.UrunEkleEtiketFiyatiTextBox.Name = "UrunEkleEtiketFiyatiTextBox";
-            this.UrunEkleEtiketFiyatiTextBox.Size = new Size(130, 22);
+            this.UrunEkleEtiketFiyatiTextBox.Size = new Size(120, 22);
             this.UrunEkleEtiketFiyatiTextBox.Text = "";
             this.UrunEkleEtiketFiyatiTextBox.Leave += new System.EventHandler(this.UrunEkleEtiketFiyatiTextBox_Leave);
             this.UrunEkleEtiketFiyatiNetTextBox.Location = new Point(130, 297);
             this.UrunEkleEtiketFiyatiNetTextBox.Name = "UrunEkleEtiketFiyatiNetTextBox";
-            this.UrunEkleEtiketFiyatiNetTextBox.Size = new Size(130, 22);
+            this.UrunEkleEtiketFiyatiNetTextBox.Size = new Size(120, 22);
             this.UrunEkleEtiketFiyatiNetTextBox.Text = "";
             this.ClientSize = new Size(1340, 560);
             this.Controls.Add(this.splitContainer1);
