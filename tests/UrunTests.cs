@@ -16,9 +16,9 @@ namespace telmeTia.Tests
     {
         /// <summary>
         /// Settings rows the forms read (as Deneme's sync leaves them), a supplier, the product "111"
-        /// and an open Form1 (with Deneme) whose message boxes are answered by <paramref name="evet"/>.
+        /// and an open Form1 (with Deneme) whose message boxes are answered Yes and collected.
         /// </summary>
-        private static void Calistir(Action<Form1, VeriTabani, List<string>> is_, bool evet = true)
+        private static void Calistir(Action<Form1, VeriTabani, List<string>> is_)
         {
             using (var vt = new VeriTabani())
             {
@@ -48,7 +48,7 @@ namespace telmeTia.Tests
                     foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => x.GetType().DeclaringType == typeof(MessageBox)).ToList())
                     {
                         mesajlar.Add(kutu.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(kutu) as string);
-                        kutu.DialogResult = evet ? DialogResult.Yes : DialogResult.No;
+                        kutu.DialogResult = DialogResult.Yes;
                     }
                 };
                 using (var f = new Form1())
