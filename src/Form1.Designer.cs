@@ -22,6 +22,8 @@ namespace telmeTia
             this.musteriEsitleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.webUrunListesiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.baglantiAyarlariToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.urunEkleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.urunKartiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panelUst = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.BarkodTextBox = new System.Windows.Forms.TextBox();
@@ -69,7 +71,9 @@ namespace telmeTia
             this.yedekleToolStripMenuItem,
             this.musteriEsitleToolStripMenuItem,
             this.webUrunListesiToolStripMenuItem,
-            this.baglantiAyarlariToolStripMenuItem});
+            this.baglantiAyarlariToolStripMenuItem,
+            this.urunEkleToolStripMenuItem,
+            this.urunKartiToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1100, 24);
@@ -98,6 +102,17 @@ namespace telmeTia
             this.baglantiAyarlariToolStripMenuItem.Name = "baglantiAyarlariToolStripMenuItem";
             this.baglantiAyarlariToolStripMenuItem.Text = "Bağlantı Ayarları";
             this.baglantiAyarlariToolStripMenuItem.Click += new System.EventHandler(this.baglantiAyarlariToolStripMenuItem_Click);
+            // urunEkleToolStripMenuItem
+            // 
+            this.urunEkleToolStripMenuItem.Name = "urunEkleToolStripMenuItem";
+            this.urunEkleToolStripMenuItem.Text = "Ürün Ekle";
+            this.urunEkleToolStripMenuItem.Click += new System.EventHandler(this.urunEkleToolStripMenuItem_Click);
+            // 
+            // urunKartiToolStripMenuItem
+            // 
+            this.urunKartiToolStripMenuItem.Name = "urunKartiToolStripMenuItem";
+            this.urunKartiToolStripMenuItem.Text = "Ürün Kartı";
+            this.urunKartiToolStripMenuItem.Click += new System.EventHandler(this.urunKartiToolStripMenuItem_Click);
             // 
             // panelUst
             // 
@@ -444,6 +459,8 @@ namespace telmeTia
         private System.Windows.Forms.ToolStripMenuItem musteriEsitleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem webUrunListesiToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem baglantiAyarlariToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem urunEkleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem urunKartiToolStripMenuItem;
         private System.Windows.Forms.Panel panelUst;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox BarkodTextBox;
