@@ -1,4 +1,3 @@
-using Google.Cloud.Vision.V1;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
@@ -21,7 +20,6 @@ using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Twilio.Converters;
 using ZXing;
 
 namespace telmeTia
@@ -126,7 +124,7 @@ namespace telmeTia
                                                     if (!ResimVarMi(url))
                                                     {
                                                         LogYaz("Resim Yerelde mevcut değil. kayıt yapılıyor : " + serverdekiUrun.UrunBarkod);
-                                                        ResimYerelYukle();
+                                                        ResimYerelYukle(serverdekiUrun.UrunBarkod);
                                                     }
                                                     else
                                                     {
@@ -171,7 +169,7 @@ namespace telmeTia
                                             if (!ResimVarMi(url))
                                             {
                                                 LogYaz("Resim Yerelde mevcut değil. kayıt yapılıyor : " + serverdekiUrun.UrunBarkod);
-                                                ResimYerelYukle();
+                                                ResimYerelYukle(serverdekiUrun.UrunBarkod);
                                             }
                                             else
                                             {
@@ -745,7 +743,7 @@ namespace telmeTia
                                                 // Eğer resim mevcut değilse
                                                 if (!ResimVarMi(url))
                                                 {
-                                                    ResimYerelYukle();
+                                                    ResimYerelYukle(serverdekiUrun.UrunBarkod);
                                                 }
                                                 else
                                                 {
@@ -772,7 +770,7 @@ namespace telmeTia
                                                 // Eğer resim mevcut değilse
                                                 if (!ResimVarMi(url))
                                                 {
-                                                    ResimYerelYukle();
+                                                    ResimYerelYukle(serverdekiUrun.UrunBarkod);
                                                 }
                                                 else
                                                 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using ZXing;
-using Google.Api.Gax;
 using System.Linq;
 using System.Data.Entity;
 using Microsoft.Web.WebView2.WinForms;

@@ -644,12 +644,26 @@ namespace telmeTia
 
     private void button16_Click(object sender, EventArgs e)
     {
-        Excel mfx = new Excel();
+        googleResimYukle mfx = new googleResimYukle();
         mfx.Show();
     }
 
     private void button17_Click(object sender, EventArgs e)
     {
+    }
+
+    /// <summary>
+    /// Opens the image finder for the barcode out of sight, as StokPDF's picture click does; it
+    /// finds an image and saves it.
+    /// </summary>
+    private void ResimYerelYukle(string barkod)
+    {
+        Invoke(new Action(() =>
+        {
+            var frm = new webOtoResimBul(barkod);
+            frm.Show();
+            frm.Hide();
+        }));
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using telmeTia.Models;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -119,6 +119,10 @@ namespace telmeTia
                 MessageBox.Show(ex.Message);
             }
             BarkodTextBox.Focus();
+            // Deneme's own Hide() in its Load does not stick (Show makes it visible after Load), so it is hidden here.
+            var deneme = new Deneme();
+            deneme.Show();
+            deneme.Hide();
         }
 
         private void MusterileriYukle()

@@ -24,6 +24,7 @@ namespace telmeTia.Tests
                     db.Urunler.Add(new Urunler { UrunAdi = "Şeker", UrunBarkod = "222", SatisFiyati1 = 5.5 });
                     db.YardimciBarkod.Add(new YardimciBarkod { YBarkod = "999", KontakBarkod = "222", Miktar = 2 });
                     db.Musteriler.Add(new Musteriler { MusteriAdi = "Ali", musteriNo = "7", Bakiye = 100 });
+                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, Sube = "0", B1 = 0 });
                     db.SaveChanges();
                 }
                 using (var f = new Form1())
@@ -110,7 +111,7 @@ namespace telmeTia.Tests
                 var zamanlayici = new Timer { Interval = 200 };
                 zamanlayici.Tick += (s, e) =>
                 {
-                    foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => !(x is Form1)).ToList())
+                    foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => !(x is Form1) && x.Visible).ToList())
                     {
                         mesaj++;
                         kutu.Close();

@@ -22,6 +22,8 @@ namespace telmeTia.Tests
             Olustur(YerelDosya, "local.sql");
             Olustur(ServerDosya, "server.sql");
             DbAyarManager.Kaydet("LOCAL=" + Baglanti("prinovikDBModel", YerelDosya) + "\nSERVER=" + Baglanti("drasatro_prinovikDBModel", ServerDosya));
+            // Deneme's timers (VeriKayit Id 1: a2, a3 in seconds) ping the maker's host: in tests they wait 9 hours.
+            using (var db = Yerel()) { db.VeriKayit.Add(new VeriKayit { Id = 1, a2 = 32767, a3 = 32767 }); db.SaveChanges(); }
         }
 
         public static string Baglanti(string model, string dosya) =>
