@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace telmeTia.Tests
+{
+    /// <summary>
+    /// The hidden background form's jobs, called as its timers and buttons call them.
+    /// </summary>
+    public class DenemeTests
+    {
+        static readonly DateTime Eski = new DateTime(2020, 1, 1);
+
+        /// <summary>
+        /// This machine is branch 1's main computer with label type 1; Form1 opens and starts
+        /// Deneme from its Load as the program does.
+        /// </summary>
+        private static void Calistir(Action<Deneme, VeriTabani> is_)
+        {
+            using (var vt = new VeriTabani())
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, Sube = "1", B1 = 0, AnaBilgisayar = "1", B3 = "EtiketYaziciAcik", EtiketTuru = 1 });
+                    db.IslemKontrol.Add(new IslemKontrol { Id = 1, UrunlerServereKayitTarih = Eski, UrunlerYereleKayitTarih = Eski, YBarkodYereleKayitTarih = Eski, YBarkodServereKayitTarih = Eski });
+                    db.SaveChanges();
+                }
+                foreach (var eski in Application.OpenForms.OfType<Deneme>().ToList()) eski.Dispose();
+                using (var f = new Form1())
+                {
+                    f.Show();
+                    using (var d = Application.OpenForms.OfType<Deneme>().Single())
+                    {
+                        Assert.False(d.Visible);
+                        Alan<CheckBox>(d, "checkBoxOtoResim").Checked = true; // no image look-ups on the web host
+                        is_(d, vt);
+                    }
+                }
+            }
+        }
+
+        static T Alan<T>(Deneme d, string ad) => (T)typeof(Deneme).GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(d);
+
+        static object Cagir(Deneme d, string ad, params object[] a)
+        {
+            var sonuc = typeof(Deneme).GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(d, a);
+            Application.DoEvents();
+            return sonuc;
+        }
+
+        static string Log(Deneme d) { Application.DoEvents(); return Alan<RichTextBox>(d, "richLog").Text; }
+
+        [Fact]
+        public void UrunSenkronuIkiYoneYazar()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Yeşil Çay", SatisFiyati1 = 12, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = DateTime.Now, EnSonGuncelleyenSube = "2" });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "222", UrunAdi = "Şeker", SatisFiyati1 = 5, AlisFiyati = 3, KdvOrani = 10, StokMiktari = 0, islemTarih = Eski });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = Eski });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "222", UrunAdi = "Toz Şeker", SatisFiyati1 = 5, AlisFiyati = 3, KdvOrani = 10, StokMiktari = 8, SatilanMiktar = 2, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerYereleSaniyedeKayit");
+                string log = Log(d);
+                using (var db = vt.Yerel())
+                {
+                    Assert.True("Yeşil Çay" == db.Urunler.Single(x => x.UrunBarkod == "111").UrunAdi, log);
+                    Assert.Equal(0, db.Urunler.Single(x => x.UrunBarkod == "222").SatilanMiktar);
+                }
+                using (var db = vt.Server())
+                {
+                    var seker = db.Urunler.Single(x => x.UrunBarkod == "222");
+                    Assert.Equal("Toz Şeker", seker.UrunAdi);
+                    Assert.Equal(6, seker.StokMiktari);
+                }
+            });
+        }
+
+        [Fact]
+        public void YardimciBarkodSunucudanYereleGelir()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.YardimciBarkod.Add(new YardimciBarkod { YBarkod = "999", KontakBarkod = "111", Miktar = 6, YKontrol = true, KontakID = 1, islemTarih = DateTime.Now });
+                    db.YardimciBarkod.Add(new YardimciBarkod { YBarkod = "888", KontakBarkod = "111", Miktar = 1, YKontrol = true, KontakID = 1000, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                Cagir(d, "YardimciBarkodYereleSaniyedeKayit");
+                using (var db = vt.Yerel())
+                {
+                    var yb = db.YardimciBarkod.Single();
+                    Assert.Equal("999", yb.YBarkod);
+                    Assert.Equal("111", yb.KontakBarkod);
+                    Assert.Equal(6, yb.Miktar);
+                }
+                using (var db = vt.Server())
+                    Assert.True(db.YardimciBarkod.Single(x => x.YBarkod == "999").kayitKontrol);
+            });
+        }
+
+        [Fact]
+        public void IslemOzetSunucuyaEklenirVeyaGuncellenir()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.IslemOzet.Add(new IslemOzet { IslemNo = -5, Nakit = 30, OdemeSekli = "Nakit", Sube = "1" });
+                    db.IslemOzet.Add(new IslemOzet { IslemNo = -6, Kart = 12, OdemeSekli = "Kart", Sube = "1" });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Server())
+                {
+                    db.IslemOzet.Add(new IslemOzet { IslemNo = 6, Kart = 1, OdemeSekli = "Nakit" });
+                    db.SaveChanges();
+                }
+                Cagir(d, "islemOzetKaydet");
+                using (var db = vt.Yerel())
+                    Assert.Equal(new int?[] { 5, 6 }, db.IslemOzet.OrderBy(x => x.IslemNo).Select(x => x.IslemNo).ToArray());
+                using (var db = vt.Server())
+                {
+                    Assert.Equal(30, db.IslemOzet.Single(x => x.IslemNo == 5).Nakit);
+                    var alti = db.IslemOzet.Single(x => x.IslemNo == 6);
+                    Assert.Equal(12, alti.Kart);
+                    Assert.Equal("Kart", alti.OdemeSekli);
+                }
+            });
+        }
+
+        [Fact]
+        public void StokGirisSunucuyaGiderVeRafGoreviAcilir()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.StokGirisRaporUrunler.Add(new StokGirisRaporUrunler { Barkod = "111", Ad = "Çay", Miktar = 3, FisNo = -7, UrunKabul = "0" });
+                    db.StokGirisRaporUrunler.Add(new StokGirisRaporUrunler { Barkod = "222", Ad = "Şeker", Miktar = 1, FisNo = 4, UrunKabul = "0" });
+                    db.SaveChanges();
+                }
+                Cagir(d, "stokGirisRaporUrunlerKaydet");
+                using (var db = vt.Yerel())
+                    Assert.Equal(7, db.StokGirisRaporUrunler.Single(x => x.Barkod == "111").FisNo);
+                using (var db = vt.Server())
+                {
+                    var satir = db.StokGirisRaporUrunler.Single();
+                    Assert.Equal("111", satir.Barkod);
+                    Assert.Equal(3, satir.Miktar);
+                    Assert.Equal(7, satir.FisNo);
+                    Assert.Equal("1", satir.SubeNo);
+                    Assert.Contains(db.GorevlerDb.ToList(), g => g.FiyatKontrol == "Rafa Alınmamış 1 adet Ürün var." && g.Drum == "0");
+                }
+            });
+        }
+
+        [Fact]
+        public void KuyruktakiEtiketBasilirVeSilinir()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10, SatisFiyati2 = 9 });
+                    db.Etiketdb.Add(new Etiketdb { Barkod = "111", Urunadi = "Çay", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
+                    db.Bilgisayar.Single(x => x.BilgisayarAdi == Environment.MachineName).YaziciAdi2 = "PDF";
+                    db.SaveChanges();
+                }
+                // The label page as the printer receives it, drawn on a bitmap.
+                var yazdir = Activator.CreateInstance(typeof(Deneme).GetNestedType("Yazdir1", BindingFlags.NonPublic), true);
+                using (var sayfa = new Bitmap(200, 100))
+                {
+                    using (var g = Graphics.FromImage(sayfa))
+                    {
+                        g.Clear(Color.White);
+                        var alan = new Rectangle(0, 0, 200, 100);
+                        yazdir.GetType().GetMethod("Pdf_PrintPage1").Invoke(yazdir, new object[] { null, new PrintPageEventArgs(g, alan, alan, null) });
+                    }
+                    Assert.True(Enumerable.Range(0, 200).Any(x => sayfa.GetPixel(x, 55).R < 128));
+                }
+                using (var db = vt.Yerel())
+                    Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
+
+                // The label timer's job: prints the queued row on this machine's printer and takes it off the queue.
+                Alan<CheckBox>(d, "checkBox1").Checked = true;
+                var kapatici = new Timer { Interval = 200 };
+                kapatici.Tick += (s, e) => { foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => x.Visible && !(x is Form1)).ToList()) kutu.Close(); };
+                kapatici.Start();
+                var is_ = (Task)Cagir(d, "EtiketYazdirMetot");
+                while (!is_.IsCompleted) Application.DoEvents();
+                kapatici.Stop();
+                using (var db = vt.Yerel())
+                    Assert.False(db.Etiketdb.Any());
+            });
+        }
+
+        [Fact]
+        public void KategoriyeAyirAltKategoriAnaKategoriVeGenel()
+        {
+            Calistir((d, vt) =>
+            {
+                var kategoriler = new List<UrunKategori>
+                {
+                    new UrunKategori { Kategori = "İÇECEK", Alt1 = "Sıcak İçecek", Alt5 = "Cay Kahve" },
+                    new UrunKategori { Kategori = "Deterjan" },
+                };
+                Assert.Equal("Sıcak İçecek", Cagir(d, "KategoriyeAyir", "Yeşil Çay 500g", kategoriler));
+                Assert.Equal("Deterjan", Cagir(d, "KategoriyeAyir", "deterjan", kategoriler));
+                Assert.Equal("GENEL", Cagir(d, "KategoriyeAyir", "Vida", kategoriler));
+                Assert.Null(Cagir(d, "KategoriyeAyir", "5 kg", kategoriler));
+            });
+        }
+
+        [Fact]
+        public void LogYazEnFazlaMaxSatirTutar()
+        {
+            Calistir((d, vt) =>
+            {
+                for (int i = 1; i <= 520; i++) Cagir(d, "LogYaz", "satır " + i);
+                var satirlar = Alan<RichTextBox>(d, "richLog").Lines;
+                Assert.True(satirlar.Length <= 500);
+                Assert.EndsWith("satır 520", satirlar.Last(x => x != ""));
+                Assert.DoesNotContain(satirlar, x => x.EndsWith("satır 1"));
+            });
+        }
+
+        [Fact]
+        public void YardimciBarkodSorgusuAlanlariDoldurur()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10 });
+                    db.YardimciBarkod.Add(new YardimciBarkod { YBarkod = "999", KontakBarkod = "111", Miktar = 2 });
+                    db.SaveChanges();
+                }
+                d.Show();
+                Alan<TabControl>(d, "tabControl1").SelectedTab = Alan<TabPage>(d, "tabPage6");
+                Alan<TextBox>(d, "YardimciBarkodtextBox").Text = "999";
+                Alan<Button>(d, "button1").PerformClick();
+                Assert.Equal("111", Alan<Label>(d, "AnaBarkodlabel").Text);
+                Assert.Equal("Çay", Alan<Label>(d, "UrunAdilabel27").Text);
+                Assert.Equal("10", Alan<TextBox>(d, "textBox1").Text);
+            });
+        }
+    }
+}
