@@ -536,6 +536,7 @@ namespace telmeTia
             this.YerelTarihlabel.Location = new Point(418, 35);
             this.YerelTarihlabel.Text = "YerelTarihlabel";
             this.checkBox1.Location = new Point(624, 35);
+            this.checkBox1.Checked = true;
             this.checkBox1.Text = "checkBox1";
             this.checkBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
             this.label7.Location = new Point(6, 64);

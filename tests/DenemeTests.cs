@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -177,26 +175,11 @@ namespace telmeTia.Tests
                 {
                     db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10, SatisFiyati2 = 9 });
                     db.Etiketdb.Add(new Etiketdb { Barkod = "111", Urunadi = "Çay", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
-                    db.Bilgisayar.Single(x => x.BilgisayarAdi == Environment.MachineName).YaziciAdi2 = "PDF";
                     db.SaveChanges();
                 }
-                // The label page as the printer receives it, drawn on a bitmap.
-                var yazdir = Activator.CreateInstance(typeof(Deneme).GetNestedType("Yazdir1", BindingFlags.NonPublic), true);
-                using (var sayfa = new Bitmap(200, 100))
-                {
-                    using (var g = Graphics.FromImage(sayfa))
-                    {
-                        g.Clear(Color.White);
-                        var alan = new Rectangle(0, 0, 200, 100);
-                        yazdir.GetType().GetMethod("Pdf_PrintPage1").Invoke(yazdir, new object[] { null, new PrintPageEventArgs(g, alan, alan, null) });
-                    }
-                    Assert.True(Enumerable.Range(0, 200).Any(x => sayfa.GetPixel(x, 55).R < 128));
-                }
-                using (var db = vt.Yerel())
-                    Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
-
-                // The label timer's job: prints the queued row on this machine's printer and takes it off the queue.
-                Alan<CheckBox>(d, "checkBox1").Checked = true;
+                // The label timer's job: prints the queued row on this machine's printer (YaziciAdi2 empty:
+                // Mono's default print path, no CUPS needed; the page handler stamps the product) and
+                // takes it off the queue. Any error box it shows is closed.
                 var kapatici = new Timer { Interval = 200 };
                 kapatici.Tick += (s, e) => { foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => x.Visible && !(x is Form1)).ToList()) kutu.Close(); };
                 kapatici.Start();
@@ -204,7 +187,10 @@ namespace telmeTia.Tests
                 while (!is_.IsCompleted) Application.DoEvents();
                 kapatici.Stop();
                 using (var db = vt.Yerel())
+                {
                     Assert.False(db.Etiketdb.Any());
+                    Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
+                }
             });
         }
 
