@@ -195,6 +195,25 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void MobilSiparisA4BasilirVeIsaretlenir()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.Sepet.Add(new Sepet { sparisNo = "S1", Barkod = "111", UrunAdi = "Çay", Miktar = 2, Fiyat = 10 });
+                    db.SaveChanges();
+                }
+                Alan<CheckBox>(d, "checkBoxMobilYazici").Checked = true;
+                var is_ = (Task)Cagir(d, "MobilYazdirMetot");
+                while (!is_.IsCompleted) Application.DoEvents();
+                Assert.Null(is_.Exception);
+                using (var db = vt.Server())
+                    Assert.NotNull(db.Sepet.Single().CalisanAdi);
+            });
+        }
+
+        [Fact]
         public void KategoriyeAyirAltKategoriAnaKategoriVeGenel()
         {
             Calistir((d, vt) =>
