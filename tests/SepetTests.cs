@@ -75,7 +75,7 @@ namespace telmeTia.Tests
                     db.Urunler.Add(new Urunler { UrunAdi = "Çay", UrunBarkod = "111", Birim = "Adet", SatisFiyati1 = 10, SatisFiyati2 = 9, KdvOrani = 20, AlisFiyati = 6 });
                     db.Urunler.Add(new Urunler { UrunAdi = "Şeker", UrunBarkod = "222", Birim = "Adet", SatisFiyati1 = 5, SatisFiyati2 = 4.5 });
                     db.Musteriler.Add(new Musteriler { MusteriAdi = "Ali", musteriNo = "7", Bakiye = 100, Adres = "Bursa", CepTelefon = "555" });
-                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, YaziciTuru = "Fiş" });
+                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, YaziciTuru = "Fiş", Sube = "0", B1 = 0 });
                     db.SaveChanges();
                 }
                 using (var db = vt.Server())

@@ -53,6 +53,8 @@ namespace telmeTia.Tests
 
         static void Form1Ile(Action<Form1> is_)
         {
+            using (var db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
+                if (!db.Bilgisayar.Any()) { db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, Sube = "0", B1 = 0 }); db.SaveChanges(); }
             using (var f = new Form1())
             {
                 f.Show();

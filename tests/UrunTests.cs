@@ -28,8 +28,8 @@ namespace telmeTia.Tests
                     db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 1, Fiyat1 = "Fiyat 1", Fiyat2 = "Fiyat 2", Fiyat3 = "Fiyat 3", Fiyat4 = "Fiyat 4" });
                     db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 2, Fiyat1 = "0", Fiyat2 = "10", Fiyat3 = "20", Fiyat4 = "30" });
                     db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 3, Fiyat1 = "0" });
-                    db.VeriKayit.Add(new VeriKayit { Id = 1, FiyatYuvarla = "Kuruş yok", ArtiKDV = false, Birim = "Adet", KdvOrani = "20", a5 = "0" });
-                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, Sube = "1", EtiketTuru = 2 });
+                    var ayar = db.VeriKayit.Find(1); ayar.FiyatYuvarla = "Kuruş yok"; ayar.ArtiKDV = false; ayar.Birim = "Adet"; ayar.KdvOrani = "20"; ayar.a5 = "0";
+                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, Sube = "1", B1 = 0, EtiketTuru = 2 });
                     db.Firma.Add(new Firma { FirmaAdi = "TOPTANCI", FirmaKarOrani = "25" });
                     db.Urunler.Add(new Urunler { UrunAdi = "Şeker", UrunBarkod = "222", Birim = "Adet", SatisFiyati1 = 5 });
                     db.Urunler.Add(new Urunler { UrunAdi = "Çay", UrunBarkod = "111", Birim = "Adet", Grup1 = "TOPTANCI", KdvOrani = 20, AlisFiyati = 6, SatisFiyati1 = 10, SatisFiyati2 = 10, SatisFiyati3 = 10, SatisFiyati4 = 10, StokMiktari = 5, Tarih = DateTime.Now });
