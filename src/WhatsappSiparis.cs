@@ -1,5 +1,4 @@
 using ExcelDataReader;
-using Google.Cloud.Vision.V1;
 using telmeTia.Properties;
 using Microsoft.VisualBasic;
 using Microsoft.Web.WebView2.Core;
@@ -21,7 +20,6 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Zen.Barcode;
-using Image = Google.Cloud.Vision.V1.Image;
 
 namespace telmeTia
 {
