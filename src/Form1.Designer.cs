@@ -20,6 +20,15 @@ namespace telmeTia
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.yedekleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.musteriEsitleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.webIslemleriToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.webtaraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.otoRobotFaturaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.whatsappSiparisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.whatsAppServiceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.otoB2BToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.googleResimYukleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.resimKesmeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.resimAraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panelUst = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.BarkodTextBox = new System.Windows.Forms.TextBox();
@@ -65,7 +74,8 @@ namespace telmeTia
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.yedekleToolStripMenuItem,
-            this.musteriEsitleToolStripMenuItem});
+            this.musteriEsitleToolStripMenuItem,
+            this.webIslemleriToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1100, 24);
@@ -82,6 +92,68 @@ namespace telmeTia
             this.musteriEsitleToolStripMenuItem.Name = "musteriEsitleToolStripMenuItem";
             this.musteriEsitleToolStripMenuItem.Text = "Müşterileri Eşitle";
             this.musteriEsitleToolStripMenuItem.Click += new System.EventHandler(this.musteriEsitleToolStripMenuItem_Click);
+            // 
+            // webIslemleriToolStripMenuItem
+            // 
+            this.webIslemleriToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.webtaraToolStripMenuItem,
+            this.otoRobotFaturaToolStripMenuItem,
+            this.whatsappSiparisToolStripMenuItem,
+            this.whatsAppServiceToolStripMenuItem,
+            this.otoB2BToolStripMenuItem,
+            this.googleResimYukleToolStripMenuItem,
+            this.resimKesmeToolStripMenuItem,
+            this.resimAraToolStripMenuItem});
+            this.webIslemleriToolStripMenuItem.Name = "webIslemleriToolStripMenuItem";
+            this.webIslemleriToolStripMenuItem.Text = "Web İşlemleri";
+            // 
+            // webtaraToolStripMenuItem
+            // 
+            this.webtaraToolStripMenuItem.Name = "webtaraToolStripMenuItem";
+            this.webtaraToolStripMenuItem.Text = "e-Fatura";
+            this.webtaraToolStripMenuItem.Click += new System.EventHandler(this.eFaturaToolStripMenuItem_Click);
+            // 
+            // otoRobotFaturaToolStripMenuItem
+            // 
+            this.otoRobotFaturaToolStripMenuItem.Name = "otoRobotFaturaToolStripMenuItem";
+            this.otoRobotFaturaToolStripMenuItem.Text = "e-Fatura (Chrome)";
+            this.otoRobotFaturaToolStripMenuItem.Click += new System.EventHandler(this.eFaturaToolStripMenuItem_Click);
+            // 
+            // whatsappSiparisToolStripMenuItem
+            // 
+            this.whatsappSiparisToolStripMenuItem.Name = "whatsappSiparisToolStripMenuItem";
+            this.whatsappSiparisToolStripMenuItem.Text = "WhatsApp Sipariş";
+            this.whatsappSiparisToolStripMenuItem.Click += new System.EventHandler(this.whatsappSiparisToolStripMenuItem_Click);
+            // 
+            // whatsAppServiceToolStripMenuItem
+            // 
+            this.whatsAppServiceToolStripMenuItem.Name = "whatsAppServiceToolStripMenuItem";
+            this.whatsAppServiceToolStripMenuItem.Text = "WhatsApp Sipariş (Chrome)";
+            this.whatsAppServiceToolStripMenuItem.Click += new System.EventHandler(this.whatsAppServiceToolStripMenuItem_Click);
+            // 
+            // otoB2BToolStripMenuItem
+            // 
+            this.otoB2BToolStripMenuItem.Name = "otoB2BToolStripMenuItem";
+            this.otoB2BToolStripMenuItem.Text = "B2B Sepet";
+            this.otoB2BToolStripMenuItem.Click += new System.EventHandler(this.otoB2BToolStripMenuItem_Click);
+            // 
+            // googleResimYukleToolStripMenuItem
+            // 
+            this.googleResimYukleToolStripMenuItem.Name = "googleResimYukleToolStripMenuItem";
+            this.googleResimYukleToolStripMenuItem.Text = "Excel Fatura Listesi";
+            this.googleResimYukleToolStripMenuItem.Click += new System.EventHandler(this.googleResimYukleToolStripMenuItem_Click);
+            // 
+            // resimKesmeToolStripMenuItem
+            // 
+            this.resimKesmeToolStripMenuItem.Name = "resimKesmeToolStripMenuItem";
+            this.resimKesmeToolStripMenuItem.Text = "Resim Kes";
+            this.resimKesmeToolStripMenuItem.Click += new System.EventHandler(this.resimKesmeToolStripMenuItem_Click);
+            // 
+            // resimAraToolStripMenuItem
+            // 
+            this.resimAraToolStripMenuItem.Name = "resimAraToolStripMenuItem";
+            this.resimAraToolStripMenuItem.Text = "Ürün Resmi Ara";
+            this.resimAraToolStripMenuItem.Click += new System.EventHandler(this.resimAraToolStripMenuItem_Click);
             // 
             // panelUst
             // 
@@ -427,6 +499,15 @@ namespace telmeTia
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem yedekleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem musteriEsitleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem webIslemleriToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem webtaraToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem otoRobotFaturaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem whatsappSiparisToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem whatsAppServiceToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem otoB2BToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem googleResimYukleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem resimKesmeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem resimAraToolStripMenuItem;
         private System.Windows.Forms.Panel panelUst;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox BarkodTextBox;

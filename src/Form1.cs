@@ -486,5 +486,97 @@ namespace telmeTia
                 MessageBox.Show(ex.Message);
             }
         }
+
+        /// <summary>
+        /// e-Invoice for a sale slip (the last sale unless another number is typed) to the
+        /// customer chosen in MusteridataGridView5, on the portal account typed in: webtara drives it
+        /// in a WebView2, otoRobotFatura in Chrome.
+        /// </summary>
+        private void eFaturaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!(MusteridataGridView5.CurrentRow?.DataBoundItem is Musteriler musteri))
+            {
+                MessageBox.Show("Müşteri Seçilmedi");
+                return;
+            }
+            int? fisNo;
+            using (var db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
+            {
+                fisNo = db.Islem.First().IslemNo - 1;
+            }
+            fisNo = Convert.ToInt32(Microsoft.VisualBasic.Interaction.InputBox("Fiş No", "e-Fatura", fisNo.ToString()));
+            string kullanici = Microsoft.VisualBasic.Interaction.InputBox("Kullanıcı Adı", "e-Fatura", "");
+            string sifre = Microsoft.VisualBasic.Interaction.InputBox("Şifre", "e-Fatura", "");
+            if (sender == otoRobotFaturaToolStripMenuItem)
+            {
+                new otoRobotFatura().LoginToB2B(kullanici, sifre, musteri.VergiNumarasi, musteri.musteriNo, fisNo.Value);
+                return;
+            }
+            var fatura = new webtara();
+            fatura.GirisYap(kullanici, sifre, musteri.VergiNumarasi, musteri.musteriNo, fisNo.Value);
+            fatura.Show();
+        }
+
+        private void whatsappSiparisToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var siparis = new WhatsappSiparis();
+            siparis.whatsapSiparisGonder(Microsoft.VisualBasic.Interaction.InputBox("Teslim Tarihi", "WhatsApp Sipariş", DateTime.Today.ToShortDateString()),
+                Microsoft.VisualBasic.Interaction.InputBox("Gönderim Şekli", "WhatsApp Sipariş", ""));
+            siparis.Show();
+        }
+
+        private void whatsAppServiceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new WhatsAppService().SendMessage(Microsoft.VisualBasic.Interaction.InputBox("Mesaj", "WhatsApp Sipariş", ""), "");
+        }
+
+        /// <summary>
+        /// Fills the chosen supplier's B2B cart with its open order lines; the first supplier with
+        /// open lines is offered.
+        /// </summary>
+        private void otoB2BToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string firma;
+            using (var db = new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString))
+            {
+                firma = db.StokGirisRaporUrunler.Where(a => a.SiparisDurumu == 1 && a.SiparisOnay != 2).Select(a => a.FirmaAdiG1).FirstOrDefault();
+            }
+            firma = Microsoft.VisualBasic.Interaction.InputBox("Firma", "B2B Sepet", firma);
+            if (firma != "")
+            {
+                new otoB2B().LoginToB2B(firma);
+            }
+        }
+
+        private void googleResimYukleToolStripMenuItem_Click(object sender, EventArgs e) => new googleResimYukle().Show();
+
+        private void resimKesmeToolStripMenuItem_Click(object sender, EventArgs e) => new ResimKesmeForm5().Show();
+
+        /// <summary>
+        /// Product photo for the selected basket line: ResimAraRobot searches it in a WebView2
+        /// window, and the first large image found is uploaded and recorded on the product.
+        /// </summary>
+        private async void resimAraToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string barkod = dataGridView5.CurrentRow?.Cells["UBarkod"].Value?.ToString();
+            var web = new Microsoft.Web.WebView2.WinForms.WebView2 { Dock = DockStyle.Fill };
+            var pencere = new Form { Text = barkod, Width = 1000, Height = 700 };
+            pencere.Controls.Add(web);
+            pencere.Show();
+            try
+            {
+                await ResimAraRobot.AramaYapAsync(barkod, web);
+                await System.Threading.Tasks.Task.Delay(3000);
+                var resimler = await ResimAraRobot.GetImageUrlsAsync();
+                if (resimler.Count > 0)
+                {
+                    await ResimAraRobot.SaveUrlToDatabase(barkod, resimler[0]);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
     }
 }
