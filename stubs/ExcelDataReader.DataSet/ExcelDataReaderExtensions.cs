@@ -35,8 +35,9 @@ namespace ExcelDataReader
                         ilk = false;
                         if (baslik) continue;
                     }
-                    var satir = new object[reader.FieldCount];
-                    reader.GetValues(satir);
+                    var satir = dt.NewRow();
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        satir[i] = reader.GetValue(i);
                     dt.Rows.Add(satir);
                 }
                 ds.Tables.Add(dt);
