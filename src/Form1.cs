@@ -499,21 +499,24 @@ namespace telmeTia
                 MessageBox.Show("Müşteri Seçilmedi");
                 return;
             }
-            int? fisNo;
+            int? sonFis;
             using (var db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
             {
-                fisNo = db.Islem.First().IslemNo - 1;
+                sonFis = db.Islem.First().IslemNo - 1;
             }
-            fisNo = Convert.ToInt32(Microsoft.VisualBasic.Interaction.InputBox("Fiş No", "e-Fatura", fisNo.ToString()));
+            if (!int.TryParse(Microsoft.VisualBasic.Interaction.InputBox("Fiş No", "e-Fatura", sonFis.ToString()), out int fisNo))
+            {
+                return;
+            }
             string kullanici = Microsoft.VisualBasic.Interaction.InputBox("Kullanıcı Adı", "e-Fatura", "");
             string sifre = Microsoft.VisualBasic.Interaction.InputBox("Şifre", "e-Fatura", "");
             if (sender == otoRobotFaturaToolStripMenuItem)
             {
-                new otoRobotFatura().LoginToB2B(kullanici, sifre, musteri.VergiNumarasi, musteri.musteriNo, fisNo.Value);
+                new otoRobotFatura().LoginToB2B(kullanici, sifre, musteri.VergiNumarasi, musteri.musteriNo, fisNo);
                 return;
             }
             var fatura = new webtara();
-            fatura.GirisYap(kullanici, sifre, musteri.VergiNumarasi, musteri.musteriNo, fisNo.Value);
+            fatura.GirisYap(kullanici, sifre, musteri.VergiNumarasi, musteri.musteriNo, fisNo);
             fatura.Show();
         }
 
@@ -527,7 +530,14 @@ namespace telmeTia
 
         private void whatsAppServiceToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new WhatsAppService().SendMessage(Microsoft.VisualBasic.Interaction.InputBox("Mesaj", "WhatsApp Sipariş", ""), "");
+            try
+            {
+                new WhatsAppService().SendMessage(Microsoft.VisualBasic.Interaction.InputBox("Mesaj", "WhatsApp Sipariş", ""), "");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
