@@ -572,10 +572,10 @@ namespace telmeTia
             var web = new Microsoft.Web.WebView2.WinForms.WebView2 { Dock = DockStyle.Fill };
             var pencere = new Form { Text = barkod, Width = 1000, Height = 700 };
             pencere.Controls.Add(web);
-            pencere.Show();
             try
             {
                 await ResimAraRobot.AramaYapAsync(barkod, web);
+                pencere.Show();
                 await System.Threading.Tasks.Task.Delay(3000);
                 var resimler = await ResimAraRobot.GetImageUrlsAsync();
                 if (resimler.Count > 0)
