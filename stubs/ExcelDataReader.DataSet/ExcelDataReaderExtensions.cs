@@ -1,19 +1,19 @@
 // Stand-in for the ExcelDataReader.DataSet package, which no package registry here serves.
-// Only what the program calls: reader.AsDataSet(new ExcelDataSetConfiguration { ConfigureDataTable =
-// _ => new ExcelDataTableConfiguration { UseHeaderRow = ... } }): one DataTable per sheet, one row per sheet row.
+// Only what StokPDF calls: reader.AsDataSet(new ExcelDataSetConfiguration { ConfigureDataTable = _ => new ExcelDataTableConfiguration { UseHeaderRow } }).
+// Each sheet of the served ExcelDataReader's IExcelDataReader becomes one DataTable of its rows.
 using System;
 using System.Data;
 
 namespace ExcelDataReader
 {
-    public class ExcelDataSetConfiguration
-    {
-        public Func<IExcelDataReader, ExcelDataTableConfiguration> ConfigureDataTable { get; set; }
-    }
-
     public class ExcelDataTableConfiguration
     {
         public bool UseHeaderRow { get; set; }
+    }
+
+    public class ExcelDataSetConfiguration
+    {
+        public Func<IExcelDataReader, ExcelDataTableConfiguration> ConfigureDataTable { get; set; }
     }
 
     public static class ExcelDataReaderExtensions
@@ -24,23 +24,24 @@ namespace ExcelDataReader
             do
             {
                 bool baslik = configuration?.ConfigureDataTable?.Invoke(reader)?.UseHeaderRow == true;
-                var dt = new DataTable(reader.Name);
-                bool ilk = true;
+                var table = new DataTable(reader.Name);
+                for (int i = 0; i < reader.FieldCount; i++)
+                    table.Columns.Add("Column" + i, typeof(object));
                 while (reader.Read())
                 {
-                    if (ilk)
+                    var values = new object[reader.FieldCount];
+                    for (int i = 0; i < values.Length; i++)
+                        values[i] = reader.GetValue(i);
+                    if (baslik)
                     {
-                        for (int i = 0; i < reader.FieldCount; i++)
-                            dt.Columns.Add(baslik && reader.GetValue(i) != null ? reader.GetValue(i).ToString() : "Column" + i, typeof(object));
-                        ilk = false;
-                        if (baslik) continue;
+                        for (int i = 0; i < values.Length; i++)
+                            if (values[i] != null) table.Columns[i].ColumnName = values[i].ToString();
+                        baslik = false;
+                        continue;
                     }
-                    var satir = dt.NewRow();
-                    for (int i = 0; i < reader.FieldCount; i++)
-                        satir[i] = reader.GetValue(i);
-                    dt.Rows.Add(satir);
+                    table.Rows.Add(values);
                 }
-                ds.Tables.Add(dt);
+                ds.Tables.Add(table);
             } while (reader.NextResult());
             return ds;
         }
