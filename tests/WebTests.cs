@@ -36,27 +36,6 @@ namespace telmeTia.Tests
             }
         }
 
-        /// <summary>
-        /// Runs is_ and closes every MessageBox it opens; returns their texts.
-        /// </summary>
-        private static List<string> Mesajlar(Action is_)
-        {
-            var metinler = new List<string>();
-            var zamanlayici = new Timer { Interval = 100 };
-            zamanlayici.Tick += (s, e) =>
-            {
-                foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    metinler.Add((string)kutu.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kutu));
-                    kutu.Close();
-                }
-            };
-            zamanlayici.Start();
-            is_();
-            zamanlayici.Stop();
-            return metinler;
-        }
-
         private static object Cagir(object nesne, string ad, params object[] arg) =>
             nesne.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(nesne, arg);
 
@@ -83,7 +62,11 @@ namespace telmeTia.Tests
                 kutu.Image = resim;
                 kutu.Size = new Size(540, 612);
 
-                Assert.Equal(new[] { "Please select an image and draw a crop rectangle." }, Mesajlar(() => Cagir(form, "buttonCropImage_Click", null, EventArgs.Empty)));
+                using (var kapatici = new MesajKapatici())
+                {
+                    Cagir(form, "buttonCropImage_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "Please select an image and draw a crop rectangle." }, kapatici.Mesajlar);
+                }
 
                 Cagir(form, "pictureBox1_MouseDown", kutu, new MouseEventArgs(MouseButtons.Left, 1, 280, 175, 0));
                 Cagir(form, "pictureBox1_MouseMove", kutu, new MouseEventArgs(MouseButtons.Left, 0, 530, 215, 0));
@@ -137,7 +120,11 @@ namespace telmeTia.Tests
                 Environment.CurrentDirectory = klasor;
                 using (var form = new googleResimYukle())
                 {
-                    Assert.Empty(Mesajlar(form.Show));
+                    using (var kapatici = new MesajKapatici())
+                    {
+                        form.Show();
+                        Assert.Empty(kapatici.Mesajlar);
+                    }
                     var satirlar = ((DataGridView)Alan(form, "dataGridView1")).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
                         .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Take(5).Select(c => Convert.ToString(c.Value, System.Globalization.CultureInfo.InvariantCulture)))).ToArray();
                     Assert.Equal(new[] { "8690001|Çay|2|Adet|150", "8690002|Şeker|3.5|Kg|1000.50" }, satirlar);
