@@ -118,6 +118,7 @@ namespace telmeTia.Tests
         [Fact]
         public void YedeklemeBakDosyalariniSunarSQLiteUzerindeHatayiGosterir()
         {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));   // Mono's save dialog opens there
             using (new VeriTabani())
                 Form1Ile(f =>
                 {
