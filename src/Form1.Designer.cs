@@ -20,6 +20,7 @@ namespace telmeTia
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.yedekleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.musteriEsitleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.stokPDFToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panelUst = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.BarkodTextBox = new System.Windows.Forms.TextBox();
@@ -65,7 +66,8 @@ namespace telmeTia
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.yedekleToolStripMenuItem,
-            this.musteriEsitleToolStripMenuItem});
+            this.musteriEsitleToolStripMenuItem,
+            this.stokPDFToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1100, 24);
@@ -82,6 +84,12 @@ namespace telmeTia
             this.musteriEsitleToolStripMenuItem.Name = "musteriEsitleToolStripMenuItem";
             this.musteriEsitleToolStripMenuItem.Text = "Müşterileri Eşitle";
             this.musteriEsitleToolStripMenuItem.Click += new System.EventHandler(this.musteriEsitleToolStripMenuItem_Click);
+            // 
+            // stokPDFToolStripMenuItem
+            // 
+            this.stokPDFToolStripMenuItem.Name = "stokPDFToolStripMenuItem";
+            this.stokPDFToolStripMenuItem.Text = "Listeden Stok Girişi";
+            this.stokPDFToolStripMenuItem.Click += new System.EventHandler(this.stokPDFToolStripMenuItem_Click);
             // 
             // panelUst
             // 
@@ -427,6 +435,7 @@ namespace telmeTia
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem yedekleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem musteriEsitleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem stokPDFToolStripMenuItem;
         private System.Windows.Forms.Panel panelUst;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox BarkodTextBox;

@@ -473,6 +473,11 @@ namespace telmeTia
             islemler.Backup();
         }
 
+        private void stokPDFToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new StokPDF().Show();
+        }
+
         private async void musteriEsitleToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try

@@ -1,7 +1,6 @@
 using ExcelDataReader;
 using Google.Cloud.Vision.V1;
 using Google.Protobuf;
-using telmeTia.Fis;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
@@ -19,7 +18,6 @@ using System.Security.Policy;
 using System.Threading;
 using System.Windows.Forms;
 using Zen.Barcode;
-using static telmeTia.Zafe;
 using System.Timers;
 using System.Security.Cryptography;
 using System.Net.Http;

@@ -281,5 +281,15 @@ namespace telmeTia
 	        }
 
         }
+
+        /// <summary>
+        /// Ürünün resmi yoksa resim bulucuyu (webOtoResimBul) gizli başlatır; StokPDF.5.cs'deki gibi.
+        /// </summary>
+        public static async System.Threading.Tasks.Task Hangikisiyapilacak(string calismaSekli, string barkod, int adet)
+        {
+            var frm = new webOtoResimBul(barkod);
+            frm.Show();
+            frm.Hide();
+        }
     }
 }
