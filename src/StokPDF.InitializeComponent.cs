@@ -697,6 +697,7 @@ namespace telmeTia
             this.splitContainer1.Dock = DockStyle.Fill;
             this.splitContainer1.Panel1.Controls.Add(this.dataGridView1);
             this.splitContainer1.Panel2.Controls.Add(this.panel6);
+            this.splitContainer1.Size = new Size(1350, 518);
             this.splitContainer1.SplitterDistance = 820;
             this.splitContainer1.Name = "splitContainer1";
             this.ClientSize = new Size(1350, 700);

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -45,5 +49,30 @@ namespace telmeTia.Tests
         {
             try { Directory.Delete(Klasor, true); } catch { }
         }
+    }
+
+    /// <summary>
+    /// Answers every MessageBox shown while it lives with the given button and keeps their texts
+    /// (under Mono a MessageBox is a Form of type MessageBoxForm holding its text in msgbox_text).
+    /// </summary>
+    public class MesajKapatici : IDisposable
+    {
+        public readonly List<string> Mesajlar = new List<string>();
+        private readonly Timer zamanlayici = new Timer { Interval = 50 };
+
+        public MesajKapatici(DialogResult cevap = DialogResult.OK)
+        {
+            zamanlayici.Tick += (s, e) =>
+            {
+                foreach (var m in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.DialogResult == DialogResult.None).ToList())
+                {
+                    Mesajlar.Add((string)m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m));
+                    m.DialogResult = cevap;
+                }
+            };
+            zamanlayici.Start();
+        }
+
+        public void Dispose() => zamanlayici.Dispose();
     }
 }
