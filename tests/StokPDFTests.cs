@@ -210,7 +210,7 @@ namespace telmeTia.Tests
                     bmp.Save(resim);
                 }
                 K<CheckBox>(f, "YerelListecheckBox").Checked = true;
-                FirmaSec(f, 0);
+                FirmaSec(f, 1);
                 K<Button>(f, "BarkodButon").PerformClick();
                 // What "Resim Seç" does once the file dialog returns the file.
                 var kutu = K<PictureBox>(f, "pictureBox1");
