@@ -302,6 +302,7 @@ namespace telmeTia
 
                             // 1-) Cursorun solundaki metni aynı hücreye yaz
                             dataGridView1.Rows[currentRow].Cells[currentColumnIndex].Value = solMetin;
+                            editingTextBox.Text = solMetin; // düzenleme kapanınca eski metin geri yazılmasın
                             // Rows.Count - 1 is the trailing new row, so this branch is taken when
                             // the current row is a real data row.
                             if (currentRow < dataGridView1.Rows.Count-1)
@@ -900,9 +901,14 @@ namespace telmeTia
                 return;
             if (e.RowIndex < 0) return;
 
-            // Miktar girilince KutuiciAdet kontrolü
+            // Miktar girilince KutuiciAdet kontrolü; yazdığı hücreler yeniden hesap başlatmasın
             if (e.ColumnIndex == 2)
+            {
+                int tur = turKontrol;
+                turKontrol = 0;
                 KutuiciAdetKontrol(e.RowIndex);
+                turKontrol = tur;
+            }
 
             // turKontrol is 0 while FisTutariHesapla is writing cells, which stops recursive
             // recalculation.

@@ -276,22 +276,18 @@ namespace telmeTia.Tests
                 Assert.Equal(new[] { "ÇAY ", "SİYAH", "ŞEKER", "KAHVE" }, Sutun(f, 1));
                 Assert.Equal("8690000000035", Sutun(f, 0)[2]);
                 Tus(f, 1, 0, Keys.Back);
-                Assert.Equal(new[] { "ÇAY  SİYAH", "ŞEKER", "KAHVE" }, Sutun(f, 1).Take(3).ToArray());
+                Assert.Equal(new[] { "ÇAY  SİYAH", "ŞEKER", "KAHVE" }, Sutun(f, 1));
             });
         }
 
-        /// <summary>Edits the name cell of that row, puts the cursor at pos and presses the key.</summary>
+        /// <summary>Edits the name cell of that row, puts the cursor at pos, presses the key and leaves the cell.</summary>
         private static void Tus(StokPDF f, int satir, int pos, Keys tus)
         {
             var grid = Grid(f);
-            grid.Focus();
             grid.CurrentCell = grid.Rows[satir].Cells[1];
             Assert.True(grid.BeginEdit(false));
-            var kutu = (TextBox)grid.EditingControl;
-            kutu.SelectionStart = pos;
-            kutu.SelectionLength = 0;
-            var msg = new Message();
-            Cagir(f, "ProcessCmdKey", msg, tus);
+            ((TextBox)grid.EditingControl).SelectionStart = pos;
+            Cagir(f, "ProcessCmdKey", new Message(), tus);
             grid.EndEdit();
         }
 
