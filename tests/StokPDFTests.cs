@@ -38,7 +38,7 @@ namespace telmeTia.Tests
         /// Firms BETA and ACME (25% margin), products ÇAY (stock 5) and ŞEKER, and KAHVE known only to
         /// the server; Form1 open, StokPDF opened from its menu.
         /// </summary>
-        private static void Calistir(Action<StokPDF, Form1, VeriTabani, MesajKapatici> is_)
+        private static void Calistir(Action<StokPDF, Form1, VeriTabani, MesajKapatici> is_, Action<VeriTabani> hazirla = null)
         {
             var kultur = Thread.CurrentThread.CurrentCulture;
             using (var vt = new VeriTabani())
@@ -57,6 +57,7 @@ namespace telmeTia.Tests
                     db.Urunler.Add(new Urunler { UrunBarkod = "8690000000035", UrunAdi = "KAHVE" });
                     db.SaveChanges();
                 }
+                hazirla?.Invoke(vt);
                 using (var mesaj = new MesajKapatici(DialogResult.No))
                 using (var f1 = new Form1())
                 {
@@ -66,7 +67,6 @@ namespace telmeTia.Tests
                     try { is_(f, f1, vt, mesaj); }
                     finally
                     {
-                        File.AppendAllText("/tmp/stokpdf-msg.txt", string.Join(" | ", mesaj.Mesajlar) + "\n");
                         foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x != f1).ToList()) form.Dispose();
                         Thread.CurrentThread.CurrentCulture = kultur;
                         Thread.CurrentThread.CurrentUICulture = kultur;
@@ -289,6 +289,31 @@ namespace telmeTia.Tests
             ((TextBox)grid.EditingControl).SelectionStart = pos;
             Cagir(f, "ProcessCmdKey", new Message(), tus);
             grid.EndEdit();
+        }
+
+        [Fact]
+        public void AcilistaBekleyenVeGirilenListelerinFirmalariSecilir()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                var firmalar = K<ComboBox>(f, "comboBoxFirma");
+                Assert.Equal(new[] { "acme", "beta" }, firmalar.Items.Cast<string>().ToArray());
+                K<CheckBox>(f, "GirilenListeCheckBox").Checked = true;
+                Assert.Equal(new[] { "acme2", "gama" }, firmalar.Items.Cast<string>().ToArray());
+            }, vt =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, YerelBaglanti = "magaza1" });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Server())
+                {
+                    foreach (var (url, durum) in new[] { ("magaza1_acme.jpg", null), ("magaza1_acme2.jpg", "Girildi"), ("magaza1_beta.jpg", ""), ("magaza1_gama.jpg", "Girildi"), ("magaza2_zeta.jpg", null) })
+                        db.FirmaResimBilgiler.Add(new FirmaResimBilgiler { ResimUrl = "uploads/UrunList/" + url, List = durum });
+                    db.SaveChanges();
+                }
+            });
         }
 
         [Fact]
