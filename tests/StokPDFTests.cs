@@ -221,7 +221,11 @@ namespace telmeTia.Tests
                 Cagir(f, "pictureBox1_MouseUp", kutu, new MouseEventArgs(MouseButtons.Left, 0, kutu.Width, kutu.Height, 0));
                 K<Button>(f, "buttonCropImage").PerformClick();
                 Assert.NotNull(K<PictureBox>(f, "pictureBox2").Image);
+                // The crop is saved under the relative folder "C:\telmeTia\KırpılmışResimler": keep it out of the build tree.
+                string klasor = Directory.GetCurrentDirectory();
+                Directory.SetCurrentDirectory(vt.Klasor);
                 K<Button>(f, "button4").PerformClick();
+                Directory.SetCurrentDirectory(klasor);
                 Assert.Equal(new[] { "8690000000011", "8690000000035" }, Sutun(f, 0));
                 Assert.False(File.Exists(K<Label>(f, "resimPath").Text));
                 Assert.NotNull(Application.OpenForms.OfType<ListeResimKontrol>().SingleOrDefault());
