@@ -33,6 +33,7 @@ namespace telmeTia
             this.googleResimYukleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.resimKesmeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.resimAraToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.stokPDFToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.panelUst = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.BarkodTextBox = new System.Windows.Forms.TextBox();
@@ -83,7 +84,8 @@ namespace telmeTia
             this.baglantiAyarlariToolStripMenuItem,
             this.urunEkleToolStripMenuItem,
             this.urunKartiToolStripMenuItem,
-            this.webIslemleriToolStripMenuItem});
+            this.webIslemleriToolStripMenuItem,
+            this.stokPDFToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1100, 24);
@@ -184,6 +186,11 @@ namespace telmeTia
             this.resimAraToolStripMenuItem.Name = "resimAraToolStripMenuItem";
             this.resimAraToolStripMenuItem.Text = "Ürün Resmi Ara";
             this.resimAraToolStripMenuItem.Click += new System.EventHandler(this.resimAraToolStripMenuItem_Click);
+            // stokPDFToolStripMenuItem
+            // 
+            this.stokPDFToolStripMenuItem.Name = "stokPDFToolStripMenuItem";
+            this.stokPDFToolStripMenuItem.Text = "Listeden Stok Girişi";
+            this.stokPDFToolStripMenuItem.Click += new System.EventHandler(this.stokPDFToolStripMenuItem_Click);
             // 
             // panelUst
             // 
@@ -541,6 +548,7 @@ namespace telmeTia
         private System.Windows.Forms.ToolStripMenuItem googleResimYukleToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem resimKesmeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem resimAraToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem stokPDFToolStripMenuItem;
         private System.Windows.Forms.Panel panelUst;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox BarkodTextBox;
