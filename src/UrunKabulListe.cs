@@ -398,7 +398,7 @@ namespace telmeTia
             {
                 int Rowindex = SpariSdataGridView.CurrentCell.RowIndex;
                 string barcode = SpariSdataGridView.Rows[Rowindex].Cells[1].Value.ToString();
-                using (var form = new resimAraBOT(barcode))
+                using (var form = new webOtoResimBul(barcode))
                 {
                     if (form.ShowDialog() == DialogResult.OK)
                     {
