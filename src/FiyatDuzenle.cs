@@ -174,7 +174,7 @@ namespace telmeTia
                                             a.Grup1,
                                             DigerSube = dbServer.Urunler2
                                                 .Where(su => su.UrunBarkod == a.UrunBarkod)
-                                                .Select(su => new { su.SatisFiyati1 })
+                                                .Select(su => su.SatisFiyati1)
                                                 .FirstOrDefault(),
                                             a.SatisFiyati1,
                                             a.islemTarih,
@@ -192,7 +192,7 @@ namespace telmeTia
                                             x.SatisFiyati1,
                                             x.Grup1,
                                             SubeNo = digerSube,
-                                            SubeFiyat = x.DigerSube?.SatisFiyati1 ?? 0,
+                                            SubeFiyat = x.DigerSube ?? 0,
                                             x.islemTarih,
                                             x.ResimUrl
                                         })
@@ -320,7 +320,7 @@ namespace telmeTia
                                             a.Grup1,
                                             DigerSube = dbServer.Urunler
                                                 .Where(su => su.UrunBarkod == a.UrunBarkod)
-                                                .Select(su => new { su.SatisFiyati1 })
+                                                .Select(su => su.SatisFiyati1)
                                                 .FirstOrDefault(),
                                             a.SatisFiyati1,
                                             a.islemTarih,
@@ -338,7 +338,7 @@ namespace telmeTia
                                             x.SatisFiyati1,
                                             x.Grup1,
                                             SubeNo = digerSube,
-                                            SubeFiyat = x.DigerSube?.SatisFiyati1 ?? 0,
+                                            SubeFiyat = x.DigerSube ?? 0,
                                             x.islemTarih,
                                             x.ResimUrl
                                         })

@@ -82,6 +82,9 @@ namespace telmeTia
             this.musteriEsitleToolStripMenuItem.Name = "musteriEsitleToolStripMenuItem";
             this.musteriEsitleToolStripMenuItem.Text = "Müşterileri Eşitle";
             this.musteriEsitleToolStripMenuItem.Click += new System.EventHandler(this.musteriEsitleToolStripMenuItem_Click);
+            this.menuStrip1.Items.Add("Fiyat Düzenle", null, (s, e) => new FiyatDuzenle().Show());
+            this.menuStrip1.Items.Add("Ürün Kabul", null, (s, e) => new UrunKabulListe().Show());
+            this.menuStrip1.Items.Add("Terminalden Stok Yükle", null, (s, e) => new TerminalDenStokYukle().Show());
             // 
             // panelUst
             // 

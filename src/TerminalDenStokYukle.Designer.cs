@@ -57,6 +57,7 @@ namespace telmeTia
             this.button17.Text = "Terminalden Verileri Al";
             this.button17.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.button17.UseVisualStyleBackColor = false;
+            this.button17.Click += new System.EventHandler(this.btnTxttenStokYukle_Click);
             // 
             // TerminalDenStokYukle
             // 

@@ -287,6 +287,15 @@ namespace telmeTia
                     // the gate flag of the next step; a step that sets neither runs again.
                     while (devamEt)
                     {
+                        // Steps 1-4 need the browser; without it (no WebView2 runtime) they would
+                        // repeat without pause, so the run ends as a failure instead.
+                        if (islemAdimi >= 1 && islemAdimi <= 4 && webViewToptanci?.CoreWebView2 == null)
+                        {
+                            f.intKontrol = 0;
+                            System.Console.WriteLine("WebView bileşeni bulunamadı.");
+                            devamEt = false;
+                            break;
+                        }
                         switch (islemAdimi)
                         {
                             case 0: // Sayfa yükleme ve firma bilgilerini alma
@@ -448,8 +457,8 @@ namespace telmeTia
                     }})();";
                                         }
 
-                                        // Leaves only this inner loop. The outer switch then runs
-                                        // step 1 again with the same flags.
+                                        // Leaves only this inner loop. The check at the top of the
+                                        // outer loop then ends the run.
                                         if (webViewToptanci?.CoreWebView2 == null) break;
 
                                         // Giriş butonuna tıklama işlemi

@@ -341,7 +341,7 @@ namespace telmeTia
             {
                 var s = lines[i] ?? "";
                 if (s.Contains("�")) suspicious++;
-                if (s.Count(char.IsControl) > 0) suspicious++;
+                if (s.Any(c => char.IsControl(c) && c != '\t')) suspicious++;
             }
 
             return suspicious >= 5;

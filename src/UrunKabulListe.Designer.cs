@@ -514,6 +514,7 @@ namespace telmeTia
             this.button3.TabIndex = 70;
             this.button3.Text = "1 Aydan Fazla Bekleyen Ürünleri Kaldır";
             this.button3.UseVisualStyleBackColor = false;
+            this.button3.Click += new System.EventHandler(this.button2_Click);
             // 
             // buttonBarkodOlustur
             // 
@@ -541,6 +542,8 @@ namespace telmeTia
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1643, 843);
             this.Controls.Add(this.splitContainer1);
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.Controls.Add(this.panel2);
             this.Name = "UrunKabulListe";
             this.Text = "UrunKabulListe";
             this.Load += new System.EventHandler(this.UrunKabulListe_Load);

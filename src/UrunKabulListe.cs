@@ -204,6 +204,7 @@ namespace telmeTia
         private void Getir_Click(object sender, EventArgs e)
         {
             barkod = "";
+            _tumListe = null;
             UrunleriListele();
         }
 
@@ -217,7 +218,7 @@ namespace telmeTia
                 {
                     SpariSdataGridView.DefaultCellStyle.Font = new Font("Microsoft Sans Serif", 8);
 
-                    // 1) Cache boşsa sadece BİR KERE çek
+                    // 1) Cache boşsa çek (Getir empties it, so it fetches again)
                     if (_tumListe == null || !_tumListe.Any())
                         ListeyiYukle();
 
@@ -969,9 +970,6 @@ namespace telmeTia
                                     urunlerb.SatisFiyati3 = urunler.SatisFiyati3;
                                     urunlerb.SatisFiyati4 = urunler.SatisFiyati4;
                                     // Server prices are saved here, before the web service call.
-                                    // The local prices and label rows are saved only at the later
-                                    // db.SaveChanges, so an exception from the POST leaves the
-                                    // server updated and the local side unchanged.
                                     dbServer.SaveChanges();
                                 }
                             }
@@ -1025,6 +1023,10 @@ namespace telmeTia
                             }
 
 
+                            // The local prices and label rows are saved before the web
+                            // service call too, so a failed POST leaves both sides updated.
+                            db.SaveChanges();
+
                             // Sunucu adresi ve API endpoint'i
                             string url = "https://renrelix.com/UrunKabul_barkod_eslestir.php";
 
@@ -1045,12 +1047,6 @@ namespace telmeTia
 
                             // Yanıtı JSON formatında alın    
                             dynamic jsonResponse = JsonConvert.DeserializeObject(responseString);
-
-
-                            // The local context is saved only after the POST has returned. This
-                            // single call also writes the local price changes and any label rows
-                            // queued above.
-                            db.SaveChanges();
                         }
                     }
                     UrunlerBarkodTextBox.Clear();

@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -40,6 +45,47 @@ namespace telmeTia.Tests
 
         public prinovikDBEntities Yerel() => new prinovikDBEntities(DbConnectionHelper.LocalConnectionString);
         public drasatro_prinovikDBEntities1 Server() => new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString);
+
+        /// <summary>
+        /// Runs is_ and pumps messages until bitti(texts so far) holds (or sure ms pass; 300 ms without bitti),
+        /// closing every message box that opens meanwhile; returns their texts. A file dialog gets dosya
+        /// typed in and is opened.
+        /// </summary>
+        public static List<string> Kutular(Action is_, Func<List<string>, bool> bitti = null, string dosya = null, int sure = 20000)
+        {
+            var metinler = new List<string>();
+            var acilan = new HashSet<Form>();
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                foreach (var k in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    var alan = k.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (alan != null) { metinler.Add((string)alan.GetValue(k)); k.Close(); }
+                    else if (k.GetType().DeclaringType == typeof(CommonDialog) && acilan.Add(k))
+                    {
+                        var c = Denetimler(k).ToList();
+                        c.OfType<ComboBox>().First(x => x.GetType() == typeof(ComboBox) && x.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
+                        k.BeginInvoke((Action)(() => c.OfType<Button>().First(x => x.Text == "Open").PerformClick()));
+                    }
+                }
+            };
+            t.Start();
+            try
+            {
+                is_();
+                var sw = Stopwatch.StartNew();
+                while (sw.ElapsedMilliseconds < sure && !(bitti?.Invoke(metinler) ?? sw.ElapsedMilliseconds > 300))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(5);
+                }
+            }
+            finally { t.Dispose(); }
+            return metinler;
+        }
+
+        static IEnumerable<Control> Denetimler(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Denetimler(x)));
 
         public void Dispose()
         {
