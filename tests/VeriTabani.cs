@@ -48,13 +48,11 @@ namespace telmeTia.Tests
 
         /// <summary>
         /// Runs is_ and pumps messages until bitti(texts so far) holds (or sure ms pass; 300 ms without bitti),
-        /// closing every message box that opens meanwhile; returns their texts. A file dialog gets dosya
-        /// typed in and is opened.
+        /// closing every message box that opens meanwhile; returns their texts. A file dialog returns dosya.
         /// </summary>
         public static List<string> Kutular(Action is_, Func<List<string>, bool> bitti = null, string dosya = null, int sure = 20000)
         {
             var metinler = new List<string>();
-            var acilan = new HashSet<Form>();
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>
             {
@@ -62,11 +60,12 @@ namespace telmeTia.Tests
                 {
                     var alan = k.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (alan != null) { metinler.Add((string)alan.GetValue(k)); k.Close(); }
-                    else if (k.GetType().DeclaringType == typeof(CommonDialog) && acilan.Add(k))
+                    else if (k.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(k) is FileDialog d)
                     {
-                        var c = Denetimler(k).ToList();
-                        c.OfType<ComboBox>().First(x => x.GetType() == typeof(ComboBox) && x.DropDownStyle == ComboBoxStyle.DropDown).Text = dosya;
-                        k.BeginInvoke((Action)(() => c.OfType<Button>().First(x => x.Text == "Open").PerformClick()));
+                        // Mono's dialog form: closed with OK without its own Open/Cancel handling.
+                        d.FileName = dosya;
+                        typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(d, true);
+                        k.DialogResult = DialogResult.OK;
                     }
                 }
             };
@@ -84,8 +83,6 @@ namespace telmeTia.Tests
             finally { t.Dispose(); }
             return metinler;
         }
-
-        static IEnumerable<Control> Denetimler(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Denetimler(x)));
 
         public void Dispose()
         {
