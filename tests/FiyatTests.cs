@@ -147,7 +147,8 @@ namespace telmeTia.Tests
 
         static void KabulVerisi(prinovikDBEntities db, drasatro_prinovikDBEntities1 dbs)
         {
-            db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 2, Fiyat2 = "10", Fiyat3 = "20", Fiyat4 = "30" });
+            db.SatisFiyatButon.Add(new SatisFiyatButon { Fiyat2 = "0", Fiyat3 = "0", Fiyat4 = "0" });
+            db.SatisFiyatButon.Add(new SatisFiyatButon { Fiyat2 = "10", Fiyat3 = "20", Fiyat4 = "30" });   // Id 2: the markups
             db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "ÇAY", AlisFiyati = 8, SatisFiyati1 = 10 });
             dbs.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "ÇAY", AlisFiyati = 8, SatisFiyati1 = 10 });
             dbs.StokGirisRaporUrunler.Add(new StokGirisRaporUrunler { Barkod = "111", Ad = "ÇAY", Miktar = 5, Birim = "ADET", Fiyat = 12, FirmaAdiG1 = "TOPTANCI", UrunKabul = "0", islemTarih = DateTime.Now });
