@@ -19,6 +19,38 @@ namespace telmeTia.Tests
         static T Al<T>(object o, string ad) => (T)o.GetType().GetField(ad, Her).GetValue(o);
         static void Cagir(object o, string ad, params object[] a) => o.GetType().GetMethod(ad, Her).Invoke(o, a);
 
+        /// <summary>
+        /// Runs is_ and pumps messages until bitti(texts so far) holds (or sure ms pass; 300 ms without
+        /// bitti), answering message boxes (MesajKapatici) and a file dialog with dosya; returns the texts.
+        /// </summary>
+        static System.Collections.Generic.List<string> Kutular(Action is_, Func<System.Collections.Generic.List<string>, bool> bitti = null, string dosya = null, int sure = 20000)
+        {
+            using (var m = new MesajKapatici())
+            using (var t = new Timer { Interval = 200 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    foreach (var k in Application.OpenForms.Cast<Form>().ToList())
+                        if (k.GetType().GetField("owner", Her)?.GetValue(k) is FileDialog d)
+                        {
+                            // Mono's dialog form, closed with OK past its own Open/Cancel handling.
+                            d.FileName = dosya;
+                            typeof(FileDialog).GetField("disable_form_closed_event", Her).SetValue(d, true);
+                            k.DialogResult = DialogResult.OK;
+                        }
+                };
+                t.Start();
+                is_();
+                var sw = System.Diagnostics.Stopwatch.StartNew();
+                while (sw.ElapsedMilliseconds < sure && !(bitti?.Invoke(m.Mesajlar) ?? sw.ElapsedMilliseconds > 300))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(5);
+                }
+                return m.Mesajlar;
+            }
+        }
+
         /// <summary>Branch 1 on this machine (label type 3), an open Form1 and the form its menu item opens.</summary>
         static void Calistir<T>(string menu, Action<prinovikDBEntities, drasatro_prinovikDBEntities1> veri, Action<T, VeriTabani> is_) where T : Form
         {
@@ -58,7 +90,7 @@ namespace telmeTia.Tests
             Al<TextBox>(form, "UrunlerBarkodTextBox").Text = barkod;
             var grid = Al<DataGridView>(form, "dataGridView1");
             grid.DataSource = null;
-            VeriTabani.Kutular(() => Al<Button>(form, "Getir").PerformClick(), _ => grid.Rows.Count > 0 && grid.Visible);
+            Kutular(() => Al<Button>(form, "Getir").PerformClick(), _ => grid.Rows.Count > 0 && grid.Visible);
             return grid;
         }
 
@@ -69,7 +101,7 @@ namespace telmeTia.Tests
             Cagir(form, "dataGridView1_CellMouseClick", grid, new DataGridViewCellMouseEventArgs(sutun, 0, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
             var menu = grid.Rows[0].Cells[sutun].ContextMenuStrip;
             ((ToolStripTextBox)menu.Items[1]).Text = fiyat;
-            return VeriTabani.Kutular(() => menu.Items[2].PerformClick());
+            return Kutular(() => menu.Items[2].PerformClick());
         }
 
         [Fact]
@@ -134,7 +166,7 @@ namespace telmeTia.Tests
         {
             Calistir<FiyatDuzenle>("Fiyat Düzenle", FiyatVerisi, (form, vt) =>
             {
-                Assert.Equal(new[] { "En az Bir veri Giriniz !" }, VeriTabani.Kutular(() => Al<Button>(form, "Getir").PerformClick()));
+                Assert.Equal(new[] { "En az Bir veri Giriniz !" }, Kutular(() => Al<Button>(form, "Getir").PerformClick()));
                 Ara(form, "ÇAY", "");
                 Assert.Equal(new[] { "Geçerli bir fiyat girin." }, FiyatGir(form, 7, "on"));
                 using (var db = vt.Yerel())
@@ -192,7 +224,7 @@ namespace telmeTia.Tests
                 WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
                 try
                 {
-                    var mesaj = VeriTabani.Kutular(() => Al<Button>(form, "buttonGirisYap").PerformClick(), m => m.Count > 0);
+                    var mesaj = Kutular(() => Al<Button>(form, "buttonGirisYap").PerformClick(), m => m.Count > 0);
                     Assert.StartsWith("API Hatası", mesaj.Single());
                 }
                 finally { WebRequest.DefaultWebProxy = vekil; }
@@ -220,7 +252,7 @@ namespace telmeTia.Tests
             }, (form, vt) =>
             {
                 foreach (var dugme in new[] { "buttonBekleyenUrunleriKaldir", "button3" })
-                    Assert.Equal(new[] { "Kontrol İşlemi Yapıldı , İşlem yapılan kayıtlar Kaldırıldı" }, VeriTabani.Kutular(() => Al<Button>(form, dugme).PerformClick()));
+                    Assert.Equal(new[] { "Kontrol İşlemi Yapıldı , İşlem yapılan kayıtlar Kaldırıldı" }, Kutular(() => Al<Button>(form, dugme).PerformClick()));
                 using (var dbs = vt.Server())
                     Assert.Equal(new[] { "0", "1", "1" }, dbs.StokGirisRaporUrunler.OrderBy(x => x.Barkod).Select(x => x.UrunKabul).ToArray());
             });
@@ -235,7 +267,7 @@ namespace telmeTia.Tests
                 string dosya = Path.Combine(vt.Klasor, "terminal.txt");
                 File.WriteAllText(dosya, "8690000000001 ELMA SUYU 1L 12,50 3\n8690000000002 YENİ AD 6 1\n");
                 var dugme = Al<Button>(form, "button17");
-                var mesaj = VeriTabani.Kutular(() => dugme.PerformClick(), dosya: dosya);
+                var mesaj = Kutular(() => dugme.PerformClick(), dosya: dosya);
                 Assert.Equal("Okunan Satır : 2\nGüncellenen  : 1\nEklenen      : 1\nHatalı       : 0", mesaj.Single());
                 using (var db = vt.Yerel())
                 {
@@ -244,7 +276,7 @@ namespace telmeTia.Tests
                 }
 
                 File.WriteAllText(dosya, "BARKOD AD FIYAT STOK\nTOPLAM 2\n");
-                mesaj = VeriTabani.Kutular(() => dugme.PerformClick(), dosya: dosya);
+                mesaj = Kutular(() => dugme.PerformClick(), dosya: dosya);
                 string kayit = Path.Combine(vt.Klasor, "stok_aktarim_hatalari.txt");
                 Assert.Equal(new[] { "Okunan Satır : 2\nGüncellenen  : 0\nEklenen      : 0\nHatalı       : 2", "Bazı satırlar hatalıydı.\nHatalar şuraya yazıldı:\n" + kayit }, mesaj);
                 Assert.Equal(2, File.ReadAllLines(kayit).Length);
@@ -267,7 +299,7 @@ namespace telmeTia.Tests
                 // Created as UrunKarti creates it; not shown, since Load pings the maker's host.
                 using (var kontrol = new ToptanciWebFiyatKontrol("111", "TOPTANCI", 1))
                 {
-                    VeriTabani.Kutular(() => { }, _ => f.intKontrol == 0, sure: 60000);
+                    Kutular(() => { }, _ => f.intKontrol == 0, sure: 60000);
                     Assert.Equal(0, f.intKontrol);
                     Assert.Equal(0, kontrol.yFiyat);
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -27,6 +26,8 @@ namespace telmeTia.Tests
             Olustur(YerelDosya, "local.sql");
             Olustur(ServerDosya, "server.sql");
             DbAyarManager.Kaydet("LOCAL=" + Baglanti("prinovikDBModel", YerelDosya) + "\nSERVER=" + Baglanti("drasatro_prinovikDBModel", ServerDosya));
+            // Deneme's timers (VeriKayit Id 1: a2, a3 in seconds) ping the maker's host: in tests they wait 9 hours.
+            using (var db = Yerel()) { db.VeriKayit.Add(new VeriKayit { Id = 1, a2 = 32767, a3 = 32767 }); db.SaveChanges(); }
         }
 
         public static string Baglanti(string model, string dosya) =>
@@ -46,47 +47,34 @@ namespace telmeTia.Tests
         public prinovikDBEntities Yerel() => new prinovikDBEntities(DbConnectionHelper.LocalConnectionString);
         public drasatro_prinovikDBEntities1 Server() => new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString);
 
-        /// <summary>
-        /// Runs is_ and pumps messages until bitti(texts so far) holds (or sure ms pass; 300 ms without bitti),
-        /// closing every message box that opens meanwhile; returns their texts. A file dialog returns dosya.
-        /// </summary>
-        public static List<string> Kutular(Action is_, Func<List<string>, bool> bitti = null, string dosya = null, int sure = 20000)
-        {
-            var metinler = new List<string>();
-            var t = new Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                foreach (var k in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    var alan = k.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (alan != null) { metinler.Add((string)alan.GetValue(k)); k.Close(); }
-                    else if (k.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(k) is FileDialog d)
-                    {
-                        // Mono's dialog form: closed with OK without its own Open/Cancel handling.
-                        d.FileName = dosya;
-                        typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(d, true);
-                        k.DialogResult = DialogResult.OK;
-                    }
-                }
-            };
-            t.Start();
-            try
-            {
-                is_();
-                var sw = Stopwatch.StartNew();
-                while (sw.ElapsedMilliseconds < sure && !(bitti?.Invoke(metinler) ?? sw.ElapsedMilliseconds > 300))
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(5);
-                }
-            }
-            finally { t.Dispose(); }
-            return metinler;
-        }
-
         public void Dispose()
         {
             try { Directory.Delete(Klasor, true); } catch { }
         }
+    }
+
+    /// <summary>
+    /// Answers every MessageBox shown while it lives with the given button and keeps their texts
+    /// (under Mono a MessageBox is a Form of type MessageBoxForm holding its text in msgbox_text).
+    /// </summary>
+    public class MesajKapatici : IDisposable
+    {
+        public readonly List<string> Mesajlar = new List<string>();
+        private readonly Timer zamanlayici = new Timer { Interval = 50 };
+
+        public MesajKapatici(DialogResult cevap = DialogResult.OK)
+        {
+            zamanlayici.Tick += (s, e) =>
+            {
+                foreach (var m in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && x.DialogResult == DialogResult.None).ToList())
+                {
+                    Mesajlar.Add((string)m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m));
+                    m.DialogResult = cevap;
+                }
+            };
+            zamanlayici.Start();
+        }
+
+        public void Dispose() => zamanlayici.Dispose();
     }
 }
