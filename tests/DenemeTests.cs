@@ -206,7 +206,8 @@ namespace telmeTia.Tests
                 }
                 Alan<CheckBox>(d, "checkBoxMobilYazici").Checked = true;
                 var is_ = (Task)Cagir(d, "MobilYazdirMetot");
-                while (!is_.IsCompleted) Application.DoEvents();
+                using (new MesajKapatici()) // no CUPS printer: A4Yazici shows its print error
+                    while (!is_.IsCompleted) Application.DoEvents();
                 Assert.Null(is_.Exception);
                 using (var db = vt.Server())
                     Assert.NotNull(db.Sepet.Single().CalisanAdi);

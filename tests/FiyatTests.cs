@@ -59,7 +59,7 @@ namespace telmeTia.Tests
                 using (var db = vt.Yerel())
                 using (var dbs = vt.Server())
                 {
-                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, KurulumNo = 1, EtiketTuru = 3, Sube = "1", YerelBaglanti = "MAGAZA" });
+                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, KurulumNo = 1, EtiketTuru = 3, Sube = "1", B1 = 0, YerelBaglanti = "MAGAZA" });
                     veri(db, dbs);
                     db.SaveChanges();
                     dbs.SaveChanges();

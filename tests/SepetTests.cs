@@ -17,11 +17,21 @@ namespace telmeTia.Tests
     {
         const BindingFlags Gizli = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-        /// <summary>Draws pages on a bitmap instead of a printer and counts them.</summary>
+        /// <summary>
+        /// Draws pages on a bitmap instead of a printer and counts them. Mono's PrintDocument.Print reads
+        /// PageSettings.PaperSize, which throws unless CUPS lists a printer, so the pages run here through
+        /// the document's own OnPrintPage and the print then stops.
+        /// </summary>
         class Kagit : PrintController
         {
             public int Sayfa;
-            public override Graphics OnStartPage(PrintDocument d, PrintPageEventArgs e) { Sayfa++; return Graphics.FromImage(new Bitmap(850, 1200)); }
+            public override void OnStartPrint(PrintDocument d, PrintEventArgs e)
+            {
+                PrintPageEventArgs s;
+                do typeof(PrintDocument).GetMethod("OnPrintPage", Gizli).Invoke(d, new object[] { s = new PrintPageEventArgs(Graphics.FromImage(new Bitmap(850, 1200)), new Rectangle(100, 100, 627, 969), new Rectangle(0, 0, 827, 1169), d.DefaultPageSettings) });
+                while (++Sayfa < 100 && s.HasMorePages);
+                e.Cancel = true;
+            }
         }
 
         static object Alan(object o, string ad) => o.GetType().GetField(ad, Gizli).GetValue(o);
@@ -34,7 +44,6 @@ namespace telmeTia.Tests
         {
             var k = new Kagit();
             var d = new PrintDocument { PrintController = k };
-            d.DefaultPageSettings.PaperSize = new PaperSize("A4", 827, 1169);
             d.PrintPage += (PrintPageEventHandler)Delegate.CreateDelegate(typeof(PrintPageEventHandler), o, isleyici);
             d.Print();
             return k.Sayfa;

@@ -49,6 +49,8 @@ namespace telmeTia.Tests
 
         public void Dispose()
         {
+            // Forms a test left open (Deneme, dialogs, screens) would answer the next test's lookups.
+            foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             try { Directory.Delete(Klasor, true); } catch { }
         }
     }
