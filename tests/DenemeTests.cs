@@ -205,10 +205,12 @@ namespace telmeTia.Tests
                     db.SaveChanges();
                 }
                 Alan<CheckBox>(d, "checkBoxMobilYazici").Checked = true;
-                var is_ = (Task)Cagir(d, "MobilYazdirMetot");
                 using (new MesajKapatici()) // no CUPS printer: A4Yazici shows its print error
+                {
+                    var is_ = (Task)Cagir(d, "MobilYazdirMetot");
                     while (!is_.IsCompleted) Application.DoEvents();
-                Assert.Null(is_.Exception);
+                    Assert.Null(is_.Exception);
+                }
                 using (var db = vt.Server())
                     Assert.NotNull(db.Sepet.Single().CalisanAdi);
             });
