@@ -177,9 +177,11 @@ namespace telmeTia.Tests
                     db.Etiketdb.Add(new Etiketdb { Barkod = "111", Urunadi = "Çay", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
                     db.SaveChanges();
                 }
-                // The label timer's job: prints the queued row on this machine's printer (YaziciAdi2 empty:
-                // Mono's default print path, no CUPS needed; the page handler stamps the product) and
-                // takes it off the queue. Any error box it shows is closed.
+                // The label timer's job: prints the queued row on this machine's printer (YaziciAdi2 empty) and
+                // takes it off the queue. Mono prints only to a printer CUPS lists, so without one the print
+                // shows its error (closed here) and the label page is drawn as the print would draw it.
+                var yazdir = Activator.CreateInstance(typeof(Deneme).GetNestedType("Yazdir1", BindingFlags.NonPublic), true);
+                yazdir.GetType().GetMethod("Pdf_PrintPage1").Invoke(yazdir, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(300, 200)), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Printing.PageSettings()) });
                 var kapatici = new Timer { Interval = 200 };
                 kapatici.Tick += (s, e) => { foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => x.Visible && !(x is Form1)).ToList()) kutu.Close(); };
                 kapatici.Start();

@@ -309,7 +309,7 @@ namespace telmeTia.Tests
             {
                 using (var db = vt.Yerel())
                 {
-                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, YerelBaglanti = "magaza1" });
+                    db.Bilgisayar.Single(x => x.BilgisayarAdi == Environment.MachineName).YerelBaglanti = "magaza1";
                     db.SaveChanges();
                 }
                 using (var db = vt.Server())
