@@ -14,9 +14,10 @@ veri="$(cd "$veri" && pwd)"
 for db in local server; do
     [ -f "$veri/$db.db" ] || sqlite3 "$veri/$db.db" < "$proje/schema/$db.sql"
 done
-# A new shop database gets this machine's settings row: branch 1 (Deneme stops without a branch).
+# A new shop database gets this machine's settings row: branch 1 in Sube and KurulumNo (Deneme stops
+# without a branch; the price screens read it from KurulumNo).
 if [ "$(sqlite3 "$veri/local.db" "SELECT COUNT(*) FROM Bilgisayar")" = 0 ]; then
-    sqlite3 "$veri/local.db" ".param set :ad '$(hostname)'" "INSERT INTO Bilgisayar (BilgisayarAdi, Sube, B1) VALUES (:ad, '1', 0);"
+    sqlite3 "$veri/local.db" ".param set :ad '$(hostname)'" "INSERT INTO Bilgisayar (BilgisayarAdi, Sube, KurulumNo, B1) VALUES (:ad, '1', 1, 0);"
 fi
 cd "$veri"
 ayar=/usr/share/telmeTia/dbsettings.cfg

@@ -337,3 +337,6 @@ CREATE TABLE IF NOT EXISTS "calisanlar" (
   "Sali" TEXT,
   "Sube" TEXT
 );
+INSERT INTO "Islem" ("Id", "IslemNo", "islemtarih") VALUES (0, 1, NULL);
+INSERT INTO "IslemKontrol" VALUES (1, '2000-01-01 00:00:00', '2000-01-01 00:00:00', '2000-01-01 00:00:00', '2000-01-01 00:00:00', '2000-01-01 00:00:00', '2000-01-01 00:00:00');
+INSERT INTO "SatisFiyatButon" ("Id", "Fiyat1", "Fiyat2", "Fiyat3", "Fiyat4") VALUES (1, 'Fiyat 1', 'Fiyat 2', 'Fiyat 3', 'Fiyat 4');

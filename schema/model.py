@@ -79,6 +79,12 @@ def gen(ctx,ctxfile,ns,out):
 local=gen('prinovikDBEntities','prinovikDBEntities.Context.cs','prinovikDBModel','prinovikDBModel')
 server=gen('drasatro_prinovikDBEntities1','drasatro_prinovikDBEntities1.Context.cs','drasatro_prinovikDBModel','drasatro_prinovikDBModel')
 firma=gen('drasatro_FirmaDBEntities','drasatro_FirmaDBEntities.cs','drasatro_FirmaDBModel','drasatro_FirmaDBModel')
-open(ROOT+'/schema/local.sql','w').write('-- SQLite schema of the local shop database (prinovikDBEntities).\n'+'\n'.join(local)+'\n')
+# Rows the code expects in a new shop database: the sale counter (Id 0), the sync checkpoints (Id 1)
+# from the start, so the first pass moves every row, and the captions of the four price labels (SatisFiyatButon row 1).
+SEED='''INSERT INTO "Islem" ("Id", "IslemNo", "islemtarih") VALUES (0, 1, NULL);
+INSERT INTO "IslemKontrol" VALUES (1, '2000-01-01 00:00:00', '2000-01-01 00:00:00', '2000-01-01 00:00:00', '2000-01-01 00:00:00', '2000-01-01 00:00:00', '2000-01-01 00:00:00');
+INSERT INTO "SatisFiyatButon" ("Id", "Fiyat1", "Fiyat2", "Fiyat3", "Fiyat4") VALUES (1, 'Fiyat 1', 'Fiyat 2', 'Fiyat 3', 'Fiyat 4');
+'''
+open(ROOT+'/schema/local.sql','w').write('-- SQLite schema of the local shop database (prinovikDBEntities).\n'+'\n'.join(local)+'\n'+SEED)
 open(ROOT+'/schema/server.sql','w').write('-- SQLite schema of the shared server database (drasatro_prinovikDBEntities1).\n'+'\n'.join(server)+'\n')
 open(ROOT+'/schema/firma.sql','w').write('-- SQLite schema of the firm database (drasatro_FirmaDBEntities).\n'+'\n'.join(firma)+'\n')

@@ -26,7 +26,8 @@ namespace telmeTia.Tests
                 using (var db = vt.Yerel())
                 {
                     db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName, Sube = "1", B1 = 0, AnaBilgisayar = "1", B3 = "EtiketYaziciAcik", EtiketTuru = 1 });
-                    db.IslemKontrol.Add(new IslemKontrol { Id = 1, UrunlerServereKayitTarih = Eski, UrunlerYereleKayitTarih = Eski, YBarkodYereleKayitTarih = Eski, YBarkodServereKayitTarih = Eski });
+                    var kontrol = db.IslemKontrol.Find(1);
+                    kontrol.UrunlerServereKayitTarih = kontrol.UrunlerYereleKayitTarih = kontrol.YBarkodYereleKayitTarih = kontrol.YBarkodServereKayitTarih = Eski;
                     db.SaveChanges();
                 }
                 foreach (var eski in Application.OpenForms.OfType<Deneme>().ToList()) eski.Dispose();

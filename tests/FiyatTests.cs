@@ -179,7 +179,6 @@ namespace telmeTia.Tests
 
         static void KabulVerisi(prinovikDBEntities db, drasatro_prinovikDBEntities1 dbs)
         {
-            db.SatisFiyatButon.Add(new SatisFiyatButon { Fiyat2 = "0", Fiyat3 = "0", Fiyat4 = "0" });
             db.SatisFiyatButon.Add(new SatisFiyatButon { Fiyat2 = "10", Fiyat3 = "20", Fiyat4 = "30" });   // Id 2: the markups
             db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "ÇAY", AlisFiyati = 8, SatisFiyati1 = 10 });
             dbs.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "ÇAY", AlisFiyati = 8, SatisFiyati1 = 10 });

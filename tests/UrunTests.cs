@@ -25,7 +25,6 @@ namespace telmeTia.Tests
                 using (var db = vt.Yerel())
                 {
                     db.Kullanici.Add(new Kullanici { KullaniciAdi = "admin", FiyatGuncelle = true });
-                    db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 1, Fiyat1 = "Fiyat 1", Fiyat2 = "Fiyat 2", Fiyat3 = "Fiyat 3", Fiyat4 = "Fiyat 4" });
                     db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 2, Fiyat1 = "0", Fiyat2 = "10", Fiyat3 = "20", Fiyat4 = "30" });
                     db.SatisFiyatButon.Add(new SatisFiyatButon { Id = 3, Fiyat1 = "0" });
                     var ayar = db.VeriKayit.Find(1); ayar.FiyatYuvarla = "Kuruş yok"; ayar.ArtiKDV = false; ayar.Birim = "Adet"; ayar.KdvOrani = "20"; ayar.a5 = "0";

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,6 +23,10 @@ namespace telmeTia.Tests
 
         public VeriTabani()
         {
+            // The program runs in tr-TR whatever the machine's locale (Program.Main); so do the tests.
+            var tr = new CultureInfo("tr-TR");
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = tr;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Threading.Thread.CurrentThread.CurrentUICulture = tr;
             Directory.CreateDirectory(Klasor);
             Olustur(YerelDosya, "local.sql");
             Olustur(ServerDosya, "server.sql");
