@@ -77,6 +77,8 @@ namespace telmeTia
             // 
             // menuStrip1
             // 
+            // The items wrap onto more rows, so every one of them shows at any window width.
+            this.menuStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.yedekleToolStripMenuItem,
             this.musteriEsitleToolStripMenuItem,

@@ -57,6 +57,8 @@ namespace telmeTia
             menuStrip1.Items.Add("A4 Fiş", null, A4FisToolStripMenuItem_Click);
             menuStrip1.Items.Add("Fiyat Teklifi", null, (s, e) => new A4Yazdir(dataGridView5.Rows.Cast<DataGridViewRow>().Select(r => new A4Yazdir.Satir { UrunBarkod = (string)r.Cells["UBarkod"].Value, UrunAd = (string)r.Cells["UAdi"].Value, Birim = (string)r.Cells["Birim"].Value, Miktar = Convert.ToDecimal(r.Cells["UMiktar"].Value), SatisFiyat = Convert.ToDecimal(r.Cells["NetFiyat"].Value), Toplam = Convert.ToDecimal(r.Cells["Tutar"].Value) }).ToList()).TeklifYazdir());
             menuStrip1.Items.Add("Müşteri Ekstresi", null, EkstreToolStripMenuItem_Click);
+            // Deneme runs hidden from the start (Form1_Load); this shows its screen.
+            menuStrip1.Items.Add("Arka Plan İşlemleri", null, (s, e) => Application.OpenForms.OfType<Deneme>().FirstOrDefault()?.Show());
             iadebutton.Click += (s, e) => new KasaIade().ShowDialog();
         }
 
