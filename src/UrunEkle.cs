@@ -253,18 +253,6 @@ public class UrunEkle : Form
 						urunler.UrunBarkod = UrunEkleBarkodTextBox.Text;
 						urunler.UrunAdi = UrunEkleUrunAdiTextBox.Text;
 						urunler.Birim = UrunEkleBirimComboBox.Text;
-						string.IsNullOrWhiteSpace(UrunEkleKDVComboBox.Text);
-						try
-						{
-							urunler.KdvOrani = Convert.ToInt32(UrunEkleKDVComboBox.Text);
-							// The VAT box is reset to 20 only after a successful parse. The parsed
-							// value is already stored in urunler.
-							UrunEkleKDVComboBox.Text = "20";
-						}
-						catch (Exception)
-						{
-							urunler.KdvOrani = 20.0;
-						}
 						urunler.AlisFiyati = islemler.DoubleYap(UrunEkleAlisFiyatTextBox.Text);
 						urunler.SatisFiyati1 = islemler.DoubleYap(UrunEkleSatisFiyat1TextBox.Text);
 						// A price 2–4 box holding exactly "0" means it was never derived, so sale
@@ -343,6 +331,19 @@ public class UrunEkle : Form
 						catch (Exception)
 						{
 							urunler.KdvTutari = Convert.ToDouble((islemler.DoubleYap(UrunEkleSatisFiyat1TextBox.Text) * 0.0).ToString("N2"));
+						}
+						string.IsNullOrWhiteSpace(UrunEkleKDVComboBox.Text);
+						try
+						{
+							urunler.KdvOrani = Convert.ToInt32(UrunEkleKDVComboBox.Text);
+							// The VAT box is reset to 20 only after a successful parse, and only after
+							// the prices and the VAT amount are read: its change handler recomputes
+							// the prices on the screen.
+							UrunEkleKDVComboBox.Text = "20";
+						}
+						catch (Exception)
+						{
+							urunler.KdvOrani = 20.0;
 						}
 						urunler.Kullanici = f.kullaniciLabel.Text;
 						urunler.Tarih = DateTime.Now;
@@ -1109,7 +1110,9 @@ public class UrunEkle : Form
 				button2.Visible = false;
 				// The product is saved first, with the form kept open, so that the KontakBarkod
 				// written below refers to an existing product. Setting yzcKontrol to 2 afterwards
-				// makes the next Kayıt only close the form.
+				// makes the next Kayıt only close the form. With "Formu Kapatma" ticked the save
+				// puts the next generated barcode into the box, so the saved one is kept first.
+				string anaBarkod = UrunEkleBarkodTextBox.Text;
 				yzcKontrol = 1;
 				button1_Click(sender, e);
 				yzcKontrol = 2;
@@ -1124,7 +1127,7 @@ public class UrunEkle : Form
 				}
 				yardimciBarkod.KontakID = kontakId;
 				yardimciBarkod.YBarkod = YBsorgu;
-				yardimciBarkod.KontakBarkod = UrunEkleBarkodTextBox.Text;
+				yardimciBarkod.KontakBarkod = anaBarkod;
 				yardimciBarkod.Birim = "Adet";
 				yardimciBarkod.Miktar = 0.0;
 				yardimciBarkod.Carpim = 1.0;

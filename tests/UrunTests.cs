@@ -114,6 +114,60 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>
+        /// With +KDV the save writes the prices and the VAT amount the screen shows (VAT 10, cost 20,
+        /// markup 25 %: 28, tiers 31/34/36 by SatisFiyatButon row 2), though the VAT box then goes back to 20.
+        /// </summary>
+        [Fact]
+        public void UrunEkleArtiKdvIleEkrandakiFiyatlariKaydeder()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var ekle = new UrunEkle("8691234567891");
+                ekle.Show();
+                Application.DoEvents();
+                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
+                Alan<ComboBox>(ekle, "UrunEkleGrup1ComboBox").Text = "TOPTANCI";
+                Alan<CheckBox>(ekle, "checkBox1").Checked = true;
+                ekle.UrunEkleKDVComboBox.Text = "10";
+                Alan<TextBox>(ekle, "karOraniTextBox").Text = "25";
+                Alan<TextBox>(ekle, "UrunEkleAlisFiyatTextBox").Text = "20";
+                var kutular = new[] { "UrunEkleSatisFiyat1TextBox", "UrunEkleSatisFiyat2TextBox", "UrunEkleSatisFiyat3TextBox", "UrunEkleSatisFiyat4TextBox" };
+                Assert.Equal(new[] { "28", "31", "34", "36" }, kutular.Select(k => Alan<TextBox>(ekle, k).Text));
+                Cagir(ekle, "button1_Click");
+                using (var db = vt.Yerel())
+                {
+                    var urun = db.Urunler.Single(x => x.UrunBarkod == "8691234567891");
+                    Assert.Equal(new double?[] { 28, 31, 34, 36 }, new[] { urun.SatisFiyati1, urun.SatisFiyati2, urun.SatisFiyati3, urun.SatisFiyati4 });
+                    Assert.Equal(new double?[] { 10, 2.8 }, new[] { urun.KdvOrani, urun.KdvTutari });
+                }
+            });
+        }
+
+        /// <summary>"Son 6 Haneyi Yardımcı Barkod yap" with "Formu Kapatma": the aux barcode belongs to the saved product.</summary>
+        [Fact]
+        public void UrunEkleFormuKapatmadaYardimciBarkoduKaydedilenUruneBaglar()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var ekle = new UrunEkle("8691234567890");
+                ekle.Show();
+                Application.DoEvents();
+                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
+                Alan<ComboBox>(ekle, "UrunEkleGrup1ComboBox").Text = "TOPTANCI";
+                Alan<TextBox>(ekle, "UrunEkleSatisFiyat1TextBox").Text = "25";
+                Alan<CheckBox>(ekle, "checkBoxKapatma").Checked = true;
+                Cagir(ekle, "button5_Click");
+                Assert.Contains("Kayıt Yapıldı", mesajlar);
+                Assert.NotEqual("8691234567890", Alan<TextBox>(ekle, "UrunEkleBarkodTextBox").Text);
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Single(x => x.UrunBarkod == "8691234567890");
+                    Assert.Equal("8691234567890", db.YardimciBarkod.Single().KontakBarkod);
+                }
+            });
+        }
+
         [Fact]
         public void UrunEkleBosBarkoduReddeder()
         {
