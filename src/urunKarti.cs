@@ -271,6 +271,9 @@ namespace telmeTia
 
                 UrunEkleGrup1ComboBox.DataSource = Liste;
                 UrunEkleGrup1ComboBox.DisplayMember = "FirmaAdi";
+                // The wholesaler price check (UrunEkleEtiketFiyatiTextBox_Leave) parses the selected
+                // supplier's Id from SelectedValue.
+                UrunEkleGrup1ComboBox.ValueMember = "Id";
 
                 // Kategori alanlarını tek listede topla
                 List<string> uniqueList;

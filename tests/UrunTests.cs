@@ -256,6 +256,41 @@ namespace telmeTia.Tests
         }
 
         /// <summary>
+        /// Leaving Etiket Fiyatı with GENEL_AYAR.KASAAGIRLIK set starts the wholesaler check for the
+        /// card's supplier; a supplier with no web address gets the age-based estimate (10 raised 0.1 %
+        /// a day for 200 days: 12), the check closes after 6 s, and the card works out the net price.
+        /// </summary>
+        [Fact]
+        public void UrunKartiEtiketFiyatindanToptanciKontrolunuBaslatir()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.GENEL_AYAR.Add(new GENEL_AYAR { KASAAGIRLIK = "1" });
+                    db.Urunler.Single(x => x.UrunBarkod == "111").Tarih = DateTime.Now.AddDays(-200);
+                    db.SaveChanges();
+                }
+                string klasor = Environment.CurrentDirectory;
+                // The handler opens its settings context from App.config (local.db in the program's folder).
+                Environment.CurrentDirectory = vt.Klasor;
+                try
+                {
+                    var kart = KartAc(f);
+                    kart.UrunEkleUreticiKoduTextBox.Text = "TK-1";
+                    kart.UrunEkleEtiketFiyatiTextBox.Text = "118";
+                    Cagir(kart, "UrunEkleEtiketFiyatiTextBox_Leave");
+                    var kontrol = Application.OpenForms.OfType<ToptanciWebFiyatKontrol>().Single();
+                    Assert.Equal(12, kontrol.yFiyat);
+                    Assert.Equal("98,33", kart.UrunEkleEtiketFiyatiNetTextBox.Text);
+                    Bekle(() => kontrol.IsDisposed);
+                    Assert.False(kart.IsDisposed);
+                }
+                finally { Environment.CurrentDirectory = klasor; }
+            });
+        }
+
+        /// <summary>
         /// Price 1 from purchase price and markup under each rounding mode of the card
         /// (islemler.tamsayiyayuvarla, yuvarla90, yuvarla), with and without VAT, and tiers 2-4
         /// from price 1 by the percentages of SatisFiyatButon row 2 (10, 20, 30).
