@@ -770,9 +770,10 @@ namespace telmeTia
                                         dbones.Fiyat2 = urun.SatisFiyati1;
                                         dbones.islemTarih = DateTime.Now;
                                         // The label for the other branch's product is queued with
-                                        // that branch's printer number. Sube is left unset here,
-                                        // unlike the local label.
+                                        // that branch's printer number and branch, so that branch's
+                                        // Deneme prints it.
                                         dbones.YaziciNo = digerSube.ToString();
+                                        dbones.Sube = digerSube.ToString();
                                         dbServer.Etiketdb.Add(dbones);
                                         dbServer.SaveChanges();
                                     }
@@ -806,6 +807,7 @@ namespace telmeTia
                                         dbones.Fiyat2 = urun.SatisFiyati2;
                                         dbones.islemTarih = DateTime.Now;
                                         dbones.YaziciNo = digerSube.ToString();
+                                        dbones.Sube = digerSube.ToString();
                                         dbServer.Etiketdb.Add(dbones);
                                         dbServer.SaveChanges();
                                     }
@@ -909,6 +911,7 @@ namespace telmeTia
                                         dbones.Fiyat2 = urun.SatisFiyati1;
                                         dbones.islemTarih = DateTime.Now;
                                         dbones.YaziciNo = digerSube.ToString();
+                                        dbones.Sube = digerSube.ToString();
                                         dbServer.Etiketdb.Add(dbones);
                                         dbServer.SaveChanges();
                                     }
@@ -942,6 +945,7 @@ namespace telmeTia
                                         dbones.Fiyat2 = urun.SatisFiyati2;
                                         dbones.islemTarih = DateTime.Now;
                                         dbones.YaziciNo = digerSube.ToString();
+                                        dbones.Sube = digerSube.ToString();
                                         dbServer.Etiketdb.Add(dbones);
                                         dbServer.SaveChanges();
                                     }

@@ -151,7 +151,9 @@ namespace telmeTia.Tests
                     var urun = dbs.Urunler2.Single();
                     Assert.Equal(new double?[] { 15, 15, 15, 15 }, new[] { urun.SatisFiyati1, urun.SatisFiyati2, urun.SatisFiyati3, urun.SatisFiyati4 });
                     Assert.Equal("Etiket Çıktı", urun.Aciklama);
-                    Assert.Equal("2", dbs.Etiketdb.Single().YaziciNo);
+                    // Branch 2's Deneme prints the server label rows whose Sube is its own.
+                    var etiket = dbs.Etiketdb.Single();
+                    Assert.Equal(new[] { "2", "2" }, new[] { etiket.YaziciNo, etiket.Sube });
                     var gorev = dbs.GorevlerDb.Single();
                     Assert.Equal(new[] { "ÇAY", "111", "15", "2", "0" }, new[] { gorev.FiyatKontrol, gorev.G2, gorev.G3, gorev.Sube, gorev.Drum });
                     Assert.Equal(12, dbs.Urunler.Single(x => x.UrunBarkod == "111").SatisFiyati1);
