@@ -372,9 +372,9 @@ public   partial class SepetListe :Form
                     genelToplam = 0;
                     foreach (var item in lb)
                     {
-                        // siparisDurumu is the field last set by the button handler. Each row is
-                        // saved one by one as it is drawn.
-                        item.sparisDurumu = siparisDurumu;
+                        // siparisDurumu is the field last set by the button handler; before any
+                        // is set, the row keeps its own. Each row is saved one by one as it is drawn.
+                        item.sparisDurumu = siparisDurumu ?? item.sparisDurumu;
                        
      
                         sepets.SaveChanges();

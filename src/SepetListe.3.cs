@@ -82,11 +82,11 @@ namespace telmeTia
 
                                         var musteri = localDb.Musteriler.Where(a => a.musteriNo == Musid).FirstOrDefault();
                                         bakiyeLabel8.Text = (Convert.ToDouble(bakiyeLabel8.Text) + kalan).ToString();
-                                        Toplam = 0;
                                         dataGridView1.Refresh();
                                         siparisDurumu = "Sipariş Tamamlandı";
 
                                         SatisYap();
+                                        Toplam = 0;
                                         ToplamTextBox.Clear();
 
                                         comboBoxFilitre_SelectedIndexChanged(sender, e);

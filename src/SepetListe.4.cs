@@ -92,7 +92,7 @@ namespace telmeTia
                                 // of the total.
                                 if (urunVeri.SatisFiyati1 != null && urunVeri.SatisFiyati1 != 0)
                                 {
-                                    var sepettekiUrun = context.Sepet.FirstOrDefault(a => a.Barkod == barkod);
+                                    var sepettekiUrun = context.Sepet.FirstOrDefault(a => a.Barkod == barkod && a.sparisNo == labelislemNo.Text);
                                     if (sepettekiUrun != null)
                                     {
                                         sepettekiUrun.Fiyat2 = urunVeri.SatisFiyati1;

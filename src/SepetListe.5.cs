@@ -38,9 +38,9 @@ namespace telmeTia
                     var urun = db.Urunler.FirstOrDefault(a => a.UrunBarkod == barkod);
                     if (urun == null || urun.SatisFiyati2 == null || urun.SatisFiyati2 == 0) continue;
 
-                    // The basket row is matched by barcode only; when several rows share a
-                    // barcode, only the first found is updated.
-                    var sepet = uow.Sepet.FirstOrDefault(a => a.Barkod == barkod);
+                    // The basket row is matched by barcode within the open order; when several of
+                    // its rows share a barcode, only the first found is updated.
+                    var sepet = uow.Sepet.FirstOrDefault(a => a.Barkod == barkod && a.sparisNo == labelislemNo.Text);
                     if (sepet == null) continue;
 
                     sepet.Fiyat2 = urun.SatisFiyati2;
@@ -86,7 +86,7 @@ namespace telmeTia
                     var urun = db.Urunler.FirstOrDefault(a => a.UrunBarkod == barkod);
                     if (urun == null || urun.SatisFiyati3 == null || urun.SatisFiyati3 == 0) continue;
 
-                    var sepet = uow.Sepet.FirstOrDefault(a => a.Barkod == barkod);
+                    var sepet = uow.Sepet.FirstOrDefault(a => a.Barkod == barkod && a.sparisNo == labelislemNo.Text);
                     if (sepet == null) continue;
 
                     // Every level button writes into Fiyat2, so the last one pressed decides the
@@ -130,7 +130,7 @@ namespace telmeTia
                     var urun = db.Urunler.FirstOrDefault(a => a.UrunBarkod == barkod);
                     if (urun == null || urun.SatisFiyati4 == null || urun.SatisFiyati4 == 0) continue;
 
-                    var sepet = uow.Sepet.FirstOrDefault(a => a.Barkod == barkod);
+                    var sepet = uow.Sepet.FirstOrDefault(a => a.Barkod == barkod && a.sparisNo == labelislemNo.Text);
                     if (sepet == null) continue;
 
                     sepet.Fiyat2 = urun.SatisFiyati4;
@@ -231,7 +231,7 @@ namespace telmeTia
 
                             // The basket line is saved as completed at once, so it stays completed
                             // even if this method returns early further down.
-                            var sepetItem = uow.Sepet.FirstOrDefault(a => a.Barkod == Barkod);
+                            var sepetItem = uow.Sepet.FirstOrDefault(a => a.Barkod == Barkod && a.sparisNo == labelislemNo.Text);
                             if (sepetItem != null)
                             {
                                 sepetItem.sparisDurumu = "Sipariş Tamamlandı";
@@ -505,7 +505,7 @@ namespace telmeTia
             using (var db = new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString))
             {
                 DataGridViewRow row = dataGridView5.Rows[htiRowindex];
-                string SiparisNo = row.Cells[0].Value?.ToString();
+                string SiparisNo = row.Cells["SiparisNo"].Value?.ToString();
 
                 // Sipariş numarasıyla arama
                 if (SiparisNo != null)

@@ -417,7 +417,7 @@ namespace telmeTia
                             // A line is skipped when its barcode is not in the local Urunler
                             // table, its quantity is zero or less, or SatisFiyati1 is not
                             // positive, even when another tier is selected. Skipped lines add
-                            // nothing to Toplam and keep their old Fiyat1.
+                            // nothing to Toplam and keep their old Fiyat1 and Fiyat2.
                             if (urun != null && urun.SatisFiyati1 > 0 && miktar > 0)
                             {
                                 double uFiyat = 0;
@@ -443,6 +443,7 @@ namespace telmeTia
 
                                 // Sepetteki satış fiyatını güncelliyoruz
                                 item.Fiyat1 = uFiyat;
+                                item.Fiyat2 = uFiyat;
 
                                 // For example, 3 × 12.50 adds 37.50 to Toplam.
                                 double toplam = miktar * uFiyat;
@@ -485,7 +486,7 @@ namespace telmeTia
                             }
                         }
 
-                        // Stores the Fiyat1 values set in the loop.
+                        // Stores the Fiyat1 and Fiyat2 values set in the loop.
                         sqlContext.SaveChanges(); // Sepetteki Fiyat1 güncellemelerini kaydet
 
                         // KDV vs. hesaplat

@@ -150,7 +150,8 @@ namespace telmeTia.Tests
 
         /// <summary>
         /// Short payment goes onto Ali's balance, an overpayment comes off it, an exact one leaves
-        /// it; each sells the order and the ledger row holds the new balance.
+        /// it; each sells the order, the ledger row holds the new balance and the summary's Gider
+        /// the order's 35 less what was paid.
         /// </summary>
         [Theory]
         [InlineData("20", 115)]
@@ -167,6 +168,7 @@ namespace telmeTia.Tests
                 {
                     Assert.Equal(bakiye, db.Musteriler.Single().Bakiye);
                     Assert.Equal(bakiye, db.IslemOzetMusHareket.Single().MusBakiye);
+                    Assert.Equal(35 - double.Parse(nakit), db.IslemOzet.Single().Gider);
                     Assert.Equal(2, db.Satis1.Count());
                 }
             });
@@ -191,24 +193,45 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>The tier price and the sale of order SP2 land on SP2's Şeker row, not on SP1's.</summary>
+        [Fact]
+        public void FiyatSeviyesiVeSatisAcikSipariseYazilir()
+        {
+            Calistir((f, vt) =>
+            {
+                var s = SiparisAc(f, "SP2");
+                Bul<Button>(s, "SatisFiyat2Buton").PerformClick();
+                Bul<TextBox>(s, "NakitTextBox").Text = "4,5";
+                Yanitla(() => Bul<Button>(s, "SatisYapButton").PerformClick());
+                using (var db = vt.Server())
+                {
+                    Assert.Equal(4.5, db.Sepet.Single(a => a.sparisNo == "SP2").Fiyat2);
+                    Assert.All(db.Sepet.Where(a => a.sparisNo == "SP1").ToList(), a => { Assert.Null(a.Fiyat2); Assert.Equal("Sipariş Alındı", a.sparisDurumu); });
+                }
+            });
+        }
+
+        /// <summary>Cancel reads the order number by name, also once Siparişi Hazırla lists the customer first.</summary>
         [Fact]
         public void SiparisIptalEdilir()
         {
             Calistir((f, vt) =>
             {
-                var s = SiparisAc(f, "SP2");
+                var s = SiparisAc(f);
+                Yanitla(() => Bul<Button>(s, "button8").PerformClick());
                 var liste = Bul<DataGridView>(s, "dataGridView5");
                 s.GetType().GetField("htiRowindex", Gizli).SetValue(s, liste.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["SiparisNo"].Value == "SP2").Index);
-                ((ContextMenuStrip)Alan(s, "contextMenuStrip1")).Items[0].PerformClick();
+                Assert.Empty(Yanitla(() => ((ContextMenuStrip)Alan(s, "contextMenuStrip1")).Items[0].PerformClick()));
                 using (var db = vt.Server())
                 {
                     Assert.Equal("Sipariş iptal", db.Sepet.Single(a => a.sparisNo == "SP2").SepetDurumu);
-                    Assert.Equal("Siparişte", db.Sepet.First(a => a.sparisNo == "SP1").SepetDurumu);
+                    Assert.Equal("Sipariş Hazırlanıyor", db.Sepet.First(a => a.sparisNo == "SP1").SepetDurumu);
                 }
                 Assert.DoesNotContain(liste.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["SiparisNo"].Value == "SP2");
             });
         }
 
+        /// <summary>A slip printed right after opening the order prints its 35 and keeps its status.</summary>
         [Fact]
         public void SiparisFisiYazilir()
         {
@@ -218,6 +241,9 @@ namespace telmeTia.Tests
                 var kagit = KagitVer(s, "pd");
                 Bul<Button>(s, "button13").PerformClick();
                 Assert.Equal(1, kagit.Sayfa);
+                Assert.Equal(35.0, Alan(s, "genelToplam"));
+                using (var db = vt.Server())
+                    Assert.All(db.Sepet.Where(a => a.sparisNo == "SP1").ToList(), a => Assert.Equal("Sipariş Alındı", a.sparisDurumu));
             });
         }
 
