@@ -38,7 +38,8 @@ namespace telmeTia
             }
             using (var db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
             {
-                db.Firma.Add(new Firma { FirmaAdi = FirmaAdiTextBox.Text.Trim(), FirmaKarOrani = KarOraniTextBox.Text.Trim() });
+                // Stored as a multiplier (25 % as 1,25), as UrunEkle, UrunKarti, StokPDF and otoB2B read it.
+                db.Firma.Add(new Firma { FirmaAdi = FirmaAdiTextBox.Text.Trim(), FirmaKarOrani = Convert.ToString(1 + islemler.DoubleYap(KarOraniTextBox.Text) / 100) });
                 db.SaveChanges();
             }
             if (urunEkleMi)

@@ -243,7 +243,10 @@ namespace telmeTia
         private void KartNakitButton_Click(object sender, EventArgs e)
         {
             double toplam = ToplamHesapla();
-            double nakit = islemler.DoubleYap(Microsoft.VisualBasic.Interaction.InputBox("Nakit Tutar", "Kart-Nakit", "0"));
+            string giris = Microsoft.VisualBasic.Interaction.InputBox("Nakit Tutar", "Kart-Nakit", "0");
+            // Cancel gives "": the basket stays unsold.
+            if (giris == "") return;
+            double nakit = islemler.DoubleYap(giris);
             labelNakit.Text = nakit.ToString();
             labelKart.Text = (toplam - nakit).ToString();
             satisYap("Kart-Nakit");
@@ -490,15 +493,17 @@ namespace telmeTia
         }
 
         /// <summary>
-        /// The last sale (the number before the current one) on A4, with the customer chosen in
-        /// MusteridataGridView5, if any.
+        /// The last slip (the number before the current one, negated for a refund as SatisKaydet
+        /// stores it) on A4, with the customer chosen in MusteridataGridView5, if any.
         /// </summary>
         private void A4FisToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var musteri = MusteridataGridView5.CurrentRow?.DataBoundItem as Musteriler;
             using (var db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
             {
-                new A4Yazdir(db.Islem.First().IslemNo - 1, musteri?.Id ?? 0, musteri?.Id.ToString() ?? "0").Yazdir();
+                int? sonFis = db.Islem.First().IslemNo - 1;
+                if (!db.IslemOzet.Any(a => a.IslemNo == sonFis)) sonFis = -sonFis;
+                new A4Yazdir(sonFis, musteri?.Id ?? 0, musteri?.Id.ToString() ?? "0").Yazdir();
             }
         }
 

@@ -379,9 +379,11 @@ namespace telmeTia
 
             using (prinovikDBEntities db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
             {
-                // labelMusidiade holds the first part of the selected list item. If no customer
-                // matches, nothing is sent to Form1, but the dialog still closes.
-                Musteriler musteri = db.Musteriler.Where(m => m.musteriNo == labelMusidiade.Text).FirstOrDefault();
+                // labelMusidiade holds the customer's Id, the first part of the selected list item;
+                // Form1 is handed the customer's musteriNo. If no customer matches, nothing is sent
+                // to Form1, but the dialog still closes.
+                int musId = Convert.ToInt32(labelMusidiade.Text);
+                Musteriler musteri = db.Musteriler.Where(m => m.Id == musId).FirstOrDefault();
                 if (musteri != null)
                 {
                     double tutar = Convert.ToDouble(KasaiadeLebel1.Text); 
@@ -391,7 +393,7 @@ namespace telmeTia
                     f.labelKart.Text = KasaiadeKARTtextBox.Text;
                     // The total is passed as a negative amount so that it reduces the customer's
                     // balance, e.g. a total of 150 is sent as -150.
-                    f.musteriSatis(musteri.MusteriAdi, Convert.ToDouble(musteri.Bakiye),-tutar, labelMusidiade.Text);
+                    f.musteriSatis(musteri.MusteriAdi, Convert.ToDouble(musteri.Bakiye),-tutar, musteri.musteriNo);
                 }
             }
             this.Close();

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -36,6 +38,31 @@ namespace telmeTia.Tests
             }
         }
 
+        const BindingFlags Her = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        static T Alan<T>(object o, string ad) => (T)o.GetType().GetField(ad, Her).GetValue(o);
+        static void Cagir(object o, string ad) => o.GetType().GetMethod(ad, Her).Invoke(o, new object[] { null, EventArgs.Empty });
+        static void Menu(Form1 f, string ad) => f.MainMenuStrip.Items.Cast<ToolStripItem>().Single(x => x.Text == ad).PerformClick();
+
+        /// <summary>
+        /// Runs is_ while a timer hands each modal window other than a message box once to dialog
+        /// and then closes it.
+        /// </summary>
+        static void Yanitla(Action is_, Action<Form> dialog)
+        {
+            var gorulen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(x => x.Modal));
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (var k in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.GetType().Name != "MessageBoxForm" && gorulen.Add(x)).ToList())
+                {
+                    dialog(k);
+                    k.Close();
+                }
+            };
+            t.Start();
+            try { is_(); } finally { t.Stop(); }
+        }
+
         [Fact]
         public void NakitSatisSatirlariOzetiStoguVeSayaciYazar()
         {
@@ -66,6 +93,11 @@ namespace telmeTia.Tests
             Calistir((f, vt) =>
             {
                 f.SepeteEkle("111");
+                // Cancel in the "Nakit Tutar" prompt leaves the basket unsold.
+                Yanitla(() => Alan<Button>(f, "KartNakitButton").PerformClick(), k => k.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick());
+                Assert.Equal(1, f.dataGridView5.Rows.Count);
+                using (var db = vt.Yerel())
+                    Assert.Empty(db.IslemOzet);
                 f.labelNakit.Text = "4";
                 f.labelKart.Text = "6";
                 f.satisYap("Kart-Nakit");
@@ -99,6 +131,12 @@ namespace telmeTia.Tests
                     Assert.Equal(-1, db.Urunler.Single(x => x.UrunBarkod == "111").SatilanMiktar);
                 }
                 Assert.False(f.checkBoxIade.Checked);
+                // A4 Fiş finds the refund slip (without a CUPS printer it stops at the print itself).
+                using (var m = new MesajKapatici())
+                {
+                    Menu(f, "A4 Fiş");
+                    Assert.All(m.Mesajlar, x => Assert.StartsWith("A4 yazdırma hatası", x));
+                }
             });
         }
 
@@ -167,6 +205,73 @@ namespace telmeTia.Tests
                 f.UrunKartiGuncelle(id, "Yeşil Çay", "111", "Adet", 20, 2, 6, 12, 0, 0, 0, "", "", "", 1, 1, 5);
                 Assert.Equal("Yeşil Çay", f.dataGridView5.Rows[0].Cells["UAdi"].Value);
                 Assert.Equal(12, double.Parse(f.ToplamtextBox1.Text));
+            });
+        }
+
+        /// <summary>
+        /// KasaIade's "Müşteri Hesabına iadeyi al": the customer found by name (Ali, Id 1, no 7) takes
+        /// the refund on account.
+        /// </summary>
+        [Fact]
+        public void KasaIadeMusteriHesabinaIadeyiAlir()
+        {
+            Calistir((f, vt) =>
+            {
+                f.SepeteEkle("111");
+                Yanitla(() => f.iadebutton.PerformClick(), d =>
+                {
+                    Alan<TextBox>(d, "textBoxMusteriBul").Text = "Ali";
+                    Alan<ListBox>(d, "listBoxMusteriSonuc").SelectedIndex = 0;
+                    d.GetType().GetMethod("listBoxMusteriSonuc_MouseDoubleClick", Her).Invoke(d, new object[] { null, null });
+                    Alan<Button>(d, "buttoniadeMusteri").PerformClick();
+                });
+                using (var db = vt.Yerel())
+                {
+                    Assert.Equal(90, db.Musteriler.Single().Bakiye);
+                    Assert.Equal(-10, db.IslemOzetMusHareket.Single().Tutar);
+                    Assert.Equal(-10, db.Satis1.Single().Toplam);
+                }
+            });
+        }
+
+        /// <summary>
+        /// On a new database (schema/ only) the sale counter Deneme sets is the next sale's number,
+        /// and Ürün Ekle opens from the menu: its "+ Firma oluştur" stores 25 % as the multiplier the
+        /// price screens read, and a price typed as 7,35 is stored as 7.35.
+        /// </summary>
+        [Fact]
+        public void YeniVeritabanindaSayacVeUrunEkle()
+        {
+            Calistir((f, vt) =>
+            {
+                var d = Application.OpenForms.OfType<Deneme>().Single();
+                Alan<TextBox>(d, "SatisislemNoTextBox").Text = "500";
+                Cagir(d, "SatisislemNoKayitButton_Click");
+                f.SepeteEkle("111");
+                f.satisYap("Nakit");
+                using (new MesajKapatici(DialogResult.Yes))
+                    Yanitla(() => Menu(f, "Ürün Ekle"), u =>
+                    {
+                        Assert.Equal("Fiyat 1", Alan<Label>(u, "label10").Text);
+                        Yanitla(() => Cagir(u, "button3_Click"), k =>
+                        {
+                            Alan<TextBox>(k, "FirmaAdiTextBox").Text = "TOPTANCI";
+                            Alan<TextBox>(k, "KarOraniTextBox").Text = "25";
+                            Alan<Button>(k, "KaydetButton").PerformClick();
+                        });
+                        Alan<TextBox>(u, "UrunEkleBarkodTextBox").Text = "8690000000001";
+                        Alan<TextBox>(u, "UrunEkleUrunAdiTextBox").Text = "Kahve";
+                        Alan<ComboBox>(u, "UrunEkleBirimComboBox").Text = "Adet";
+                        Alan<ComboBox>(u, "UrunEkleGrup1ComboBox").Text = "TOPTANCI";
+                        Alan<TextBox>(u, "UrunEkleSatisFiyat1TextBox").Text = "7,35";
+                        Cagir(u, "button1_Click");
+                    });
+                using (var db = vt.Yerel())
+                {
+                    Assert.Equal(500, db.IslemOzet.Single().IslemNo);
+                    Assert.Equal(1.25, Convert.ToDouble(db.Firma.Single().FirmaKarOrani));
+                    Assert.Equal(7.35, db.Urunler.Single(x => x.UrunBarkod == "8690000000001").SatisFiyati1);
+                }
             });
         }
     }
