@@ -262,6 +262,70 @@ namespace telmeTia
         }
         #endregion
         #region Ürünleri Sunucuya Kaydetme
+        public void YardimciBarkodServereSaniyedeKayit()
+        {
+            CalisKontrolEkranaYazdir("", "Server Off", "", "", "");
+            string time = DateTime.Now.ToString();
+            CalismaZamaniEkranaYazdir(time);
+
+            using (drasatro_prinovikDBEntities1 ServerDb = new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString))
+            using (prinovikDBEntities LocalDb = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
+            {
+                try
+                {
+                    ServerDb.Database.Connection.Open();
+
+                    if (ServerDb != null)
+                    {
+                        CalisKontrolEkranaYazdir("", "Başarılı", "", "", "");
+                        var YBarkodServereKayitTarih = LocalDb.IslemKontrol.FirstOrDefault()?.YBarkodServereKayitTarih;
+                        ServerTarihEkranaYazdir(YBarkodServereKayitTarih.ToString());
+
+                        // Local rows stamped after the checkpoint go to the server oldest first,
+                        // matched by YBarkod; after each row the checkpoint moves to its stamp.
+                        DateTime maxDate = YBarkodServereKayitTarih.Value + TimeSpan.FromMilliseconds(1);
+                        var YerelListesi = LocalDb.YardimciBarkod.Where(x => x.islemTarih > maxDate).OrderByDescending(x => x.islemTarih).ToList();
+                        var listele = LocalDb.IslemKontrol.Where(a => a.Id == 1).FirstOrDefault();
+
+                        for (int i = YerelListesi.Count - 1; i >= 0; i--)
+                        {
+                            YardimciBarkod YereldekiUrun = YerelListesi[i];
+                            YardimciBarkod ServerdekiUrun = ServerDb.YardimciBarkod.Where(a => a.YBarkod == YereldekiUrun.YBarkod).FirstOrDefault();
+                            if (ServerdekiUrun == null)
+                            {
+                                ServerdekiUrun = new YardimciBarkod();
+                                ServerDb.YardimciBarkod.Add(ServerdekiUrun);
+                            }
+                            ServerdekiUrun.KontakID = YereldekiUrun.KontakID;
+                            ServerdekiUrun.YBarkod = YereldekiUrun.YBarkod;
+                            ServerdekiUrun.Miktar = YereldekiUrun.Miktar;
+                            ServerdekiUrun.Carpim = YereldekiUrun.Carpim;
+                            ServerdekiUrun.Ozellik = YereldekiUrun.Ozellik;
+                            ServerdekiUrun.YKontrol = YereldekiUrun.YKontrol;
+                            ServerdekiUrun.Birim = YereldekiUrun.Birim;
+                            ServerdekiUrun.KontakBarkod = YereldekiUrun.KontakBarkod;
+                            ServerdekiUrun.kayitKontrol = true;
+                            // Stamped now, so other computers' pulls see it after their checkpoint.
+                            ServerdekiUrun.islemTarih = DateTime.Now;
+                            ServerDb.SaveChanges();
+                            YereldekiUrun.kayitKontrol = true;
+                            listele.YBarkodServereKayitTarih = YereldekiUrun.islemTarih;
+                            LocalDb.SaveChanges();
+                            syc6 = syc6 + 1;
+                            YardimciBarkodServerEkranaYazdir(YereldekiUrun.YBarkod, "Servere Kaydediliyor");
+                            YBarkodServerSayacEkranaYazdir(syc6.ToString());
+                        }
+                    }
+                }
+                catch (Exception E)
+                {
+                    LogYaz("Veritabanı bağlantı hatası No2: " + E.Message);
+                }
+            }
+            Thread.Sleep(MAX_SATIR);
+            YardimciBarkodYereleSaniyedeKayit();
+        }
+
         public void YardimciBarkodYereleSaniyedeKayit()
         {
             // "Server Off" is shown first and replaced by "Başarılı" only after the connection

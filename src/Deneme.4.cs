@@ -1822,7 +1822,7 @@ namespace telmeTia
             // runs. It also runs after a failed pass.
             Thread.Sleep(MAX_SATIR);
 
-            YardimciBarkodYereleSaniyedeKayit();
+            YardimciBarkodServereSaniyedeKayit();
 
 
 

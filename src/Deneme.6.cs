@@ -479,11 +479,14 @@ namespace telmeTia
                                 MobilA4Yazdir mobilA4Yazdir = new MobilA4Yazdir(products, baslikText, zuretText, adresText, telNo, 
                                                                                 otuzrakamSiparisNo, opturuName, alanName, calisanName, fizikselProducts, 24);
                                 mobilA4Yazdir.YazdirDbden(otuzrakamSiparisNo);
-                                // Stamping the logged-in user's name marks the order as printed,
-                                // so the same order is not picked again. The stamp is saved only
-                                // after YazdirDbden returns, so if printing throws, the order
-                                // stays pending.
-                                Sepet.CalisanAdi = f.kullaniciLabel.Text;
+                                // Stamping the logged-in user's name on every line of the order
+                                // marks it as printed, so the same order is not picked again. The
+                                // stamp is saved only after YazdirDbden returns, so if printing
+                                // throws, the order stays pending.
+                                foreach (Sepet satir in dbServeryzc.Sepet.Where(x => x.sparisNo == otuzrakamSiparisNo && x.CalisanAdi == null).ToList())
+                                {
+                                    satir.CalisanAdi = f.kullaniciLabel.Text;
+                                }
                                 dbServeryzc.SaveChanges();
                             }
      

@@ -70,6 +70,7 @@ namespace telmeTia.Tests
                 {
                     db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = Eski });
                     db.Urunler.Add(new Urunler { UrunBarkod = "222", UrunAdi = "Toz Şeker", SatisFiyati1 = 5, AlisFiyati = 3, KdvOrani = 10, StokMiktari = 8, SatilanMiktar = 2, islemTarih = DateTime.Now });
+                    db.YardimciBarkod.Add(new YardimciBarkod { YBarkod = "033", KontakBarkod = "222", Miktar = 6, Carpim = 1, YKontrol = true, KontakID = 1, kayitKontrol = false, islemTarih = DateTime.Now });
                     db.SaveChanges();
                 }
                 Cagir(d, "UrunlerYereleSaniyedeKayit");
@@ -78,12 +79,19 @@ namespace telmeTia.Tests
                 {
                     Assert.True("Yeşil Çay" == db.Urunler.Single(x => x.UrunBarkod == "111").UrunAdi, log);
                     Assert.Equal(0, db.Urunler.Single(x => x.UrunBarkod == "222").SatilanMiktar);
+                    var yerelYb = db.YardimciBarkod.Single(x => x.YBarkod == "033");
+                    Assert.True(yerelYb.kayitKontrol);
+                    Assert.Equal(yerelYb.islemTarih, db.IslemKontrol.Find(1).YBarkodServereKayitTarih);
                 }
                 using (var db = vt.Server())
                 {
                     var seker = db.Urunler.Single(x => x.UrunBarkod == "222");
                     Assert.Equal("Toz Şeker", seker.UrunAdi);
                     Assert.Equal(6, seker.StokMiktari);
+                    var yb = db.YardimciBarkod.Single();
+                    Assert.True("222" == yb.KontakBarkod, log);
+                    Assert.Equal("033", yb.YBarkod);
+                    Assert.Equal(6, yb.Miktar);
                 }
             });
         }
@@ -205,6 +213,8 @@ namespace telmeTia.Tests
                 using (var db = vt.Server())
                 {
                     db.Sepet.Add(new Sepet { sparisNo = "S1", Barkod = "111", UrunAdi = "Çay", Miktar = 2, Fiyat = 10 });
+                    db.Sepet.Add(new Sepet { sparisNo = "S1", Barkod = "222", UrunAdi = "Şeker", Miktar = 1, Fiyat = 5 });
+                    db.Sepet.Add(new Sepet { sparisNo = "S2", Barkod = "111", UrunAdi = "Çay", Miktar = 1, Fiyat = 10 });
                     db.SaveChanges();
                 }
                 Alan<CheckBox>(d, "checkBoxMobilYazici").Checked = true;
@@ -215,7 +225,10 @@ namespace telmeTia.Tests
                     Assert.Null(is_.Exception);
                 }
                 using (var db = vt.Server())
-                    Assert.NotNull(db.Sepet.Single().CalisanAdi);
+                {
+                    Assert.All(db.Sepet.Where(x => x.sparisNo == "S1").ToList(), x => Assert.NotNull(x.CalisanAdi));
+                    Assert.Null(db.Sepet.Single(x => x.sparisNo == "S2").CalisanAdi);
+                }
             });
         }
 
