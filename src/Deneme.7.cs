@@ -45,14 +45,15 @@ namespace telmeTia
         {
             using (prinovikDBEntities db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
             {
-                if (DBaraTextBox.Text != "")
+                if (islemNOtextBox.Text != "")
                 {
                     this.SilinenBarkodDataGridView.DataSource = null;
                     SilinenBarkodDataGridView.Rows.Clear();
                     SilinenBarkodDataGridView.Refresh();
-                    // Convert.ToInt32 runs before the query is built, so non-numeric text throws
-                    // here.
-                    var SilinenBarkod = db.IslemOzet.Where(u => u.IslemNo == Convert.ToInt32(islemNOtextBox.Text)).ToList();
+                    // The number is converted before the query, which EF could not translate
+                    // with Convert.ToInt32 inside; non-numeric text throws here.
+                    int islemNo = Convert.ToInt32(islemNOtextBox.Text);
+                    var SilinenBarkod = db.IslemOzet.Where(u => u.IslemNo == islemNo).ToList();
                     SilinenBarkodDataGridView.DataSource = SilinenBarkod;
                 }
                 else
@@ -105,11 +106,6 @@ namespace telmeTia
                                     {
                                         string urunSBarkod = urunler.UrunBarkod;
                                         urunler.UrunBarkod = "Sil" + urunSBarkod;
-                                        // bilgi.UrunBarkod already carries "Sil", so the server
-                                        // barcode ends up as "SilSil" plus the original; the value
-                                        // set just above is overwritten.
-                                        string urunLBarkod = bilgi.UrunBarkod;
-                                        urunler.UrunBarkod = "Sil" + urunLBarkod;
                                         urunler.UrunAdi = "Silinmiş Ürün";
                                         urunler.kayitKontrol = false;
                                         urunler.islemTarih = DateTime.Now;

@@ -282,5 +282,47 @@ namespace telmeTia.Tests
                 Assert.Equal("10", Alan<TextBox>(d, "textBox1").Text);
             });
         }
+
+        [Fact]
+        public void ListeVeSilmeDugmeleri()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10 });
+                    db.IslemOzet.Add(new IslemOzet { IslemNo = 5, Nakit = 30 });
+                    db.IslemOzet.Add(new IslemOzet { IslemNo = 6, Kart = 12 });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Server())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10 });
+                    db.SaveChanges();
+                }
+                d.Show();
+                var sekmeler = Alan<TabControl>(d, "tabControl1");
+                // The sale summary list filters on the number in islemNOtextBox.
+                sekmeler.SelectedTab = Alan<TabPage>(d, "tabPage5");
+                Alan<TextBox>(d, "islemNOtextBox").Text = "5";
+                Alan<Button>(d, "button7").PerformClick();
+                Assert.Equal(new int?[] { 5 }, ((List<IslemOzet>)Alan<DataGridView>(d, "SilinenBarkodDataGridView").DataSource).Select(x => x.IslemNo).ToArray());
+                sekmeler.SelectedTab = Alan<TabPage>(d, "tabPage6");
+                using (var m = new MesajKapatici(DialogResult.Yes))
+                {
+                    // Nothing looked up yet: retiring an aux barcode only says so.
+                    Alan<Button>(d, "UrunBiLdirbutton2").PerformClick();
+                    Assert.Contains(" Yardımcı Barkod Bulunamadı", m.Mesajlar);
+                    // The product the look-up finds by its main barcode is retired in both databases.
+                    Alan<TextBox>(d, "YardimciBarkodtextBox").Text = "111";
+                    Alan<Button>(d, "button1").PerformClick();
+                    Alan<Button>(d, "buttonUrunSil").PerformClick();
+                }
+                using (var db = vt.Yerel())
+                    Assert.Equal("Sil111", db.Urunler.Single().UrunBarkod);
+                using (var db = vt.Server())
+                    Assert.Equal("Sil111", db.Urunler.Single().UrunBarkod);
+            });
+        }
     }
 }
