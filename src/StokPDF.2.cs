@@ -101,8 +101,13 @@ namespace telmeTia
 
             if (satirSayisi != 0 && sonSatirTamDolu)
             {
+                // A slip carried over from an earlier list goes on only for that list's firm; another firm's
+                // list gets a new number, so it does not overwrite the earlier firm's summary.
+                if (TTutar != 0 && ListeGirFirma != comboBoxFirma.Text) fisnolabel.Text = DateTime.Now.ToString("YYYMMddHHmmss").Substring(4);
                 // The receipt number label must hold an integer, or this conversion throws.
                 int islemNo = Convert.ToInt32(fisnolabel.Text);
+                // The total as the grid shows it after the last recalculation, edits included.
+                FisTutari = Convert.ToDouble(FisTutarTextBox.Text);
 
                 // Two contexts are open: the server (context) and the local database (istocdbcon).
                 // Each SaveChanges commits only its own context.

@@ -28,8 +28,8 @@ namespace telmeTia
             if (string.IsNullOrWhiteSpace(barkodu)) return;
 
             // Box quantity used when the product is missing or has a stored box quantity of zero
-            // or less.
-            double gecici = 1;
+            // or less: the row's own (a dozen line's 12), or 1 when it has none above zero.
+            if (!double.TryParse(System.Convert.ToString(row.Cells[6].Value), out double gecici) || gecici <= 0) gecici = 1;
 
             using (var entities = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
             {

@@ -660,17 +660,18 @@ namespace telmeTia
             // AiPictureBox
             this.AiPictureBox.Visible = false;
             this.AiPictureBox.Name = "AiPictureBox";
-            // panelB2B
-            this.panelB2B.Controls.Add(this.webView21);
+            // panelB2B: the button strip lies above the browser (first in z-order, drawn first) in the top padding,
+            // so it is drawn even when the browser pane never finishes painting (no WebView2 runtime)
             this.panelB2B.Controls.Add(this.panel10);
+            this.panelB2B.Controls.Add(this.webView21);
             this.panelB2B.Dock = DockStyle.Fill;
+            this.panelB2B.Padding = new Padding(0, 36, 0, 0);
             this.panelB2B.Visible = false;
             this.panelB2B.Name = "panelB2B";
             // panel10
             this.panel10.Controls.Add(this.buttonListeyiAktar);
             this.panel10.Controls.Add(this.buttonVazgec);
             this.panel10.Controls.Add(this.pictureBoxUrlRobot);
-            this.panel10.Dock = DockStyle.Top;
             this.panel10.Size = new Size(500, 36);
             this.panel10.Name = "panel10";
             // buttonListeyiAktar

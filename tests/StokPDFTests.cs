@@ -125,14 +125,23 @@ namespace telmeTia.Tests
                         yaz.Write(xml);
         }
 
-        /// <summary>Web list mode, firm ACME, then "Listeyi Aktar" reads the newest Excel file of the ENTEGRE folder.</summary>
-        private static void ExcelAktar(StokPDF f, VeriTabani vt)
+        /// <summary>Web list mode, firm ACME (or the firm at that index), then "Listeyi Aktar" reads the newest Excel file of the ENTEGRE folder.</summary>
+        private static void ExcelAktar(StokPDF f, VeriTabani vt, int firma = 1)
         {
             ExcelYaz(Path.Combine(vt.Klasor, "liste.xlsx"));
             K<CheckBox>(f, "checkBoxWebdenListeAl").Checked = true;
-            FirmaSec(f, 1);
+            FirmaSec(f, firma);
             Cagir(f, "buttonListeyiAktar_Click", f, EventArgs.Empty);
             Bekle(() => K<Button>(f, "buttonListeyiAktar").Enabled);
+        }
+
+        /// <summary>"Listeyi Stoğa Gir"; the photo check of a new barcode reaches no host.</summary>
+        private static void Kaydet(StokPDF f)
+        {
+            var vekil = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+            try { K<Button>(f, "buttonListeyiStokGir").PerformClick(); }
+            finally { WebRequest.DefaultWebProxy = vekil; }
         }
 
         private static DataGridView Grid(StokPDF f) => K<DataGridView>(f, "dataGridView1");
@@ -165,12 +174,9 @@ namespace telmeTia.Tests
             {
                 ExcelAktar(f, vt);
                 int fisNo = int.Parse(K<Label>(f, "fisnolabel").Text);
-                var vekil = WebRequest.DefaultWebProxy;
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-                K<Button>(f, "buttonListeyiStokGir").PerformClick();
+                Kaydet(f);
                 Assert.Contains("Bu Fişin Toptancıya Ödemesi Yapıldı mı?", mesaj.Mesajlar);
                 Assert.Equal("Yeni ürünler kayıt edildi , Mevcut olan ürünler güncellendi!", mesaj.Mesajlar.Last());
-                WebRequest.DefaultWebProxy = vekil;
                 using (var db = vt.Yerel())
                 {
                     var cay = db.Urunler.Single(x => x.UrunBarkod == "8690000000011");
@@ -197,39 +203,106 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void KaydedilenListedenSonraBaskaFirmaninListesiYeniFisNoAlir()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                ExcelAktar(f, vt);
+                int acmeFis = int.Parse(K<Label>(f, "fisnolabel").Text);
+                Kaydet(f);
+                // Slip numbers are made from the clock to the second.
+                Thread.Sleep(1000);
+                ((ToolStripMenuItem)Al(f1, "stokPDFToolStripMenuItem")).PerformClick();
+                var f2 = (StokPDF)Application.OpenForms["StokPDF"];
+                // GAMA: the list's first firm is already selected when it is bound, so FirmaSec(0) would change nothing.
+                ExcelAktar(f2, vt, 2);
+                Kaydet(f2);
+                using (var db = vt.Yerel())
+                {
+                    var ozet = db.IslemOzet.OrderBy(x => x.Id).ToList();
+                    Assert.Equal(new[] { "ACME", "GAMA" }, ozet.Select(x => x.Firma).ToArray());
+                    Assert.Equal(-acmeFis, ozet[0].IslemNo);
+                    Assert.NotEqual(ozet[0].IslemNo, ozet[1].IslemNo);
+                    Assert.All(ozet, x => Assert.Equal(270, x.AlisFiyatiToplam));
+                    Assert.All(db.StokGirisRaporUrunler.Where(x => x.FirmaAdiG1 == "GAMA").ToList(), x => Assert.Equal(ozet[1].IslemNo, x.FisNo));
+                }
+            }, vt =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Firma.Add(new Firma { FirmaAdi = "GAMA", FirmaKarOrani = "1,25", XpatURL = "b2b.example", b2bKullanici = "k", b2bsifre = "s" });
+                    db.SaveChanges();
+                }
+            });
+        }
+
+        /// <summary>
+        /// A column button (Barkod, Miktar, Fiyat), then a photographed list of these lines as "Resim Seç"
+        /// loads it, cropped whole, and "Oku".
+        /// </summary>
+        private static void ResimdenOku(StokPDF f, VeriTabani vt, string buton, string satirlar)
+        {
+            string resim = Path.Combine(vt.Klasor, buton + ".png");
+            using (var bmp = new Bitmap(900, 300))
+            using (var g = Graphics.FromImage(bmp))
+            using (var yazi = new Font(FontFamily.GenericSansSerif, 40))
+            {
+                g.Clear(Color.White);
+                g.DrawString(satirlar, yazi, Brushes.Black, 40, 40);
+                bmp.Save(resim);
+            }
+            K<Button>(f, buton).PerformClick();
+            // What "Resim Seç" does once the file dialog returns the file.
+            var kutu = K<PictureBox>(f, "pictureBox1");
+            f.GetType().GetField("originalImage", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, new Bitmap(resim));
+            kutu.Image = K<Bitmap>(f, "originalImage");
+            Cagir(f, "pictureBox1_MouseDown", kutu, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Cagir(f, "pictureBox1_MouseMove", kutu, new MouseEventArgs(MouseButtons.Left, 0, kutu.Width, kutu.Height, 0));
+            Cagir(f, "pictureBox1_MouseUp", kutu, new MouseEventArgs(MouseButtons.Left, 0, kutu.Width, kutu.Height, 0));
+            K<Button>(f, "buttonCropImage").PerformClick();
+            Assert.NotNull(K<PictureBox>(f, "pictureBox2").Image);
+            // The crop is saved under the relative folder "C:\telmeTia\KırpılmışResimler": keep it out of the build tree.
+            string klasor = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(vt.Klasor);
+            K<Button>(f, "button4").PerformClick();
+            Directory.SetCurrentDirectory(klasor);
+        }
+
+        [Fact]
         public void KirpilanListeResmiOkunupGrideYazilir()
         {
             Calistir((f, f1, vt, mesaj) =>
             {
-                string resim = Path.Combine(vt.Klasor, "liste.png");
-                using (var bmp = new Bitmap(900, 300))
-                using (var g = Graphics.FromImage(bmp))
-                using (var yazi = new Font(FontFamily.GenericSansSerif, 40))
-                {
-                    g.Clear(Color.White);
-                    g.DrawString("8690000000011\n8690000000035", yazi, Brushes.Black, 40, 40);
-                    bmp.Save(resim);
-                }
                 K<CheckBox>(f, "YerelListecheckBox").Checked = true;
                 FirmaSec(f, 1);
-                K<Button>(f, "BarkodButon").PerformClick();
-                // What "Resim Seç" does once the file dialog returns the file.
-                var kutu = K<PictureBox>(f, "pictureBox1");
-                f.GetType().GetField("originalImage", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, new Bitmap(resim));
-                kutu.Image = K<Bitmap>(f, "originalImage");
-                Cagir(f, "pictureBox1_MouseDown", kutu, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                Cagir(f, "pictureBox1_MouseMove", kutu, new MouseEventArgs(MouseButtons.Left, 0, kutu.Width, kutu.Height, 0));
-                Cagir(f, "pictureBox1_MouseUp", kutu, new MouseEventArgs(MouseButtons.Left, 0, kutu.Width, kutu.Height, 0));
-                K<Button>(f, "buttonCropImage").PerformClick();
-                Assert.NotNull(K<PictureBox>(f, "pictureBox2").Image);
-                // The crop is saved under the relative folder "C:\telmeTia\KırpılmışResimler": keep it out of the build tree.
-                string klasor = Directory.GetCurrentDirectory();
-                Directory.SetCurrentDirectory(vt.Klasor);
-                K<Button>(f, "button4").PerformClick();
-                Directory.SetCurrentDirectory(klasor);
+                ResimdenOku(f, vt, "BarkodButon", "8690000000011\n8690000000035");
                 Assert.Equal(new[] { "8690000000011", "8690000000035" }, Sutun(f, 0));
                 Assert.False(File.Exists(K<Label>(f, "resimPath").Text));
                 Assert.NotNull(Application.OpenForms.OfType<ListeResimKontrol>().SingleOrDefault());
+            });
+        }
+
+        [Fact]
+        public void DuzineSatiriFiyatOkununcaKoliIciniKorurYeniUrunStoguAdetGirer()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                K<CheckBox>(f, "YerelListecheckBox").Checked = true;
+                FirmaSec(f, 1);
+                ResimdenOku(f, vt, "BarkodButon", "8690000000042");
+                Grid(f).Rows[0].Cells[1].Value = "FINDIK";
+                ResimdenOku(f, vt, "MiktarButon", "3 DZ");
+                Assert.Equal("12", Sutun(f, 6)[0]);
+                ResimdenOku(f, vt, "FiyatButon", "24.00");
+                Assert.Equal("3", Sutun(f, 2)[0]);
+                Assert.Equal("12", Sutun(f, 6)[0]);
+                Kaydet(f);
+                using (var db = vt.Yerel())
+                {
+                    var urun = db.Urunler.Single(x => x.UrunBarkod == "8690000000042");
+                    Assert.Equal(36, urun.StokMiktari);
+                    Assert.Equal(12, urun.KutuiciAdet);
+                }
             });
         }
 
@@ -249,6 +322,33 @@ namespace telmeTia.Tests
                 satir.Cells[5].Value = "90";
                 Assert.Equal("30,00", satir.Cells[4].Value);
                 Assert.Equal(320m, Sayi(f, "ToplamTextBox"));
+            });
+        }
+
+        [Fact]
+        public void GriddeDuzeltilenToplamKaydedilir()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                ExcelAktar(f, vt);
+                Grid(f).Rows[0].Cells[2].Value = "3";
+                Grid(f).Rows[1].Cells[4].Value = "4";
+                Assert.Equal(300m, Sayi(f, "ToplamTextBox"));
+                Kaydet(f);
+                using (var db = vt.Yerel())
+                {
+                    var ozet = db.IslemOzet.Single();
+                    Assert.Equal(300, ozet.AlisFiyatiToplam);
+                    Assert.Equal(300, ozet.Gider);
+                    Assert.Equal("-400", db.Firma.Single(x => x.FirmaAdi == "ACME").Xpat10);
+                }
+            }, vt =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Firma.Single(x => x.FirmaAdi == "ACME").Xpat10 = "-100";
+                    db.SaveChanges();
+                }
             });
         }
 
@@ -330,6 +430,54 @@ namespace telmeTia.Tests
                 Cagir(f, "pictureBox1_Click", f, EventArgs.Empty);
                 Bekle(() => Application.OpenForms["webOtoResimBul"] != null);
                 Assert.False(Application.OpenForms["webOtoResimBul"].Visible);
+            });
+        }
+
+        /// <summary>
+        /// The UI thread's messages one by one for two seconds: Application.DoEvents would not return while
+        /// the browser pane is shown without the WebView2 runtime, as its paint message never ends.
+        /// </summary>
+        private static void Pompala()
+        {
+            var xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Func<string, MethodInfo> yontem = ad => xplat.GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Static);
+            var msg = new object[] { Activator.CreateInstance(typeof(Form).Assembly.GetType("System.Windows.Forms.MSG")) };
+            var p = new[] { yontem("StartLoop").Invoke(null, new object[] { Thread.CurrentThread }), null, IntPtr.Zero, 0, 0, 1u };
+            var sure = Stopwatch.StartNew();
+            while (sure.Elapsed.TotalSeconds < 2)
+            {
+                p[1] = msg[0];
+                if (!(bool)yontem("PeekMessage").Invoke(null, p)) { Thread.Sleep(10); continue; }
+                msg[0] = p[1];
+                yontem("TranslateMessage").Invoke(null, msg);
+                yontem("DispatchMessage").Invoke(null, msg);
+            }
+        }
+
+        [Fact]
+        public void B2BAcilincaAktarVeVazgecDugmeleriCizilir()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                // Each new window opens further right on the test display: keep the pane on the screen.
+                f.Location = Point.Empty;
+                K<CheckBox>(f, "checkBoxWebdenListeAl").Checked = true;
+                FirmaSec(f, 1);
+                K<Button>(f, "button3").PerformClick();
+                Pompala();
+                // Read back from the screen: a drawn button shows a dark caption on its light face (an undrawn one is bare).
+                foreach (var ad in new[] { "buttonListeyiAktar", "buttonVazgec" })
+                {
+                    var dugme = K<Button>(f, ad);
+                    using (var bmp = new Bitmap(dugme.Width, dugme.Height))
+                    {
+                        using (var g = Graphics.FromImage(bmp))
+                            g.CopyFromScreen(dugme.PointToScreen(Point.Empty), Point.Empty, dugme.Size);
+                        var renkler = Enumerable.Range(0, bmp.Width * bmp.Height).Select(i => bmp.GetPixel(i % bmp.Width, i / bmp.Width).GetBrightness()).ToList();
+                        Assert.Contains(renkler, p => p > 0.7);
+                        Assert.Contains(renkler, p => p < 0.3);
+                    }
+                }
             });
         }
     }
