@@ -1,9 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static telmeTia.Tests.Pencereler;
 
 namespace telmeTia.Tests
 {
@@ -42,26 +42,6 @@ namespace telmeTia.Tests
         static T Alan<T>(object o, string ad) => (T)o.GetType().GetField(ad, Her).GetValue(o);
         static void Cagir(object o, string ad) => o.GetType().GetMethod(ad, Her).Invoke(o, new object[] { null, EventArgs.Empty });
         static void Menu(Form1 f, string ad) => f.MainMenuStrip.Items.Cast<ToolStripItem>().Single(x => x.Text == ad).PerformClick();
-
-        /// <summary>
-        /// Runs is_ while a timer hands each modal window other than a message box once to dialog
-        /// and then closes it.
-        /// </summary>
-        static void Yanitla(Action is_, Action<Form> dialog)
-        {
-            var gorulen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(x => x.Modal));
-            var t = new Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (var k in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.GetType().Name != "MessageBoxForm" && gorulen.Add(x)).ToList())
-                {
-                    dialog(k);
-                    k.Close();
-                }
-            };
-            t.Start();
-            try { is_(); } finally { t.Stop(); }
-        }
 
         [Fact]
         public void NakitSatisSatirlariOzetiStoguVeSayaciYazar()

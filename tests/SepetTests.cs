@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static telmeTia.Tests.Pencereler;
 
 namespace telmeTia.Tests
 {
@@ -47,28 +48,6 @@ namespace telmeTia.Tests
             d.PrintPage += (PrintPageEventHandler)Delegate.CreateDelegate(typeof(PrintPageEventHandler), o, isleyici);
             d.Print();
             return k.Sayfa;
-        }
-
-        /// <summary>
-        /// Runs is_ while a timer answers each modal window once: a message box gets cevap (its text
-        /// is kept), any other dialog goes to dialog.
-        /// </summary>
-        static List<string> Yanitla(Action is_, Action<Form> dialog = null, DialogResult cevap = DialogResult.Yes)
-        {
-            var metinler = new List<string>();
-            var gorulen = new HashSet<Form>();
-            var t = new Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (var k in Application.OpenForms.Cast<Form>().Where(x => x.Modal && gorulen.Add(x)).ToList())
-                {
-                    if (k.GetType().Name == "MessageBoxForm") { metinler.Add((string)Alan(k, "msgbox_text")); k.DialogResult = cevap; }
-                    else { dialog?.Invoke(k); k.Close(); }
-                }
-            };
-            t.Start();
-            try { is_(); } finally { t.Stop(); }
-            return metinler;
         }
 
         /// <summary>

@@ -89,16 +89,23 @@ namespace telmeTia.Tests
             return kart;
         }
 
+        /// <summary>Ürün Ekle for a new barcode, with the name Şeker and the firm TOPTANCI typed in.</summary>
+        private static UrunEkle UrunEkleAc(string barkod)
+        {
+            var ekle = new UrunEkle(barkod);
+            ekle.Show();
+            Application.DoEvents();
+            Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
+            Alan<ComboBox>(ekle, "UrunEkleGrup1ComboBox").Text = "TOPTANCI";
+            return ekle;
+        }
+
         [Fact]
         public void UrunEkleYeniUrunuVeYardimciBarkodunuKaydeder()
         {
             Calistir((f, vt, mesajlar) =>
             {
-                var ekle = new UrunEkle("8691234567890");
-                ekle.Show();
-                Application.DoEvents();
-                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
-                Alan<ComboBox>(ekle, "UrunEkleGrup1ComboBox").Text = "TOPTANCI";
+                var ekle = UrunEkleAc("8691234567890");
                 Alan<TextBox>(ekle, "UrunEkleSatisFiyat1TextBox").Text = "25";
                 Cagir(ekle, "button5_Click");
                 using (var db = vt.Yerel())
@@ -123,11 +130,7 @@ namespace telmeTia.Tests
         {
             Calistir((f, vt, mesajlar) =>
             {
-                var ekle = new UrunEkle("8691234567891");
-                ekle.Show();
-                Application.DoEvents();
-                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
-                Alan<ComboBox>(ekle, "UrunEkleGrup1ComboBox").Text = "TOPTANCI";
+                var ekle = UrunEkleAc("8691234567891");
                 Alan<CheckBox>(ekle, "checkBox1").Checked = true;
                 ekle.UrunEkleKDVComboBox.Text = "10";
                 Alan<TextBox>(ekle, "karOraniTextBox").Text = "25";
@@ -150,11 +153,7 @@ namespace telmeTia.Tests
         {
             Calistir((f, vt, mesajlar) =>
             {
-                var ekle = new UrunEkle("8691234567890");
-                ekle.Show();
-                Application.DoEvents();
-                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
-                Alan<ComboBox>(ekle, "UrunEkleGrup1ComboBox").Text = "TOPTANCI";
+                var ekle = UrunEkleAc("8691234567890");
                 Alan<TextBox>(ekle, "UrunEkleSatisFiyat1TextBox").Text = "25";
                 Alan<CheckBox>(ekle, "checkBoxKapatma").Checked = true;
                 Cagir(ekle, "button5_Click");

@@ -84,4 +84,30 @@ namespace telmeTia.Tests
 
         public void Dispose() => zamanlayici.Dispose();
     }
+
+    public static class Pencereler
+    {
+        /// <summary>
+        /// Runs is_ while a timer answers each modal window that opens meanwhile, once: a message box
+        /// gets cevap (its text is kept), any other dialog goes to dialog and is closed. Windows already
+        /// open (an outer call's dialog) are left to their own caller.
+        /// </summary>
+        public static List<string> Yanitla(Action is_, Action<Form> dialog = null, DialogResult cevap = DialogResult.Yes)
+        {
+            var metinler = new List<string>();
+            var gorulen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(x => x.Modal));
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (var k in Application.OpenForms.Cast<Form>().Where(x => x.Modal && gorulen.Add(x)).ToList())
+                {
+                    if (k.GetType().Name == "MessageBoxForm") { metinler.Add((string)k.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(k)); k.DialogResult = cevap; }
+                    else { dialog?.Invoke(k); k.Close(); }
+                }
+            };
+            t.Start();
+            try { is_(); } finally { t.Stop(); }
+            return metinler;
+        }
+    }
 }
