@@ -212,7 +212,7 @@ namespace telmeTia
                             // Only text that parses as a number under the current culture is
                             // reformatted, for example "12.5" becomes "12.50". Any other text
                             // prints unchanged.
-                            if (float.TryParse(cellText, out float sayi))
+                            if (decimal.TryParse(cellText, out decimal sayi))
                             {
                                 cellText = sayi.ToString("F2");
                             }
