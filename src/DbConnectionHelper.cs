@@ -8,6 +8,8 @@ public static class DbConnectionHelper
         get
         {
             string data = DbAyarManager.Oku();
+            if (data == null)
+                throw new InvalidOperationException("Bağlantı ayarları okunamadı.");
 
             // Accepts CRLF or LF line ends. The first line starting with "LOCAL=" wins, and the
             // rest of it is returned, e.g. "LOCAL=Server=.;" gives "Server=.;".
@@ -23,6 +25,8 @@ public static class DbConnectionHelper
         get
         {
             string data = DbAyarManager.Oku();
+            if (data == null)
+                throw new InvalidOperationException("Bağlantı ayarları okunamadı.");
 
             // First throws when no line starts with "SERVER=".
             return data
