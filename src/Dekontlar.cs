@@ -93,8 +93,8 @@ namespace telmeTia
                                         {
                                            // The balance deduction, the save and the card entry
                                            // happen only when a summary row with this document
-                                           // number exists, yet the success message and Close
-                                           // below run either way.
+                                           // number exists, and so do the success message and
+                                           // Close.
                                            if (yy.IslemOzetMusHareket.Any(a=>a.islemNo == evrak))
                                            {
                                               var fh = yy.IslemOzetMusHareket.Where(a => a.islemNo == evrak).SingleOrDefault();
@@ -118,18 +118,19 @@ namespace telmeTia
                                              cek.MusteridataGridView5.Refresh();
                                              yy.SaveChanges();
                                              TahsilatDekont();
-
-                                           }
                                                 MessageBox.Show("Dekont Bakiyeden Düşüldü");
                                               Close();
+
+                                           }
                                         }
                                       // Choosing No keeps the balance unchanged but still records
                                       // the receipt and logs the card collection entry.
                                       if (dialogResult == DialogResult.No)
                                         {
-                                           // Unlike the Yes branch, this path does not check that
-                                           // the row exists before updating it.
+                                           // Like the Yes branch, this path does nothing when no
+                                           // row has this document number.
                                            var fh = yy.IslemOzetMusHareket.Where(a => a.islemNo == evrak).SingleOrDefault();
+                                           if (fh == null) return;
                                            fh.islemNo = EvraktextBox1.Text;
                                            fh.Tarih = tarih1;
                                            fh.OdemeSekli = BankacomboBox1.Text;
