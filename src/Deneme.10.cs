@@ -252,7 +252,8 @@ namespace telmeTia
 								// The queue is read from the local database first. The central
 								// database is used only when the local queue has no matching row,
 								// and yazDurum records that case so the product is also read from
-								// the central database.
+								// the central database. A product missing locally is read from the
+								// central database as well.
 								var etiketYazdir = db.Etiketdb.Where(x => x.YazdirmaDurumu == EtiketCesit && x.Sube == SubeNo).FirstOrDefault();
 
 								if (etiketYazdir == null)
@@ -266,7 +267,7 @@ namespace telmeTia
 								var Urunler = db.Urunler.Where(x => x.UrunBarkod == etiketYazdir.Barkod).FirstOrDefault();
 
 
-								if (yazDurum == 1)
+								if (yazDurum == 1 || Urunler == null)
 								{
 
 									Urunler = Gdb.Urunler.Where(x => x.UrunBarkod == etiketYazdir.Barkod).FirstOrDefault();
@@ -280,9 +281,10 @@ namespace telmeTia
 								string barkod = etiketYazdir.Barkod;
 
 								// Only the first open task for this barcode (Drum "0") is set to
-								// "1" for each printed label.
+								// "1" for each printed label, and only when its product row was
+								// found, since the label is drawn from it.
 								var G = Gdb.GorevlerDb.Where(a => a.G2 == barkod && a.Drum == "0").FirstOrDefault();
-								if (G != null)
+								if (G != null && Urunler != null)
 								{
 									G.Drum = "1";
 									Gdb.SaveChanges();
@@ -356,11 +358,25 @@ namespace telmeTia
 										{
 
 											// If the time code is already taken, its last digit is
-											// replaced by a random digit 0 to 9, e.g. "14050" + 7
-											// gives "140507".
+											// replaced, starting from a random digit 0 to 9, e.g.
+											// "14050" + 7 gives "140507", by the first one not yet
+											// taken. If all ten are taken, no code is stored and the
+											// label keeps its own barcode.
 											int rastgeleHane = random.Next(0, 10);
 
-											tarihBarkod = tarihBarkod.Substring(0, 5) + rastgeleHane;
+											string bosBarkod = null;
+											for (int i = 0; i < 10 && bosBarkod == null; i++)
+											{
+												string aday = tarihBarkod.Substring(0, 5) + ((rastgeleHane + i) % 10);
+												if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
+												{
+													bosBarkod = aday;
+												}
+											}
+
+											if (bosBarkod != null)
+											{
+											tarihBarkod = bosBarkod;
 											barkod = tarihBarkod;
 											YardimciBarkod y = new YardimciBarkod()
 											{
@@ -376,6 +392,7 @@ namespace telmeTia
 											};
 											db.YardimciBarkod.AddOrUpdate(y);
 											db.SaveChanges(); // After adding a record or making changes
+											}
 										}
 									}
 								}
