@@ -83,12 +83,13 @@ namespace telmeTia
                                 }
 
                                 // The local product lookup always runs first. The server lookup
-                                // below overwrites it whenever the label came from the server.
+                                // below overwrites it whenever the label came from the server or
+                                // the product is missing locally.
                                 var YerelUrunBilgi = db.Urunler
                                                      .Where(x => x.UrunBarkod == etiketYazdir.Barkod)
                                                      .FirstOrDefault();
 
-                                if (indirimsizMi == 1)
+                                if (indirimsizMi == 1 || YerelUrunBilgi == null)
                                 {
                                     YerelUrunBilgi = dbSunucu.Urunler
                                                     .Where(x => x.UrunBarkod == etiketYazdir.Barkod)
@@ -164,8 +165,10 @@ namespace telmeTia
                                                 string tarihBarkod = DateTime.Now.ToString("HHmmss"); // 131104 gibi (Saat-Dakika-Saniye)
                                                 // If that code is already taken, its last digit is
                                                 // replaced with a random 0 to 9. For example,
-                                                // "131104" becomes "13110" + 7 = "131107". This
-                                                // second code is not checked again before saving.
+                                                // "131104" becomes "13110" + 7 = "131107". The
+                                                // digits are tried from there until one is not yet
+                                                // taken; if all ten are taken, no code is stored and
+                                                // the label keeps its own barcode.
                                                 if (!this.db.YardimciBarkod.Any(x => x.YBarkod == tarihBarkod))
                                                 {
                                                     barkod = tarihBarkod;
@@ -190,7 +193,19 @@ namespace telmeTia
                                                 else
                                                 {
                                                     int sayi = random.Next(0, 10);
-                                                    tarihBarkod = tarihBarkod.Substring(0, 5) + sayi;
+                                                    string bosBarkod = null;
+                                                    for (int i = 0; i < 10 && bosBarkod == null; i++)
+                                                    {
+                                                        string aday = tarihBarkod.Substring(0, 5) + ((sayi + i) % 10);
+                                                        if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
+                                                        {
+                                                            bosBarkod = aday;
+                                                        }
+                                                    }
+
+                                                    if (bosBarkod != null)
+                                                    {
+                                                    tarihBarkod = bosBarkod;
                                                     barkod = tarihBarkod;
                                                     var ysk = new YardimciBarkod();
                                                     ysk.KontakID = 1;
@@ -204,6 +219,7 @@ namespace telmeTia
                                                     ysk.islemTarih = DateTime.Now;
                                                     db.YardimciBarkod.AddOrUpdate(ysk);
                                                     db.SaveChanges();
+                                                    }
                                                 }
 
 
@@ -226,6 +242,7 @@ namespace telmeTia
                                         YerelUrunBilgi.Aciklama = "Etiketi Çıktı";
                                         YerelUrunBilgi.islemTarih=DateTime.Now;
                                         db.SaveChanges();
+                                        dbSunucu.SaveChanges();
                                         // The sale price appears only when the two price strings
                                         // differ and the form's discounted-label switch is 1.
                                         // Otherwise the sale price and the discount text are
@@ -508,7 +525,19 @@ namespace telmeTia
                                                 else
                                                 {
                                                     int sayi = random.Next(0, 10);
-                                                    tarihBarkod = tarihBarkod.Substring(0, 5) + sayi;
+                                                    string bosBarkod = null;
+                                                    for (int i = 0; i < 10 && bosBarkod == null; i++)
+                                                    {
+                                                        string aday = tarihBarkod.Substring(0, 5) + ((sayi + i) % 10);
+                                                        if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
+                                                        {
+                                                            bosBarkod = aday;
+                                                        }
+                                                    }
+
+                                                    if (bosBarkod != null)
+                                                    {
+                                                    tarihBarkod = bosBarkod;
                                                     barkod = tarihBarkod;
                                                     var ysk = new YardimciBarkod();
                                                     ysk.KontakID = 1;
@@ -522,6 +551,7 @@ namespace telmeTia
                                                     ysk.islemTarih = DateTime.Now;
                                                     db.YardimciBarkod.AddOrUpdate(ysk);
                                                     db.SaveChanges();
+                                                    }
                                                 }
 
 
