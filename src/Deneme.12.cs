@@ -101,11 +101,9 @@ namespace telmeTia
                             if (!string.IsNullOrEmpty(okunanBarkod) && okunanBarkod.Length > 6)
                             {
                                 string son6 = okunanBarkod.Substring(okunanBarkod.Length - 6);
-                                // This condition is true whenever any YardimciBarkod row has a
-                                // YBarkod different from son6, so it does not test whether son6
-                                // already exists. On an empty table it is false and no alias is
-                                // added.
-                                if (db.YardimciBarkod.Any(x => x.YBarkod != son6))
+                                // The alias is added only when no YardimciBarkod row already uses
+                                // son6.
+                                if (!db.YardimciBarkod.Any(x => x.YBarkod == son6))
                                 {
                                     db.YardimciBarkod.AddOrUpdate(new YardimciBarkod
                                     {
@@ -128,6 +126,24 @@ namespace telmeTia
 
                             urunAdi = bg.Urunadi ?? "";
 
+                            // Ürün ve fiyatlar
+                            Urunler um = db.Urunler.FirstOrDefault(x => x.UrunBarkod == barkod);
+
+                            if (eklemeVar == 1 || um == null)
+                            {
+                                // This replaces the local product even when one was found locally,
+                                // so a server label always pairs with the server's product row; a
+                                // product missing locally is read from the server too.
+                                um = db2.Urunler.FirstOrDefault(x => x.UrunBarkod == barkod);
+                                eklemeVar = 0;
+                            }
+
+
+                            // Reaching this throw leaves the task open, since it is closed only
+                            // below.
+                            if (um == null)
+                                throw new Exception("Urunler kaydi bulunamadi: " + barkod);
+
                             //Gorev Sonra ait drum degeri 1 olarak ayarlanır.
 
                             GorevlerDb sdb = db2.GorevlerDb
@@ -140,23 +156,6 @@ namespace telmeTia
                                 sdb.Drum = "1";
                                 db2.SaveChanges();
                             }
-
-                            // Ürün ve fiyatlar
-                            Urunler um = db.Urunler.FirstOrDefault(x => x.UrunBarkod == barkod);
-
-                            if (eklemeVar == 1)
-                            {
-                                // This replaces the local product even when one was found locally,
-                                // so a server label always pairs with the server's product row.
-                                um = db2.Urunler.FirstOrDefault(x => x.UrunBarkod == barkod);
-                                eklemeVar = 0;
-                            }
-
-
-                            // Reaching this throw after the task above has been saved means the
-                            // task is already closed although no label gets drawn.
-                            if (um == null)
-                                throw new Exception("Urunler kaydi bulunamadi: " + barkod);
 
                             // Sayısal barkod kontrol
                             bool yabanciBarkod = false;
@@ -197,10 +196,20 @@ namespace telmeTia
                                     else
                                     {
                                         int random = new Random().Next(0, 10);
-                                        // On a collision the last digit is replaced by a random 0
-                                        // to 9; this second candidate is not checked, so
-                                        // AddOrUpdate may overwrite an existing alias row.
-                                        tarihBarkod = tarihBarkod.Substring(0, 5) + random;
+                                        // On a collision the last digit is replaced, starting from
+                                        // a random 0 to 9, by the first one not yet taken. If all
+                                        // ten are taken, no alias is stored.
+                                        string bosBarkod = null;
+                                        for (int r = 0; r < 10 && bosBarkod == null; r++)
+                                        {
+                                            string aday = tarihBarkod.Substring(0, 5) + ((random + r) % 10);
+                                            if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
+                                                bosBarkod = aday;
+                                        }
+
+                                        if (bosBarkod != null)
+                                        {
+                                        tarihBarkod = bosBarkod;
                                         barkod = tarihBarkod;
 
                                         db.YardimciBarkod.AddOrUpdate(new YardimciBarkod
@@ -216,6 +225,7 @@ namespace telmeTia
                                             islemTarih = DateTime.Now
                                         });
                                         db.SaveChanges();
+                                        }
                                     }
                                 }
                             }
