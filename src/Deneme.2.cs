@@ -142,6 +142,7 @@ namespace telmeTia
             double indirimler = 0;
             double Gider = 0;
             double Toplam = 0;
+            bool sunucuHatasi = false;
 
             Cursor.Current = Cursors.WaitCursor;
 
@@ -238,8 +239,10 @@ namespace telmeTia
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    sunucuHatasi = true;
+                    LogYaz("Satış özeti sunucuya kaydedilemedi: " + ex.Message);
                 }
             }
             Cursor.Current = Cursors.Default;
@@ -256,9 +259,12 @@ namespace telmeTia
                     islemOzetKaydet();
                 }
             }
-            // SatisVarmi is updated even when the server write threw. A later call with the same
-            // total will then skip the push.
-            SatisVarmi = Toplam;
+            // SatisVarmi is updated only when the server write did not throw, so a later call with
+            // the same total retries the push.
+            if (!sunucuHatasi)
+            {
+                SatisVarmi = Toplam;
+            }
         }
         #endregion
         #region Ürünleri Sunucuya Kaydetme
@@ -466,7 +472,8 @@ namespace telmeTia
                                         // The checkpoint takes the row's old stamp before the
                                         // stamp is replaced with the current time, so the renamed
                                         // row stays newer than the checkpoint.
-                                        listele.YBarkodYereleKayitTarih = ServerListedekiSonUrun.islemTarih;
+                                        var eskiIslemTarih = ServerListedekiSonUrun.islemTarih;
+                                        listele.YBarkodYereleKayitTarih = eskiIslemTarih;
                                         ServerListedekiSonUrun.islemTarih = DateTime.Now;
                                         ServerDb.SaveChanges();
                                         LocalDb.SaveChanges();
@@ -481,7 +488,7 @@ namespace telmeTia
                                             UrunVarmi.KontakBarkod = ("Sil" + UrunVarmi.KontakBarkod);
                                             UrunVarmi.Ozellik = "Silinecek";
                                             UrunVarmi.YKontrol = true;
-                                            listele.YBarkodYereleKayitTarih = ServerListedekiSonUrun.islemTarih;
+                                            listele.YBarkodYereleKayitTarih = eskiIslemTarih;
                                             syc4 = syc4 + 1;
                                             YardimciBarkodEkranaYazdir(UrunVarmi.YBarkod, "Yerelde Siliniyor2");
                                             YBarkodSayacEkranaYazdir(syc4.ToString());
