@@ -76,7 +76,7 @@ namespace telmeTia
                                 serverdekiUrun = serverdeUrunler[i];
 
 
-                                // If this barcode equals the one handled in the previous pass, the
+                                // If this barcode equals the one whose pass did not finish, the
                                 // second-to-last element of the list is taken instead.
                                 if (serverdekiUrun.UrunBarkod == takilanUrun)
                                 {
@@ -431,30 +431,32 @@ namespace telmeTia
                                                 foreach (var urun in urunler)
                                                 {
                                                     // A group member already at the new server price
-                                                    // receives this product's local prices, which still
-                                                    // hold the old values at this point. The same
-                                                    // values, plus Grup3, are written to its server row,
-                                                    // and both sides are saved for each member.
+                                                    // receives the server prices. The same values, plus
+                                                    // Grup3, are written to its server row when there is
+                                                    // one, and both sides are saved for each member.
                                                     if (urun.SatisFiyati1 == serverdekiUrun.SatisFiyati1)
                                                     {
                                                         if (urun.UrunBarkod != YereldekiUrun.UrunBarkod)
                                                         {
 
-                                                            urun.SatisFiyati1 = YereldekiUrun.SatisFiyati1;
-                                                            urun.SatisFiyati2 = YereldekiUrun.SatisFiyati2;
-                                                            urun.SatisFiyati3 = YereldekiUrun.SatisFiyati3;
-                                                            urun.SatisFiyati4 = YereldekiUrun.SatisFiyati4;
+                                                            urun.SatisFiyati1 = serverdekiUrun.SatisFiyati1;
+                                                            urun.SatisFiyati2 = serverdekiUrun.SatisFiyati2;
+                                                            urun.SatisFiyati3 = serverdekiUrun.SatisFiyati3;
+                                                            urun.SatisFiyati4 = serverdekiUrun.SatisFiyati4;
                                                             urun.Tarih = DateTime.Now;
 
                                                             Urunler urun2 = context4.Urunler.Where(x => x.UrunBarkod == urun.UrunBarkod).FirstOrDefault();
-                                                            urun2.SatisFiyati1 = YereldekiUrun.SatisFiyati1;
-                                                            urun2.SatisFiyati2 = YereldekiUrun.SatisFiyati2;
-                                                            urun2.SatisFiyati3 = YereldekiUrun.SatisFiyati3;
-                                                            urun2.SatisFiyati4 = YereldekiUrun.SatisFiyati4;
-                                                            urun2.Grup3 = YereldekiUrun.Grup3;
+                                                            if (urun2 != null)
+                                                            {
+                                                                urun2.SatisFiyati1 = serverdekiUrun.SatisFiyati1;
+                                                                urun2.SatisFiyati2 = serverdekiUrun.SatisFiyati2;
+                                                                urun2.SatisFiyati3 = serverdekiUrun.SatisFiyati3;
+                                                                urun2.SatisFiyati4 = serverdekiUrun.SatisFiyati4;
+                                                                urun2.Grup3 = YereldekiUrun.Grup3;
 
 
-                                                            urun2.Tarih = DateTime.Now;
+                                                                urun2.Tarih = DateTime.Now;
+                                                            }
 
 
                                                             context4.SaveChanges();
@@ -480,8 +482,7 @@ namespace telmeTia
                                                 }
                                             }
                                             // The prices are taken from the server only after the
-                                            // group loop, because the loop relies on the old local
-                                            // values.
+                                            // group loop.
                                             YereldekiUrun.SatisFiyati1 = serverdekiUrun.SatisFiyati1;
                                             YereldekiUrun.SatisFiyati2 = serverdekiUrun.SatisFiyati2;
                                             YereldekiUrun.SatisFiyati3 = serverdekiUrun.SatisFiyati3;
@@ -833,11 +834,12 @@ namespace telmeTia
                                             stokg.ResimUrl = serverdekiUrun.ResimUrl;
                                         }
                                         // Despite the stock check, the quantity comes from
-                                        // MaximumSeviye. The fallback quantity is 12, and in that
-                                        // case 12 is also written as the server stock.
+                                        // MaximumSeviye, or 12 when that is empty. Without a stock
+                                        // the quantity is 12, and 12 is also written as the server
+                                        // stock.
                                         if (serverdekiUrun.StokMiktari != null)
                                         {
-                                            stokg.Miktar = (int)serverdekiUrun.MaximumSeviye.Value;
+                                            stokg.Miktar = (int)(serverdekiUrun.MaximumSeviye ?? 12);
                                         }
                                         else
                                         {
@@ -868,7 +870,7 @@ namespace telmeTia
                                         }
                                         if (serverdekiUrun.StokMiktari != null)
                                         {
-                                            stokkontrol.Miktar = (int)serverdekiUrun.MaximumSeviye.Value;
+                                            stokkontrol.Miktar = (int)(serverdekiUrun.MaximumSeviye ?? 12);
                                         }
                                         else
                                         {
@@ -894,6 +896,7 @@ namespace telmeTia
                                     context4.SaveChanges();
 
                                 }
+                                takilanUrun = null;
                             }
 
                         }
@@ -1056,18 +1059,21 @@ namespace telmeTia
                                                         if (urun.UrunBarkod != YereldekiUrun.UrunBarkod)
                                                         {
 
-                                                            urun.SatisFiyati1 = YereldekiUrun.SatisFiyati1;
-                                                            urun.SatisFiyati2 = YereldekiUrun.SatisFiyati2;
-                                                            urun.SatisFiyati3 = YereldekiUrun.SatisFiyati3;
-                                                            urun.SatisFiyati4 = YereldekiUrun.SatisFiyati4;
+                                                            urun.SatisFiyati1 = serverdekiUrun.SatisFiyati1;
+                                                            urun.SatisFiyati2 = serverdekiUrun.SatisFiyati2;
+                                                            urun.SatisFiyati3 = serverdekiUrun.SatisFiyati3;
+                                                            urun.SatisFiyati4 = serverdekiUrun.SatisFiyati4;
                                                             urun.Tarih = DateTime.Now;
-                                                            Urunler urun2 = context4.Urunler.Where(x => x.UrunBarkod == urun.UrunBarkod).FirstOrDefault();
-                                                            urun2.SatisFiyati1 = YereldekiUrun.SatisFiyati1;
-                                                            urun2.SatisFiyati2 = YereldekiUrun.SatisFiyati2;
-                                                            urun2.SatisFiyati3 = YereldekiUrun.SatisFiyati3;
-                                                            urun2.SatisFiyati4 = YereldekiUrun.SatisFiyati4;
-                                                            urun2.Grup3 = YereldekiUrun.Grup3;
-                                                            urun2.Tarih = DateTime.Now;
+                                                            var urun2 = context4.Urunler2.Where(x => x.UrunBarkod == urun.UrunBarkod).FirstOrDefault();
+                                                            if (urun2 != null)
+                                                            {
+                                                                urun2.SatisFiyati1 = serverdekiUrun.SatisFiyati1;
+                                                                urun2.SatisFiyati2 = serverdekiUrun.SatisFiyati2;
+                                                                urun2.SatisFiyati3 = serverdekiUrun.SatisFiyati3;
+                                                                urun2.SatisFiyati4 = serverdekiUrun.SatisFiyati4;
+                                                                urun2.Grup3 = YereldekiUrun.Grup3;
+                                                                urun2.Tarih = DateTime.Now;
+                                                            }
 
                                                             context4.SaveChanges();
                                                             context.SaveChanges();
