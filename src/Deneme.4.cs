@@ -96,11 +96,11 @@ namespace telmeTia
 
                                 var localDatabaseConfig = localDb.IslemKontrol.FirstOrDefault(a => a.Id == 1);
 
-                                // takilanUrun holds the barcode handled on the previous pass of
-                                // this loop or of an earlier call. When the current product has
-                                // that same barcode, the element at index Count-2 is used in its
-                                // place. With a single-element list, Skip(-1) keeps that one
-                                // element.
+                                // takilanUrun holds the barcode of a product whose pass did not
+                                // finish; it is cleared after each finished product. When the
+                                // current product has that same barcode, the element at index
+                                // Count-2 is used in its place. With a single-element list,
+                                // Skip(-1) keeps that one element.
                                 if (yerelUrun.UrunBarkod == takilanUrun)
                                 {
                                     yerelUrun = localList.Skip(localList.Count - 2).Take(1).FirstOrDefault();
@@ -850,11 +850,10 @@ namespace telmeTia
                                             yerelUrun.StokMiktari = 0;
 
                                         }
-                                        // A new server product with unsent sales starts at minus
-                                        // the sold quantity. 4 sold gives -4, whatever the local
-                                        // stock was, and local stock and sales are overwritten to
-                                        // match.
-                                        urun.StokMiktari = 0 - yerelUrun.SatilanMiktar;
+                                        // A new server product with unsent sales starts at the local
+                                        // stock minus the sold quantity. Local 10 with 3 sold gives
+                                        // 7, and local stock and sales are overwritten to match.
+                                        urun.StokMiktari = yerelUrun.StokMiktari - yerelUrun.SatilanMiktar;
                                         yerelUrun.StokMiktari = urun.StokMiktari;
                                         yerelUrun.SatilanMiktar = 0;
 
@@ -994,6 +993,7 @@ namespace telmeTia
                                 }
 
 
+                                takilanUrun = null;
                             }
                         }
 
@@ -1357,7 +1357,7 @@ namespace telmeTia
                                                             urun.SatisFiyati4 = yerelUrun.SatisFiyati4;
                                                             urun.Tarih = DateTime.Now;
                                                             // VarUrun değişkenini burada tanımlayın
-                                                            var VarUrun = serverDb.Urunler.FirstOrDefault(x => x.UrunBarkod == urun.UrunBarkod);
+                                                            var VarUrun = serverDb.Urunler2.FirstOrDefault(x => x.UrunBarkod == urun.UrunBarkod);
                                                             if (VarUrun != null)
                                                             {
                                                                 VarUrun.SatisFiyati1 = yerelUrun.SatisFiyati1;
@@ -1680,9 +1680,9 @@ namespace telmeTia
                                             yerelUrun.StokMiktari = 0;
 
                                         }
-                                        // A new row with sales starts at minus the sold quantity:
-                                        // 4 sold gives -4.
-                                        urun.StokMiktari = 0 - yerelUrun.SatilanMiktar;
+                                        // A new row with sales starts at the local stock minus the
+                                        // sold quantity: local 10 with 3 sold gives 7.
+                                        urun.StokMiktari = yerelUrun.StokMiktari - yerelUrun.SatilanMiktar;
                                         yerelUrun.StokMiktari = urun.StokMiktari;
                                         yerelUrun.SatilanMiktar = 0;
 
@@ -1773,7 +1773,7 @@ namespace telmeTia
                                     var Tarih = yerelUrun.islemTarih;
                                     UrunServerTarihEkranaYazdir(Tarih.ToString());
                                 }
-                                // Deletion markers look up and rename the row in Urunler, with the
+                                // Deletion markers look up and rename the row in Urunler2, with the
                                 // same "Sil" prefix rule.
                                 if (TemsilBarkod == "Sil")
                                 {
@@ -1781,7 +1781,7 @@ namespace telmeTia
                                     {
 
                                         var OrjinalYBarkod = yerelUrun.UrunBarkod.Substring(3);
-                                        var VarUrun = serverDb.Urunler
+                                        var VarUrun = serverDb.Urunler2
                                             .FirstOrDefault(a => a.UrunBarkod == OrjinalYBarkod);
 
                                         if (VarUrun != null)
@@ -1801,6 +1801,7 @@ namespace telmeTia
                                         serverDb.SaveChanges();
                                     }
                                 }
+                                takilanUrun = null;
                             }
                         }
 
