@@ -180,7 +180,7 @@ namespace telmeTia
                                     // When the server has the product, its four sale prices
                                     // overwrite the local prices. The server price always wins
                                     // here.
-                                    if (UrunlerKontListeBarkodGelen != null)
+                                    if (UrunlerKontListeBarkodGelen != null && UrunlerKontListeBarkod != null)
                                     {
                                         UrunlerKontListeBarkod.SatisFiyati1 = UrunlerKontListeBarkodGelen.SatisFiyati1;
                                         UrunlerKontListeBarkod.SatisFiyati2 = UrunlerKontListeBarkodGelen.SatisFiyati2;
@@ -188,9 +188,9 @@ namespace telmeTia
                                         UrunlerKontListeBarkod.SatisFiyati4 = UrunlerKontListeBarkodGelen.SatisFiyati4;
                                         UrunlerKontListeBarkodGelen.Tarih = DateTime.Now;
                                     }
-                                    else
+                                    else if (UrunlerKontListeBarkod != null)
                                     {
-                                        // When the server does not have the product, the received
+                                        // When only the local side has the product, the received
                                         // row is flagged and the local product is recreated on the
                                         // server from the local data.
                                         gelenUrunler.Uk1 = " Ürün Silinmiş";
@@ -266,6 +266,7 @@ namespace telmeTia
 
                                         map.Urunler.Add(urun);
                                         map.SaveChanges();
+                                        UrunlerKontListeBarkodGelen = urun;
 
                                         // Yazici "1" on the received row means a label should be
                                         // printed. The label is queued in the local Etiketdb table
@@ -1069,11 +1070,11 @@ namespace telmeTia
                     }
                     try
                     {
-                        // Only the most recently changed employee row newer than CalisanislemTarih
+                        // Only the oldest changed employee row newer than CalisanislemTarih
                         // is sent per pass.
                         calisanlar CalisanGirisYerel = db.calisanlar
                         .Where(x => x.İslemTarihi > CalisanislemTarih)
-                        .OrderByDescending(x => x.İslemTarihi).FirstOrDefault();
+                        .OrderBy(x => x.İslemTarihi).FirstOrDefault();
                         if (CalisanGirisYerel != null)
                         {
                             // Server rows are matched by name, week and this branch. A new server
@@ -1094,10 +1095,9 @@ namespace telmeTia
                                 CalisanGirisServer.Ay = CalisanGirisYerel.Ay;
                                 CalisanGirisServer.Hafta = CalisanGirisYerel.Hafta;
                                 map.SaveChanges();
-                                // The watermark moves to the current time, not to the row's own
-                                // timestamp. Other rows changed before this moment are not picked
-                                // up by later passes.
-                                CalisanislemTarih = DateTime.Now;
+                                // The watermark moves to the row's own timestamp, so the other
+                                // changed rows are picked up by later passes.
+                                CalisanislemTarih = Convert.ToDateTime(CalisanGirisYerel.İslemTarihi);
                             }
                             else
                             {
@@ -1116,7 +1116,7 @@ namespace telmeTia
                                 ca.Sube = CalisanGirisYerel.Sube;
                                 map.calisanlar.Add(ca);
                                 map.SaveChanges();
-                                CalisanislemTarih = DateTime.Now;
+                                CalisanislemTarih = Convert.ToDateTime(CalisanGirisYerel.İslemTarihi);
                             }
 
                         }
@@ -1139,7 +1139,7 @@ namespace telmeTia
                             if (ekleServerden != null)
                             {
                                 // If a local customer with the same number already exists, nothing
-                                // is copied and the server row keeps "Yeni".
+                                // is copied and the server row is marked "Guncellendi".
                                 if (!db.Musteriler.Any(y => y.musteriNo == ekleServerden.musteriNo))
                                 {
                                     db.Musteriler.Add(
@@ -1174,6 +1174,11 @@ namespace telmeTia
                                     // initializer copied it before the server row was changed.
                                     ekleServerden.Grup3 = "Guncellendi";
                                     db.SaveChanges();
+                                    map.SaveChanges();
+                                }
+                                else
+                                {
+                                    ekleServerden.Grup3 = "Guncellendi";
                                     map.SaveChanges();
                                 }
                             }
@@ -1377,17 +1382,16 @@ namespace telmeTia
                                         foreach (var it in sepetgrup)
                                         {
                                             // Basket rows are marked complete only after their
-                                            // file has been written. Nothing is saved until after
-                                            // the loop, so if any group throws, none of the status
-                                            // changes reach the server, even for files that were
-                                            // already written.
+                                            // file has been written, and each group's status is
+                                            // saved right after its file.
                                             it.SepetDurumu = "Sipariş Tamamlandı";
                                             it.sparisDurumu = "Sipariş Tamamlandı";
                                         }
+                                        map.SaveChanges();
                                     }
 
-                                    // A single SaveChanges commits the status changes for every
-                                    // exported order group at once.
+                                    // This SaveChanges commits any status changes not yet
+                                    // saved.
                                     map.SaveChanges();                                    
                                 }
                                 catch (Exception ex)
