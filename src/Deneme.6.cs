@@ -273,7 +273,7 @@ namespace telmeTia
                                     yazdirbool = true;
 
                                 }
-                                else if (etiketListe.islemTarih.ToString() == TekrarKontrol)
+                                else if (etiketListe.Barkod == TekrarKontrol)
                                 {
                                     if (serverYaziciKontrol == 1)
                                     {
@@ -424,7 +424,7 @@ namespace telmeTia
                                 yazdirbool = true;
 
                             }
-                            else if (etiketListe.islemTarih.ToString() == TekrarKontrol)
+                            else if (etiketListe.Barkod == TekrarKontrol)
                             {
                                 dbYerelyzc.Etiketdb.Remove(etiketListe);
                                 await dbYerelyzc.SaveChangesAsync();
@@ -552,9 +552,9 @@ namespace telmeTia
                 {
 
                     // The lookup uses the text box as it is now. If the text was edited after
-                    // button1, this may find nothing.
+                    // button1, this may find nothing; then nothing is asked or retired.
                     YardimciBarkod SilinecekYardimciBarkod = dbYerelyzc.YardimciBarkod.Where(x => x.YBarkod == YardimciBarkodtextBox.Text).FirstOrDefault();
-                    if (MessageBox.Show(
+                    if (SilinecekYardimciBarkod != null && MessageBox.Show(
                         "Barkodu Silmek üzeresiniz! ", // mesajı
                         " Barkod Silinsin mi?  !", // üstteki text bar ismi
                         MessageBoxButtons.YesNo,
