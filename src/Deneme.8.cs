@@ -18,12 +18,14 @@ namespace telmeTia
         using (prinovikDBEntities dbErp = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
         {
             // StokGirisKontrol is a busy flag: while it is not 0 a run is in progress and this
-            // call returns without doing anything. It goes back to 0 only at the end of the
-            // method.
+            // call returns without doing anything. It goes back to 0 when the method ends,
+            // whether it finishes normally or throws.
             if (StokGirisKontrol != 0)
                 return;
 
             StokGirisKontrol = 1;
+            try
+            {
 
             // A negative FisNo marks a local goods-receipt row that has not been copied to the
             // server yet. After a row is copied, its local FisNo is stored as positive, so the
@@ -297,7 +299,11 @@ namespace telmeTia
 
             #endregion
 
-            StokGirisKontrol = 0;
+            }
+            finally
+            {
+                StokGirisKontrol = 0;
+            }
         }
     }
 
