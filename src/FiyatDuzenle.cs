@@ -466,6 +466,7 @@ namespace telmeTia
                 }
                 catch (Exception ex)
                 {
+                    MessageBox.Show("Bir hata oluştu: " + ex.Message);
                 }
             }
         }
@@ -1006,9 +1007,9 @@ namespace telmeTia
                     }
                     catch (Exception ex)
                     {
-                        // Errors from other-branch updates, other than a bad number, are only
-                        // written to the console, so the user sees no message.
-                        Console.WriteLine("Bir hata oluştu: " + ex.Message);
+                        // Errors from other-branch updates, other than a bad number, are shown
+                        // to the user in a message.
+                        MessageBox.Show("Bir hata oluştu: " + ex.Message);
                     }
                 };
 
