@@ -181,7 +181,14 @@ namespace telmeTia
             if (!string.IsNullOrWhiteSpace(selectedName))
                 _pd.PrinterSettings.PrinterName = selectedName;
 
-            _pd.Print();
+            try
+            {
+                _pd.Print();
+            }
+            catch (InvalidPrinterException ex)
+            {
+                MessageBox.Show("Yazdırma hatası: " + ex.Message);
+            }
         }
 
         private void Pd_PrintPage(object sender, PrintPageEventArgs e)
