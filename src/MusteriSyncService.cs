@@ -69,6 +69,7 @@ public static class MusteriSyncService
             {
                 // Work is done in batches of 500 keys so the IN list sent to the database stays
                 // bounded; for example 1,234 keys run as 500, 500 and 234.
+                var addedServerKeys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 for (int i = 0; i < missingNos.Count; i += batchSize)
                 {
                     ct.ThrowIfCancellationRequested();
@@ -90,7 +91,7 @@ public static class MusteriSyncService
                         // surrounding spaces can be missing from the normalized set yet still
                         // match here; this costs one server round trip per local record.
                         bool exists = await serverDb.Musteriler.AnyAsync(x => x.musteriNo == key, ct);
-                        if (!exists)
+                        if (!exists && addedServerKeys.Add(key))
                         {
                             var dest = new Musteriler();
                             Map(src, dest);
@@ -113,6 +114,7 @@ public static class MusteriSyncService
             // 2. Yerelde Olmayıp Sunucuda Olanlar -> Tamamen Sunucudan Yerele Al (Orphan Sync)
             if (orphanNos.Count > 0)
             {
+                var addedLocalKeys = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 for (int i = 0; i < orphanNos.Count; i += batchSize)
                 {
                     ct.ThrowIfCancellationRequested();
@@ -129,7 +131,7 @@ public static class MusteriSyncService
                         if (key == "") continue;
 
                         bool existsLocal = await localDb.Musteriler.AnyAsync(x => x.musteriNo == key, ct);
-                        if (!existsLocal)
+                        if (!existsLocal && addedLocalKeys.Add(key))
                         {
                             var dest = new Musteriler();
                             Map(src, dest);
