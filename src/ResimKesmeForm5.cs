@@ -62,10 +62,10 @@ namespace telmeTia
                     {
                         // The stream is disposed right after this line, but GDI+ may still read
                         // from the stream behind the Image. originalImage is copied into its own
-                        // Bitmap so the crop does not depend on that stream.
+                        // Bitmap so the crop and the picture box do not depend on that stream.
                         Image image = Image.FromStream(ms);
-                        pictureBox1.Image = image;
                         originalImage = new Bitmap(image);
+                        pictureBox1.Image = originalImage;
                     }
                 }
                 catch (Exception ex)
@@ -108,11 +108,11 @@ namespace telmeTia
             Rectangle cropArea = new Rectangle(
                 (int)((cropRect.Left - imageRectInControl.Left) * scaleX),
                 (int)((cropRect.Top - imageRectInControl.Top) * scaleY),
-                (int)(cropRect.Width * scaleX),
-                (int)(cropRect.Height * scaleY)
+                Math.Max(1, (int)(cropRect.Width * scaleX)),
+                Math.Max(1, (int)(cropRect.Height * scaleY))
             );
 
-            // If the scaled width or height rounds down to zero, the Bitmap constructor throws.
+            // The scaled width and height are kept at one pixel at least, as the Bitmap constructor rejects zero.
             Bitmap croppedImage = new Bitmap(cropArea.Width, cropArea.Height);
             using (Graphics graphics = Graphics.FromImage(croppedImage))
             {
