@@ -62,6 +62,12 @@ namespace telmeTia
                         // When the label still shows "id", none of the payment branches run.
                         if (this.MusidLabel.Text != "id")
                         {
+                            if (!double.TryParse(NakitTextBox.Text, out _) || !double.TryParse(KartTextBox.Text, out _))
+                            {
+                                MessageBox.Show("Nakit ve kart tutarlarını sayı olarak girin.", "Eksik Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                SatisLabel.Visible = false;
+                                return;
+                            }
                             if (Toplam > Convert.ToDouble(NakitTextBox.Text) + Convert.ToDouble(KartTextBox.Text))
                             {
                                 // A shortfall can only be carried by a known customer. Anyone else
@@ -190,6 +196,7 @@ namespace telmeTia
                                 KartTextBox.Text = "0";
                                 bakiyeLabel8.Text = "0";
 
+                                servDb.SaveChanges();
 
                                 var cek = servDb.Sepet.Where(a => a.sparisDurumu != "Sipariş Tamamlandı")
                                       .GroupBy(a => new { a.sparisNo, a.MusteriAdi })
@@ -249,12 +256,12 @@ namespace telmeTia
                                     dataGridView5.DataSource = cek;
                                     dataGridView1.DataSource = null;
                                     dataGridView1.Rows.Clear();
-                                }
 
-                                foreach (var hk in servDb.Sepet.Where(a => a.sparisNo == labelislemNo.Text).ToList())
-                                {
-                                    hk.SepetDurumu = "Sipariş Tamamlandı";
-                                    hk.sparisDurumu = "Sipariş Tamamlandı";
+                                    foreach (var hk in servDb.Sepet.Where(a => a.sparisNo == labelislemNo.Text).ToList())
+                                    {
+                                        hk.SepetDurumu = "Sipariş Tamamlandı";
+                                        hk.sparisDurumu = "Sipariş Tamamlandı";
+                                    }
                                 }
 
                                 NakitTextBox.Text = "0";
@@ -262,8 +269,8 @@ namespace telmeTia
                                 bakiyeLabel8.Text = "0";
                             }
                         }
-                        // This commits the status changes made in the equal and overpayment
-                        // branches. The shortfall branch has already saved, so a second call only
+                        // This commits the status changes made in the overpayment branch. The
+                        // shortfall and equal branches have already saved, so a second call only
                         // writes anything still pending.
                         servDb.SaveChanges();
                     }
