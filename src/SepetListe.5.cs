@@ -217,6 +217,7 @@ namespace telmeTia
                     {
                         if (!dataGridView1.Rows[r].IsNewRow)
                         {
+                            satis = new Satis1();
                             satis.IslemNo = islemNo;
                             satis.EvrakNo = islemNo.ToString();
 
