@@ -136,6 +136,7 @@ namespace telmeTia
                         sepetListe[0].Miktar += sepetListe[i].Miktar;
 
                     _db.Sepet.RemoveRange(sepetListe.Skip(1));
+                    sepetItem = sepetListe[0];
                 }
 
                 // Runs even when nothing was merged.
