@@ -740,6 +740,10 @@ namespace telmeTia
                         for (int i = 0; i < array.Length; i++)
                         {
                             string line = array[i];
+                            if (currentRow >= dataGridView1.Rows.Count)
+                            {
+                                break;
+                            }
                             string onlyNumbers = new string(
                                 line.Select((c, index) =>
                                 {
