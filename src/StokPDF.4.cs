@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -103,9 +104,9 @@ namespace telmeTia
                                 Urunler urun = entities.Urunler.Where(x => x.UrunBarkod == gecici).FirstOrDefault();
                                 if (urun != null)
                                 {
-                                    // Unlike KutuiciAdetKontrol, the stored box quantity is copied
-                                    // even when it is zero or less.
-                                    row.Cells[6].Value = urun.KutuiciAdet;
+                                    // As in KutuiciAdetKontrol, a stored box quantity of zero or
+                                    // less becomes 1.
+                                    row.Cells[6].Value = System.Convert.ToDouble(urun.KutuiciAdet) > 0 ? (object)urun.KutuiciAdet : 1;
                                     row.Cells[10].Value = urun.SatisFiyati1;
                                 }
                                 else
@@ -128,7 +129,7 @@ namespace telmeTia
         /// Fills the dollar box with the USD banknote selling rate, downloaded only while the
         /// shared label still reads "0".
         /// </summary>
-        private void DolarCheckBox_CheckedChanged(object sender, EventArgs e)
+        private async void DolarCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             var ort ="";
             // The label on form f acts as a cache, so later toggles reuse the stored rate instead
@@ -140,9 +141,16 @@ namespace telmeTia
 
                 // XML dosyasını indir
                 XmlDocument xmlDoc = new XmlDocument();
-                // Synchronous download on the UI thread; the form waits until the file arrives or
-                // the load throws.
-                xmlDoc.Load(url);
+                // Downloaded off the UI thread; if the load fails the label stays "0", so a later
+                // toggle tries again.
+                try
+                {
+                    await Task.Run(() => xmlDoc.Load(url));
+                }
+                catch (Exception)
+                {
+                    return;
+                }
 
                 // USD BanknoteSelling değerini bul
                 XmlNode node = xmlDoc.SelectSingleNode("//Tarih_Date/Currency[@Kod='USD']/BanknoteSelling");
@@ -634,6 +642,11 @@ namespace telmeTia
 
                         // While column 7 is being edited, no rows are recalculated, so typing a
                         // sale price by hand never changes totals or other cells.
+                        // Rows are not recalculated then, but their existing line totals still count.
+                        if (currentColumnIndex == 7 && row.Cells[5].Value != null && decimal.TryParse(row.Cells[5].Value.ToString(), out decimal mevcutTutar))
+                        {
+                            Toplam += mevcutTutar;
+                        }
                         if (row.Cells[2].Value != null && decimal.TryParse(row.Cells[2].Value.ToString(), out decimal Adet) && currentColumnIndex != 7)
                         {
                             // Unit cost is read with tr-TR rules, so "12,50" is twelve and a half.
