@@ -38,7 +38,8 @@ namespace telmeTia
         }
         private void GirilenListeCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            YerelListecheckBox.Checked = false;
+            if (GirilenListeCheckBox.Checked)
+                YerelListecheckBox.Checked = false;
             comboBoxFirma.DataSource = null;
             if (GirilenListeCheckBox.Checked)
             {
@@ -49,8 +50,10 @@ namespace telmeTia
                     foreach (var url in GirilenListeCheckBox.Checked ? dbx.FirmaResimBilgiler.Where(a => a.List == "Girildi").ToList() : dbx.FirmaResimBilgiler.Where(a => a.List != "Girildi").ToList())
                     {
                         var girilenUrlTarih = url.ResimUrl;
-                        var startIndex = girilenUrlTarih.IndexOf("_", girilenUrlTarih.IndexOf(magazaAdi)) + 1;
-                        var endIndex = girilenUrlTarih.IndexOf(".jpg", startIndex);
+                        var magazaIndex = girilenUrlTarih.IndexOf(magazaAdi);
+                        var altCizgiIndex = magazaIndex == -1 ? -1 : girilenUrlTarih.IndexOf("_", magazaIndex);
+                        var startIndex = altCizgiIndex == -1 ? -1 : altCizgiIndex + 1;
+                        var endIndex = startIndex == -1 ? -1 : girilenUrlTarih.IndexOf(".jpg", startIndex);
                         if (startIndex != -1 && endIndex != -1)
                         {
                             string link = girilenUrlTarih.Substring(startIndex, endIndex - startIndex);
@@ -74,7 +77,8 @@ namespace telmeTia
         }
         private void YerelListecheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            GirilenListeCheckBox.Checked = false;
+            if (YerelListecheckBox.Checked)
+                GirilenListeCheckBox.Checked = false;
             comboBoxFirma.DataSource = null;
             if (YerelListecheckBox.Checked)
             {
