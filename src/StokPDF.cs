@@ -291,9 +291,9 @@ namespace telmeTia
                     {
                         string url = resim.ResimUrl;
                         // magazaAdi comes from the Bilgisayar row for this machine; if no row
-                        // matched it stays null and IndexOf throws here, so the lookup above must
-                        // succeed before any image is scanned.
-                        int startIndex = url.IndexOf(magazaAdi, StringComparison.OrdinalIgnoreCase);
+                        // matched it stays null and the image is skipped as not belonging to this
+                        // shop.
+                        int startIndex = magazaAdi == null ? -1 : url.IndexOf(magazaAdi, StringComparison.OrdinalIgnoreCase);
                         if (startIndex >= 0)
                         {
                             // The supplier name is the text between the first '_' after the shop
