@@ -95,7 +95,7 @@ namespace telmeTia
                     barkod = barkod.Trim();
 
                     // Temizle + mojibake düzelt + boşlukları normalize
-                    urunAdi = FixTurkishChars(CleanText(urunAdi));
+                    urunAdi = CleanText(FixTurkishChars(urunAdi));
 
                     // Known barcode: the name changes only when price or stock also differs, so a
                     // name-only change is ignored.
