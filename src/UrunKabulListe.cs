@@ -225,16 +225,16 @@ namespace telmeTia
                     // 2) Sadece cache üzerinde filtrele
                     IEnumerable<StokGirisDto> query = _tumListe.AsEnumerable();
 
-                    if (!string.IsNullOrEmpty(FirmaComboBox.Text))
+                    if (!string.IsNullOrEmpty(FirmaComboBox.Text) && FirmaComboBox.Text != "TÜM Listeler")
                     {
                         string firma = FirmaComboBox.Text.Trim();
                         query = query.Where(a => a.FirmaAdiG1 == firma);
                     }
                     if (!string.IsNullOrEmpty(UrunlerBarkodTextBox.Text))
                     {
-                        // This filters on the barkod field, not on the text box. barkod is set by
-                        // Enter in the barcode box and cleared by Getir_Click.
-                        query = query.Where(a => a.Barkod == barkod);
+                        // This filters on the text currently in the barcode box.
+                        string barkodMetni = UrunlerBarkodTextBox.Text.Trim();
+                        query = query.Where(a => a.Barkod == barkodMetni);
                     }
                     // The name filter applies only while the barcode box is empty, so a barcode
                     // entry always takes precedence.
@@ -825,7 +825,7 @@ namespace telmeTia
                                     barkod = yardimciBarkod.KontakBarkod;
                                 }
                                 var urunl = dbServer.Urunler.Where(a => a.UrunBarkod == barkod).FirstOrDefault();
-                                var sonuc2 = _tumListe.Where(a => a.Barkod == barkod).FirstOrDefault();
+                                var sonuc2 = _tumListe.Where(a => a.Barkod == barkod).FirstOrDefault() ?? sonuc;
                                 if (urunl != null)
                                 {
                                     textBoxGelisFiyat.Text = (urunl.AlisFiyati).ToString();
@@ -945,13 +945,14 @@ namespace telmeTia
                         {
 
 
+                            string urunBarkod = ListeSecilenUrunBarkod;
                             var yardimciBarkod = db.YardimciBarkod.Where(a => a.YBarkod == ListeSecilenUrunBarkod).FirstOrDefault();
                             if (yardimciBarkod != null)
                             {
-                                ListeSecilenUrunBarkod = yardimciBarkod.KontakBarkod;
+                                urunBarkod = yardimciBarkod.KontakBarkod;
                             }
-                            var urunler = db.Urunler.Where(a => a.UrunBarkod == ListeSecilenUrunBarkod).FirstOrDefault();
-                            var urunlerb = dbServer.Urunler.Where(a => a.UrunBarkod == ListeSecilenUrunBarkod).FirstOrDefault();
+                            var urunler = db.Urunler.Where(a => a.UrunBarkod == urunBarkod).FirstOrDefault();
+                            var urunlerb = dbServer.Urunler.Where(a => a.UrunBarkod == urunBarkod).FirstOrDefault();
                             satisText.Text = Regex.Replace(satisText.Text, @"[^0-9,\.]", "");
                             if (urunler != null)
                             {
@@ -979,7 +980,7 @@ namespace telmeTia
                             {
                                 Etiketdb etiket = new Etiketdb();
                                 etiket.Urunadi = UrunlerUrunAdTextbox.Text;
-                                etiket.Barkod = ListeSecilenUrunBarkod;
+                                etiket.Barkod = urunBarkod;
                                 etiket.Fiyat1 = urunler.SatisFiyati1;
                                 etiket.Fiyat2 = urunler.SatisFiyati2;
                                 etiket.YaziciNo = f.subeNo;
@@ -992,12 +993,12 @@ namespace telmeTia
                             // The label type code follows the combo text: "Tekli" gives 1,
                             // "Fiyatsız Tekli" gives 10, and anything else, including the 4-up
                             // option, gives 5. The count box is reset to "0" afterwards.
-                            if ((textBoxEtiketAdet.Text != "0") && (textBoxEtiketAdet.Text != ""))
+                            if ((textBoxEtiketAdet.Text != "0") && (textBoxEtiketAdet.Text != "") && urunler != null)
                             {
                                 int etiketturu = 0;
                                 Etiketdb etiket = new Etiketdb();
                                 etiket.Urunadi = UrunlerUrunAdTextbox.Text;
-                                etiket.Barkod = ListeSecilenUrunBarkod;
+                                etiket.Barkod = urunBarkod;
                                 etiket.Fiyat1 = urunler.SatisFiyati1;
                                 etiket.Fiyat2 = urunler.SatisFiyati2;
                                 etiket.YaziciNo = f.subeNo;
