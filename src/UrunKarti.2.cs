@@ -275,6 +275,7 @@ namespace telmeTia
                             UrunEkleUrunAdiTextBox.Clear();
                             UrunEkleAlisFiyatTextBox.Text = "0";
                             miktarTextBox.Text = "0";
+                            idlabel.Text = "";
                             UrunEkleBarkodTextBox.Focus();
                         }
                         else
@@ -307,7 +308,7 @@ namespace telmeTia
 
         /// <summary>
         /// Shows the chosen image and stores its file path against the typed barcode. It then
-        /// always bumps the product's operation time, which needs a numeric id label and an
+        /// bumps the product's operation time when the id label holds a numeric id, which needs an
         /// existing product, even if the dialog was cancelled.
         /// </summary>
         private void ResimEklebutton5_Click(object sender, EventArgs e)
@@ -335,12 +336,13 @@ namespace telmeTia
                     cms.Close();
                 }
 
-            int urunid = Convert.ToInt32(idlabel.Text.Trim());
-
+            if (int.TryParse(idlabel.Text.Trim(), out int urunid))
+            {
             var urun = veri.Urunler.Where(a => a.UrunId == urunid).FirstOrDefault();
 
             urun.islemTarih = DateTime.Now;
             veri.SaveChanges();
+            }
             }
 
         }
@@ -361,12 +363,13 @@ namespace telmeTia
 
         /// <summary>
         /// Recomputes sale price 1 from the purchase price and the markup, but only while
-        /// auto-calculation is on and neither value is empty or "0". The rounding mode comes from
-        /// comboBox1. Any unknown mode rounds to a whole number.
+        /// auto-calculation is on, neither value is empty or "0" and, with plus-VAT, the VAT box
+        /// is not empty. The rounding mode comes from comboBox1. Any unknown mode rounds to a whole
+        /// number.
         /// </summary>
         private void karOraniTextBox_TextChanged(object sender, EventArgs e)
         {
-            if (karOraniTextBox.Text != "" && karOraniTextBox.Text != null && karOraniTextBox.Text != "0" && UrunEkleAlisFiyatTextBox.Text != "0" && checkBoxOtoHesap.Checked == true)
+            if (karOraniTextBox.Text != "" && karOraniTextBox.Text != null && karOraniTextBox.Text != "0" && UrunEkleAlisFiyatTextBox.Text != "0" && checkBoxOtoHesap.Checked == true && !(artiKDVcheckBox1.Checked == true && UrunEkleKDVComboBox.Text == ""))
             {
                 double kdvToplam;
                 if (comboBox1.Text == "Kuruş yok")
@@ -680,7 +683,6 @@ namespace telmeTia
                 veri.SaveChanges();
 
 
-                Convert.ToInt32(idlabel.Text);
                 YardimciGridView.AutoGenerateColumns = false;
                 YardimciGridView.DataSource = veri.YardimciBarkod.Where(a => a.KontakBarkod == UrunEkleBarkodTextBox.Text && a.YKontrol == true).ToList();
                 YardimciGridView.ClearSelection();
