@@ -234,9 +234,9 @@ namespace telmeTia
 
                         }
                         // Called directly so the other prices follow even when price 2's text did
-                        // not change. It runs for every rounding choice, also when the inputs were
-                        // skipped.
-                        UrunEkleSatisFiyat2TextBox_TextChanged(sender, e);
+                        // not change. It runs only for the 25 kuruş choice, also when the inputs
+                        // were skipped.
+                        if (comboBox1.Text == "25 kuruş katlarına yuvarla") UrunEkleSatisFiyat2TextBox_TextChanged(sender, e);
                     }
                 }
                 else
@@ -687,6 +687,7 @@ namespace telmeTia
 
                 // CoreWebView2 must already be set up here. The call below ensures it only after
                 // this line.
+                webViewUrunResimAra.CoreWebView2.NavigationCompleted -= CoreWebView2_NavigationCompleted;
                 webViewUrunResimAra.CoreWebView2.NavigationCompleted += CoreWebView2_NavigationCompleted;
                 await AramaYapAsync(UrunEkleUrunAdiTextBox.Text);
                 imageForm.Show();
