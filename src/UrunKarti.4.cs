@@ -277,7 +277,7 @@ namespace telmeTia
                                     Birim = UrunEkleBirimComboBox.Text,
                                     KdvOrani = Convert.ToInt32(UrunEkleKDVComboBox.Text),
                                     KdvTutari = 0,
-                                    AlisFiyati = Convert.ToDouble(UrunEkleKDVComboBox.Text),
+                                    AlisFiyati = Convert.ToDouble(UrunEkleAlisFiyatTextBox.Text),
                                     SatisFiyati1 = Convert.ToDouble(UrunEkleSatisFiyat1TextBox.Text),
                                     SatisFiyati2 = Convert.ToDouble(UrunEkleSatisFiyat2TextBox.Text),
                                     SatisFiyati3 = Convert.ToDouble(UrunEkleSatisFiyat3TextBox.Text),
@@ -301,13 +301,15 @@ namespace telmeTia
                                 db.Urunler.Add(urunler);
                                 db.SaveChanges();
 
-                                // idlabel must hold an integer id, otherwise Convert.ToInt32
-                                // throws after the new product has already been saved.
-                                int urid = Convert.ToInt32(idlabel.Text.Trim());
+                                // The card's product is touched only when idlabel holds an
+                                // integer id.
+                                int urid;
 
                                 // Güncelleme yap
-                                var urlp = db.Urunler.Where(a => a.UrunId == urid)
-                                                              .FirstOrDefault();
+                                var urlp = int.TryParse(idlabel.Text.Trim(), out urid)
+                                    ? db.Urunler.Where(a => a.UrunId == urid)
+                                                              .FirstOrDefault()
+                                    : null;
 
                                 if (urlp != null)
                                 {
@@ -319,13 +321,18 @@ namespace telmeTia
                     };
 
                     // This runs on every right-click, before the menu is shown, and touches
-                    // islemTarih of the product on the card. If no product has that id, urlpx is
-                    // null and this throws.
-                    int urunid = Convert.ToInt32(idlabel.Text.Trim());
-                    var urlpx = dbContext.Urunler.Where(a => a.UrunId == urunid)
-                                                    .FirstOrDefault();
-                    urlpx.islemTarih = DateTime.Now;
-                    dbContext.SaveChanges();
+                    // islemTarih of the product on the card. If the id is not valid or no product
+                    // has that id, nothing is touched.
+                    int urunid;
+                    var urlpx = int.TryParse(idlabel.Text.Trim(), out urunid)
+                        ? dbContext.Urunler.Where(a => a.UrunId == urunid)
+                                                    .FirstOrDefault()
+                        : null;
+                    if (urlpx != null)
+                    {
+                        urlpx.islemTarih = DateTime.Now;
+                        dbContext.SaveChanges();
+                    }
 
                     // ContextMenu'ya butonları ekleyin
                     contextMenu.Items.Add(uruneAyir);
