@@ -9,6 +9,8 @@ namespace telmeTia
     {
         private async void U060_BarkodText_KeyDown(object sender, KeyEventArgs e)
         {
+            if (e.KeyCode != Keys.Enter)
+                return;
             int gorev=0;
             string firmalar = f.b2blogin;
             string arananFirma = UrunEkleGrup1ComboBox.Text;
@@ -92,7 +94,15 @@ namespace telmeTia
                                     fy = fiyatKontrolFormu.yFiyat;
                                 Console.WriteLine(fy.ToString() + "2.satır");
 
-                                if (fiyatNormal < Convert.ToDouble(UrunEkleSatisFiyat1TextBox.Text))
+                                double mevcutFiyat;
+                                if (!double.TryParse(UrunEkleSatisFiyat1TextBox.Text, out mevcutFiyat))
+                                {
+                                    UrunEkleSatisFiyat1TextBox.Text = fiyatNormal.ToString();
+                                    UrunEkleSatisFiyat2TextBox.Text = fiyatNormal.ToString();
+                                    UrunEkleSatisFiyat3TextBox.Text = fiyatNormal.ToString();
+                                    UrunEkleSatisFiyat4TextBox.Text = fiyatNormal.ToString();
+                                }
+                                else if (fiyatNormal < mevcutFiyat)
                                     {
                                         // Kullanıcıya onay sorusu soruyoruz
                                         DialogResult result = MessageBox.Show(
@@ -384,8 +394,15 @@ namespace telmeTia
                                 if (UrunEkleSatisFiyat1TextBox.Text == UrunEkleSatisFiyat2TextBox.Text && UrunEkleSatisFiyat1TextBox.Text == UrunEkleSatisFiyat3TextBox.Text && UrunEkleSatisFiyat1TextBox.Text == UrunEkleSatisFiyat4TextBox.Text)
                                 {
                                     int fiyatNormal = (int)Math.Round(fiyatKontrolFormu.yFiyat);
-                                    double sc1 = Convert.ToDouble(UrunEkleSatisFiyat1TextBox.Text);
-                                    if (fiyatNormal < sc1)
+                                    double sc1;
+                                    if (!double.TryParse(UrunEkleSatisFiyat1TextBox.Text, out sc1))
+                                    {
+                                        UrunEkleSatisFiyat1TextBox.Text = fiyatNormal.ToString();
+                                        UrunEkleSatisFiyat2TextBox.Text = fiyatNormal.ToString();
+                                        UrunEkleSatisFiyat3TextBox.Text = fiyatNormal.ToString();
+                                        UrunEkleSatisFiyat4TextBox.Text = fiyatNormal.ToString();
+                                    }
+                                    else if (fiyatNormal < sc1)
                                     {
                                         // Kullanıcıya onay sorusu soruyoruz
                                         DialogResult result = MessageBox.Show(
