@@ -63,7 +63,11 @@ namespace telmeTia
                         // culture. A comma decimal separator is assumed.
                         UrunEkleEtiketFiyatiText = UrunEkleEtiketFiyatiText.Replace(".", ",");
                     }
-                    decimal UrunEkleEtiketFiyatiD = decimal.Parse(UrunEkleEtiketFiyatiText, System.Globalization.CultureInfo.CurrentCulture);
+                    decimal UrunEkleEtiketFiyatiD;
+                    if (!decimal.TryParse(UrunEkleEtiketFiyatiText, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out UrunEkleEtiketFiyatiD))
+                    {
+                        return;
+                    }
 
                     if (UrunEkleEtiketFiyatiNetTextBox.Text == "")
                     {
