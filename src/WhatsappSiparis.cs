@@ -162,7 +162,7 @@ namespace telmeTia
             // Text is inserted with insertText plus an input event so the page's editor registers
             // it rather than just the DOM.
             string sendMessageScript = @"
-        (async function() {
+        (function() {
             let messageBox = document.evaluate(
                 ""//*[@id='main']//footer//div[@contenteditable='true']"",
                 document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null
@@ -185,6 +185,9 @@ namespace telmeTia
                 Console.WriteLine("❌ Mesaj kutusu bulunamadı.");
                 return;
             }
+            // The message box shows only when logged in with a chat open, so from here on a later
+            // navigation (a reload) no longer starts the supplier loop again.
+            webView21.CoreWebView2.NavigationCompleted -= WebView2_NavigationCompleted;
             Console.WriteLine("c");
 
 
@@ -193,7 +196,7 @@ namespace telmeTia
 
             // Sends by clicking the send icon rather than pressing Enter.
             string pressEnterScript = @"
-        (async function() {
+        (function() {
             let sendButton = document.querySelector(""button span[data-icon='send']"");
             if (sendButton) {
                 sendButton.click();
@@ -259,11 +262,11 @@ namespace telmeTia
                                     {
                                         // Each link is appended with trailing spaces so entries
                                         // are separated in the single summary message.
-                                        firmaListesi = firmaListesi + "https://renrelix.com/siparisweb.php/" + firma + " ,                                                                    ";
+                                        firmaListesi = firmaListesi + "https://renrelix.com/siparisweb.php/" + Uri.EscapeDataString(firma) + " ,                                                                    ";
 
                                         //Siparişler buradan gönderiliyor
                                         string a = "Örnek Mağaza otomatik siparişimizdir, ürünleri " + gonderimSekli + " ile " + siparisTarihi + " de teslim alacağız. Siparişlerimiz için tıklayın: "
-                                            + "https://renrelix.com/siparisweb.php/" + firma;
+                                            + "https://renrelix.com/siparisweb.php/" + Uri.EscapeDataString(firma);
                                         string phoneNumber = sFirmaAdres.FirmaTelefon;
 
                                         SFirmaLabel.Text = firma + " Siparişi Veriliyor ..!";
