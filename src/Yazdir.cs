@@ -30,6 +30,17 @@ namespace telmeTia
                 PrinterSettings pn = new PrinterSettings();
                 pn.PrinterName = b.YaziciAdi1;
                 pd.PrinterSettings = pn;
+                // The paper size is chosen before printing starts, because a size set inside
+                // PrintPage does not apply to the page that is being drawn.
+                var sabitAyar = db.Sabit.FirstOrDefault();
+                bool fis58 = sabitAyar != null && sabitAyar.s3 == 58;
+                int? tersNo = -islemno;
+                int urunSayisi = db.Satis1.Count(x => x.IslemNo == islemno);
+                if (urunSayisi == 0)
+                    urunSayisi = db.Satis1.Count(x => x.IslemNo == tersNo);
+                if (urunSayisi == 0)
+                    urunSayisi = dbserver.Satis1.Count(x => x.IslemNo == islemno);
+                pd.DefaultPageSettings.PaperSize = new PaperSize(fis58 ? "58mm Termal" : "80mm Termal", fis58 ? 228 : 315, 140 + 20 * urunSayisi + 105);
                 pd.PrintPage += Pd_PrintPage;
                 pd.Print();
             }
@@ -192,8 +203,8 @@ namespace telmeTia
                 // 58mm veya 80mm tespiti
                 bool fis58mm = (sabit != null && sabit.s3 == 58);
                 int paperWidth = fis58mm ? 228 : 315;
-                // The receipt height is fixed. The optional Makbuz No and Açıklama lines, or a
-                // long wrapped address, are drawn further down the same fixed page.
+                // The receipt height starts from a fixed base. The optional Makbuz No and Açıklama
+                // lines, and the extra height of a long wrapped address, are added to it below.
                 int paperHeight = 370;
 
                 // Missing Sabit data becomes empty text, so the receipt still prints without a
@@ -212,6 +223,21 @@ namespace telmeTia
                     {
                         MessageBox.Show("Termal yazıcı bulunamadı.");
                         return;
+                    }
+
+                    using (Bitmap olcuResim = new Bitmap(1, 1))
+                    using (Graphics g = Graphics.FromImage(olcuResim))
+                    using (Font fOlcu = new Font("Calibri", fis58mm ? 7 : 9))
+                    {
+                        // Measured in hundredths of an inch, the unit of the page and of PaperSize.
+                        g.PageUnit = GraphicsUnit.Inch;
+                        g.PageScale = 0.01f;
+                        int olcuGenislik = fis58mm ? 220 : 300;
+                        paperHeight += Math.Max(0, (int)Math.Ceiling(g.MeasureString("Adres: " + adres, fOlcu, olcuGenislik).Height) + 2 - 20);
+                        if (!string.IsNullOrWhiteSpace(makbuzNo))
+                            paperHeight += Math.Max(18, (int)Math.Ceiling(g.MeasureString("Makbuz No: " + makbuzNo, fOlcu, olcuGenislik).Height) + 2);
+                        if (!string.IsNullOrWhiteSpace(aciklama))
+                            paperHeight += Math.Max(20, (int)Math.Ceiling(g.MeasureString("Açıklama: " + aciklama, fOlcu, olcuGenislik).Height) + 2);
                     }
 
                     pd.DefaultPageSettings.PaperSize = new PaperSize(
