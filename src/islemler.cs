@@ -198,7 +198,7 @@ namespace telmeTia
 				        message += "\n\nInner: " + e.InnerException.Message;
 			        }
 
-			        Console.WriteLine(message, "StokAzalt Hatası");
+			        MessageBox.Show(message, "StokAzalt Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		        }
             }
         }
@@ -236,7 +236,7 @@ namespace telmeTia
 				        message += "\n\nInner: " + e.InnerException.Message;
 			        }
 
-			        Console.WriteLine(message, "StokArttır Hatası");
+			        MessageBox.Show(message, "StokArttır Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		        }
 	        }
         }
