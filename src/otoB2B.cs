@@ -219,8 +219,7 @@ namespace telmeTia
                 else
                 {
                     // Alternate barcodes are tried only when the main barcode gave no product
-                    // card; every match is added to the cart, so two matching alternates add the
-                    // item twice.
+                    // card; only the first match is added to the cart and the rest are skipped.
                     var ybks = dB.YardimciBarkod.Where(a => a.KontakBarkod == kelimeAra).ToList();
                     foreach (var yrdm in ybks)
                     {
@@ -254,6 +253,7 @@ namespace telmeTia
                             driver.FindElement(By.XPath(XpatUrunkartSepeteEkleButon)).Click();
 
                             dbserv.SaveChanges();
+                            break;
 
                         }
                     }
