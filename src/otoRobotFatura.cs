@@ -80,7 +80,7 @@ namespace telmeTia
                     // the first recipient-type label.
                     if (MusteriVeri != null)
                         {
-                        faturaMail = MusteriVeri.email;
+                        faturaMail = MusteriVeri.email ?? "Yok";
                         var faturaUnvan = MusteriVeri.Unvan;
                          MusteriVergiNo = MusteriVeri.VergiNumarasi;
                          MusteriIsmi = MusteriVeri.MusteriAdi;
