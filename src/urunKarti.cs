@@ -439,7 +439,7 @@ namespace telmeTia
                         idlabel.Text = barkodLabelText;
                     // Throws if the label text is not an integer; the handler then stops without
                     // loading the card.
-                    urid = Convert.ToInt32(idlabel.Text.Trim());
+                    urid = string.IsNullOrWhiteSpace(idlabel.Text) ? 0 : Convert.ToInt32(idlabel.Text.Trim());
                     if (db.Urunler.Any(a => a.UrunId == urid))
                     {
                         var result = db.Urunler.SingleOrDefault(a => a.UrunId == urid);
@@ -477,9 +477,9 @@ namespace telmeTia
                         UrunEkleSatisFiyat3TextBox.Text = result.SatisFiyati3.ToString();
                         UrunEkleSatisFiyat4TextBox.Text = result.SatisFiyati4.ToString();
 
-                        // Keeps the price at load time for later price-change checks. Unlike the
-                        // text boxes above, .Value throws if SatisFiyati1 is null.
-                        fytKotrol = (double)result.SatisFiyati1.Value; //Ürün Fiyat Kontrol İçin
+                        // Keeps the price at load time for later price-change checks. A null
+                        // SatisFiyati1 is kept as the default value.
+                        fytKotrol = (double)result.SatisFiyati1.GetValueOrDefault(); //Ürün Fiyat Kontrol İçin
                         UrunEkleUrunAdiTextBox.Text = result.UrunAdi;
                         UrunEkleGrup1ComboBox.Text = result.Grup1;
                         UrunEkleGrup2ComboBox.Text = result.Grup2;
@@ -512,8 +512,7 @@ namespace telmeTia
                         }
                     }
 
-                    // An empty id is only caught here, after the Convert.ToInt32 above has already
-                    // run on it.
+                    // An empty id is only caught here; the Convert.ToInt32 above skips it.
                     if (string.IsNullOrWhiteSpace(idlabel.Text))
                     {
                         MessageBox.Show("Ürün seçerken tam üstüne tıklayın , Ara boşluklara değil !", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -628,8 +627,9 @@ namespace telmeTia
                     var response = await client.GetAsync(imageUrl);
                     response.EnsureSuccessStatusCode();
                     using (var imageStream = await response.Content.ReadAsStreamAsync())
+                    using (var gelenResim = System.Drawing.Image.FromStream(imageStream))
                     {
-                        pictureBox.Image = System.Drawing.Image.FromStream(imageStream);
+                        pictureBox.Image = new System.Drawing.Bitmap(gelenResim);
                         UrunPictureBox.Load();
                     }
 
