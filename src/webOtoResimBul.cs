@@ -63,8 +63,8 @@ namespace telmeTia
         public webOtoResimBul(string GelenBarkod)
         {
             // The local database is checked first, and the server database only when the barcode
-            // is not found locally. When the barcode is in neither, aramaKelimesi stays null and
-            // Load starts no search.
+            // is not found locally. When the barcode is in neither, aramaKelimesi stays null,
+            // Load starts no search and the form closes itself once it is shown.
             using (var localSqlTest = new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString))
             using (var localSql = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
             {
@@ -84,7 +84,7 @@ namespace telmeTia
                     }
                     else
                     {
-                        Close();
+                        Load += (s, args) => BeginInvoke(new Action(Close));
                     }
                 }
             }
