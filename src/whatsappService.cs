@@ -14,8 +14,8 @@ namespace telmeTia
     public class WhatsAppService
     {
         /// <summary>
-        /// Created anew on every SendMessage call and quit only after the last supplier has been
-        /// processed.
+        /// Created anew on every SendMessage call and quit after the last supplier has been
+        /// processed, or when sending ends early; left open for the QR code when not logged in.
         /// </summary>
         IWebDriver driver;
         drasatro_prinovikDBEntities1 dbWhatsp = new drasatro_prinovikDBEntities1();
@@ -98,6 +98,7 @@ namespace telmeTia
                         if(index== firmacount)
                         {
                             driver.Quit();
+                            driver = null;
                         }
                     }
 
@@ -107,6 +108,11 @@ namespace telmeTia
                     // Only missing-element errors are caught here; any other exception leaves the
                     // method.
                     Console.WriteLine("Bir hata oluştu: " + ex.Message);
+                }
+                finally
+                {
+                    driver?.Quit();
+                    driver = null;
                 }
             }
             else
