@@ -380,9 +380,11 @@ namespace telmeTia
                 using (prinovikDBEntities db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
                 {
 
-                    // islemOzetKontrol is 1 while the push runs and is set back to 0 only after
-                    // every pending row has been handled; an exception leaves it at 1.
+                    // islemOzetKontrol is 1 while the push runs and is set back to 0 when it
+                    // ends, whether it finishes normally or throws.
                     islemOzetKontrol = 1;
+                    try
+                    {
                     // Negative IslemNo marks a summary not yet pushed; the server copy is keyed by
                     // the positive number, e.g. local -57 is stored on the server as 57.
                     var satis = db.IslemOzet.Where(x => x.IslemNo < 0).ToList();
@@ -457,7 +459,11 @@ namespace telmeTia
                             };
                         }
                     }
-                    islemOzetKontrol = 0;
+                    }
+                    finally
+                    {
+                        islemOzetKontrol = 0;
+                    }
                 }
             }
         }
