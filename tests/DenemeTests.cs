@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -202,6 +203,30 @@ namespace telmeTia.Tests
                     Assert.False(db.Etiketdb.Any());
                     Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
                 }
+            });
+        }
+
+        [Fact]
+        public void StokGirisSunucuHatasindanSonraYineCalisir()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.StokGirisRaporUrunler.Add(new StokGirisRaporUrunler { Barkod = "111", Ad = "Çay", Miktar = 3, FisNo = -7, UrunKabul = "0" });
+                    db.SaveChanges();
+                }
+                // The server is gone for one pass: the push throws, as Timer_Elapsed sees it.
+                File.Move(vt.ServerDosya, vt.ServerDosya + ".yok");
+                Assert.ThrowsAny<Exception>(() => Cagir(d, "stokGirisRaporUrunlerKaydet"));
+                File.Delete(vt.ServerDosya);
+                File.Move(vt.ServerDosya + ".yok", vt.ServerDosya);
+                // The next pass, with the server back, pushes the row.
+                Cagir(d, "stokGirisRaporUrunlerKaydet");
+                using (var db = vt.Yerel())
+                    Assert.Equal(7, db.StokGirisRaporUrunler.Single().FisNo);
+                using (var db = vt.Server())
+                    Assert.Equal("111", db.StokGirisRaporUrunler.Single().Barkod);
             });
         }
 
