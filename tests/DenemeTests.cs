@@ -231,6 +231,35 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void YerelKuyrukAyniBarkoddaTikanmaz()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10 });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "222", UrunAdi = "Şeker", SatisFiyati1 = 5 });
+                    foreach (var barkod in new[] { "111", "111", "222" })
+                        db.Etiketdb.Add(new Etiketdb { Barkod = barkod, Urunadi = "Ürün", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                // The label timer's job without internet, three passes: the second row repeats the barcode
+                // printed just before and is only taken off; the third row then prints.
+                var kapatici = new Timer { Interval = 200 };
+                kapatici.Tick += (s, e) => { foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => x.Visible && !(x is Form1)).ToList()) kutu.Close(); };
+                kapatici.Start();
+                for (int i = 0; i < 3; i++)
+                {
+                    var is_ = (Task)Cagir(d, "YerelEtiketYazdirMetot");
+                    while (!is_.IsCompleted) Application.DoEvents();
+                }
+                kapatici.Stop();
+                using (var db = vt.Yerel())
+                    Assert.False(db.Etiketdb.Any());
+            });
+        }
+
+        [Fact]
         public void MobilSiparisA4BasilirVeIsaretlenir()
         {
             Calistir((d, vt) =>
