@@ -260,6 +260,24 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void SunucuKuyrugundakiEtiketSunucuUrununuIsaretler()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10, SatisFiyati2 = 9 });
+                    db.Etiketdb.Add(new Etiketdb { Barkod = "111", Urunadi = "Çay", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                var yazdir = Activator.CreateInstance(typeof(Deneme).GetNestedType("Yazdir1", BindingFlags.NonPublic), true);
+                yazdir.GetType().GetMethod("Pdf_PrintPage3", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(yazdir, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(300, 200)), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Printing.PageSettings()) });
+                using (var db = vt.Server())
+                    Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
+            });
+        }
+
+        [Fact]
         public void MobilSiparisA4BasilirVeIsaretlenir()
         {
             Calistir((d, vt) =>
