@@ -278,6 +278,31 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void EtiketYardimciBarkoduDoluKoduTekrarlamaz()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "ABC1", UrunAdi = "Çay", SatisFiyati1 = 10, SatisFiyati2 = 9 });
+                    db.Etiketdb.Add(new Etiketdb { Barkod = "ABC1", Urunadi = "Çay", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
+                    // Every six-digit time code of the next minute is already another product's aux barcode.
+                    var simdi = DateTime.Now;
+                    foreach (var kod in Enumerable.Range(-10, 70).Select(i => simdi.AddSeconds(i).ToString("HHmmss")).Distinct())
+                        db.YardimciBarkod.Add(new YardimciBarkod { YBarkod = kod, KontakBarkod = "9" + kod, Miktar = 1, Carpim = 1, YKontrol = true, KontakID = 1, islemTarih = simdi });
+                    db.SaveChanges();
+                }
+                var yazdir = Activator.CreateInstance(typeof(Deneme).GetNestedType("Yazdir1", BindingFlags.NonPublic), true);
+                yazdir.GetType().GetMethod("Pdf_PrintPage1").Invoke(yazdir, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(300, 200)), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Printing.PageSettings()) });
+                using (var db = vt.Yerel())
+                {
+                    Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
+                    Assert.All(db.YardimciBarkod.ToList().GroupBy(x => x.YBarkod), g => Assert.Single(g));
+                }
+            });
+        }
+
+        [Fact]
         public void MobilSiparisA4BasilirVeIsaretlenir()
         {
             Calistir((d, vt) =>
