@@ -255,9 +255,14 @@ public   partial class SepetListe :Form
                                 MessageBox.Show(ekleServerden.MusteriAdi + " adlı müşteri serverden eklendi");
                                 ekleServerden.Grup3 = "Guncellendi";
                                 // The local save comes first. If the server save then fails, the
-                                // customer already exists locally and later runs do not add it
-                                // again.
+                                // customer already exists locally and later runs only mark the
+                                // server row.
                                 localDb.SaveChanges();
+                                serverDb.SaveChanges();
+                            }
+                            else
+                            {
+                                ekleServerden.Grup3 = "Guncellendi";
                                 serverDb.SaveChanges();
                             }
                         } 
