@@ -98,6 +98,127 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void YeniUrunSunucuyaYerelStokEksiSatilanlaGider()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "333", UrunAdi = "Pirinç", SatisFiyati1 = 40, AlisFiyati = 30, KdvOrani = 10, StokMiktari = 10, SatilanMiktar = 3, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerServereSaniyedeKayit");
+                using (var db = vt.Server())
+                    Assert.True(7 == db.Urunler.Single(x => x.UrunBarkod == "333").StokMiktari, Log(d));
+                using (var db = vt.Yerel())
+                    Assert.Equal(7, db.Urunler.Single(x => x.UrunBarkod == "333").StokMiktari);
+            });
+        }
+
+        [Fact]
+        public void ArdArdaDegisenUrunSunucuyaGider()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerServereSaniyedeKayit");
+                // The same product changes again, and another one after it.
+                using (var db = vt.Yerel())
+                {
+                    var cay = db.Urunler.Single(x => x.UrunBarkod == "111");
+                    cay.SatisFiyati1 = 11;
+                    cay.islemTarih = DateTime.Now;
+                    db.SaveChanges();
+                    db.Urunler.Add(new Urunler { UrunBarkod = "222", UrunAdi = "Şeker", SatisFiyati1 = 5, AlisFiyati = 3, KdvOrani = 10, StokMiktari = 8, islemTarih = DateTime.Now.AddSeconds(1) });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerServereSaniyedeKayit");
+                using (var db = vt.Server())
+                {
+                    Assert.True(11 == db.Urunler.Single(x => x.UrunBarkod == "111").SatisFiyati1, Log(d));
+                    Assert.Equal(5, db.Urunler.Single(x => x.UrunBarkod == "222").SatisFiyati1);
+                }
+            });
+        }
+
+        [Fact]
+        public void GruptaYeniFiyattakiUrunGeriAlinmaz()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", Grup3 = "ÇAY", SatisFiyati1 = 12, SatisFiyati2 = 11, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = DateTime.Now, EnSonGuncelleyenSube = "2" });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "112", UrunAdi = "Çay 2", Grup3 = "ÇAY", SatisFiyati1 = 12, SatisFiyati2 = 11, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = Eski });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", Grup3 = "ÇAY", SatisFiyati1 = 10, SatisFiyati2 = 9, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = Eski });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "112", UrunAdi = "Çay 2", Grup3 = "ÇAY", SatisFiyati1 = 12, SatisFiyati2 = 11, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = Eski });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerYereleSaniyedeKayit");
+                using (var db = vt.Yerel())
+                {
+                    Assert.True(12 == db.Urunler.Single(x => x.UrunBarkod == "111").SatisFiyati1, Log(d));
+                    var uye = db.Urunler.Single(x => x.UrunBarkod == "112");
+                    Assert.Equal(12, uye.SatisFiyati1);
+                    Assert.Equal(11, uye.SatisFiyati2);
+                }
+                using (var db = vt.Server())
+                    Assert.Equal(12, db.Urunler.Single(x => x.UrunBarkod == "112").SatisFiyati1);
+            });
+        }
+
+        [Fact]
+        public void DegisenCalisanlarinHepsiSunucuyaGider()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.calisanlar.Add(new calisanlar { CalisanAdi = "Ayşe", Hafta = "1", Pazartesi = "09-18", Sube = "1", İslemTarihi = DateTime.Now });
+                    db.calisanlar.Add(new calisanlar { CalisanAdi = "Mehmet", Hafta = "1", Sali = "09-18", Sube = "1", İslemTarihi = DateTime.Now.AddMilliseconds(10) });
+                    db.SaveChanges();
+                }
+                Cagir(d, "digerKayitislemleri");
+                Cagir(d, "digerKayitislemleri");
+                using (var db = vt.Server())
+                    Assert.True(new[] { "Ayşe", "Mehmet" }.SequenceEqual(db.calisanlar.OrderBy(x => x.CalisanAdi).Select(x => x.CalisanAdi)), Log(d));
+            });
+        }
+
+        [Fact]
+        public void YereldeOlanYeniMusteriSonrakileriBeklemez()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Musteriler.Add(new Musteriler { musteriNo = "M1", MusteriAdi = "Ali" });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Server())
+                {
+                    db.Musteriler.Add(new Musteriler { musteriNo = "M1", MusteriAdi = "Ali", Grup3 = "Yeni" });
+                    db.Musteriler.Add(new Musteriler { musteriNo = "M2", MusteriAdi = "Veli", Grup3 = "Yeni" });
+                    db.SaveChanges();
+                }
+                Cagir(d, "digerKayitislemleri");
+                Cagir(d, "digerKayitislemleri");
+                using (var db = vt.Yerel())
+                    Assert.True(db.Musteriler.Any(x => x.musteriNo == "M2"), Log(d));
+                using (var db = vt.Server())
+                    Assert.False(db.Musteriler.Any(x => x.Grup3 == "Yeni"));
+            });
+        }
+
+        [Fact]
         public void YardimciBarkodSunucudanYereleGelir()
         {
             Calistir((d, vt) =>
