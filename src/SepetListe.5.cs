@@ -154,7 +154,7 @@ namespace telmeTia
         /// <summary>
         /// Fills cash with whatever the card does not cover. For example, total 250 and card 100
         /// give cash 150. An empty card box is first set to "0" so the payment-type test in
-        /// SatisYap sees "0".
+        /// SatisYap sees "0". Card text that is not a number leaves cash as it is.
         /// </summary>
         private void button1_Click_1(object sender, EventArgs e)
         {
@@ -167,9 +167,9 @@ namespace telmeTia
                 KartTextBox.Text = "0";
                 NakitTextBox.Text = (Toplam - Convert.ToDouble(KartTextBox.Text)).ToString();
             }
-            else
+            else if (double.TryParse(KartTextBox.Text, out double kart))
             {
-                NakitTextBox.Text = (Toplam - Convert.ToDouble(KartTextBox.Text)).ToString();
+                NakitTextBox.Text = (Toplam - kart).ToString();
             }
         }
 
@@ -187,9 +187,9 @@ namespace telmeTia
                 NakitTextBox.Text = "0";
                 KartTextBox.Text = (Toplam - Convert.ToDouble(NakitTextBox.Text)).ToString();
             }
-            else
+            else if (double.TryParse(NakitTextBox.Text, out double nakit))
             {
-                KartTextBox.Text = (Toplam - Convert.ToDouble(NakitTextBox.Text)).ToString();
+                KartTextBox.Text = (Toplam - nakit).ToString();
             }
         }
 
