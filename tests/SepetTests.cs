@@ -153,6 +153,36 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>An overpayment answered No sells nothing and leaves the order open.</summary>
+        [Fact]
+        public void FazlaOdemeOnaylanmazsaSiparisAcikKalir()
+        {
+            Calistir((f, vt) =>
+            {
+                var s = SiparisAc(f);
+                Bul<TextBox>(s, "NakitTextBox").Text = "50";
+                Yanitla(() => Bul<Button>(s, "SatisYapButton").PerformClick(), null, DialogResult.No);
+                using (var db = vt.Yerel())
+                    Assert.Empty(db.Satis1);
+                using (var db = vt.Server())
+                    Assert.All(db.Sepet.Where(a => a.sparisNo == "SP1").ToList(), a => Assert.Equal("Siparişte", a.SepetDurumu));
+            });
+        }
+
+        /// <summary>An emptied cash box is refused with a message instead of ending the sale with an exception.</summary>
+        [Fact]
+        public void NakitBosBirakilincaSatisYapilmaz()
+        {
+            Calistir((f, vt) =>
+            {
+                var s = SiparisAc(f);
+                Bul<TextBox>(s, "NakitTextBox").Text = "";
+                Assert.Equal(new[] { "Nakit ve kart tutarlarını sayı olarak girin." }, Yanitla(() => Bul<Button>(s, "SatisYapButton").PerformClick()));
+                using (var db = vt.Yerel())
+                    Assert.Empty(db.Satis1);
+            });
+        }
+
         [Fact]
         public void FiyatSeviyesiVeIskontoSiparisiYenidenFiyatlar()
         {
