@@ -50,7 +50,7 @@ namespace telmeTia
                     foreach (var url in GirilenListeCheckBox.Checked ? dbx.FirmaResimBilgiler.Where(a => a.List == "Girildi").ToList() : dbx.FirmaResimBilgiler.Where(a => a.List != "Girildi").ToList())
                     {
                         var girilenUrlTarih = url.ResimUrl;
-                        var magazaIndex = girilenUrlTarih.IndexOf(magazaAdi);
+                        var magazaIndex = magazaAdi == null ? -1 : girilenUrlTarih.IndexOf(magazaAdi);
                         var altCizgiIndex = magazaIndex == -1 ? -1 : girilenUrlTarih.IndexOf("_", magazaIndex);
                         var startIndex = altCizgiIndex == -1 ? -1 : altCizgiIndex + 1;
                         var endIndex = startIndex == -1 ? -1 : girilenUrlTarih.IndexOf(".jpg", startIndex);
