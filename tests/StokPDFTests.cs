@@ -422,6 +422,55 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void MagazaAdiYokkenListeResimleriAtlanirEkranAcilir()
+        {
+            // This machine's row names no shop (as a new local database has it): no list photo is its own.
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                var firmalar = K<ComboBox>(f, "comboBoxFirma");
+                Assert.Empty(firmalar.Items);
+                Assert.NotEqual("", K<Label>(f, "fisnolabel").Text);
+                K<CheckBox>(f, "GirilenListeCheckBox").Checked = true;
+                Assert.Empty(firmalar.Items);
+            }, vt =>
+            {
+                using (var db = vt.Server())
+                {
+                    foreach (var (url, durum) in new[] { ("magaza1_acme.jpg", null), ("magaza1_gama.jpg", "Girildi") })
+                        db.FirmaResimBilgiler.Add(new FirmaResimBilgiler { ResimUrl = "uploads/UrunList/" + url, List = durum });
+                    db.SaveChanges();
+                }
+            });
+        }
+
+        [Fact]
+        public void SatisFiyatiElleGirilinceEnterFisToplaminiSifirlamaz()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                ExcelAktar(f, vt);
+                var grid = Grid(f);
+                // The first line's sale price typed by hand and committed with Enter at the end of the text.
+                grid.CurrentCell = grid.Rows[0].Cells[7];
+                Assert.True(grid.BeginEdit(false));
+                var kutu = (TextBox)grid.EditingControl;
+                kutu.Text = "30";
+                kutu.SelectionStart = kutu.Text.Length;
+                Cagir(f, "ProcessCmdKey", new Message(), Keys.Enter);
+                // Enter again, no cell being edited: the totals are worked out anew.
+                Cagir(f, "ProcessCmdKey", new Message(), Keys.Enter);
+                Assert.Equal(270m, Sayi(f, "FisTutarTextBox"));
+                Assert.Equal(270m, Sayi(f, "ToplamTextBox"));
+                Kaydet(f);
+                using (var db = vt.Yerel())
+                {
+                    Assert.Equal(270, db.IslemOzet.Single().AlisFiyatiToplam);
+                    Assert.Equal("-270", db.Firma.Single(x => x.FirmaAdi == "ACME").Xpat10);
+                }
+            });
+        }
+
+        [Fact]
         public void ResmeTiklayincaResimBulucuGizliAcilir()
         {
             Calistir((f, f1, vt, mesaj) =>
