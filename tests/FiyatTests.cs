@@ -244,6 +244,24 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void UrunKabulYardimciBarkodOkutulupAnaBarkoduListedeYoksaListeSatiriGelir()
+        {
+            Calistir<UrunKabulListe>("Ürün Kabul", (db, dbs) =>
+            {
+                KabulVerisi(db, dbs);
+                dbs.Urunler.Add(new Urunler { UrunBarkod = "444", UrunAdi = "KOLA", Birim = "ADET", AlisFiyati = 7 });
+                dbs.YardimciBarkod.Add(new YardimciBarkod { YBarkod = "999", KontakBarkod = "444" });
+                dbs.StokGirisRaporUrunler.Add(new StokGirisRaporUrunler { Barkod = "999", Ad = "KOLA", Miktar = 4, Birim = "ADET", Fiyat = 15, FirmaAdiG1 = "TOPTANCI", UrunKabul = "0", islemTarih = DateTime.Now });
+            }, (form, vt) =>
+            {
+                Al<TextBox>(form, "UrunlerBarkodTextBox").Text = "999";
+                Cagir(form, "UrunlerBarkodTextBox_KeyDown", form, new KeyEventArgs(Keys.Return));
+                Assert.Equal(new[] { "7", "4", "15" }, new[] { "textBoxGelisFiyat", "textBoxMiktar", "satisText" }.Select(x => Al<TextBox>(form, x).Text));
+                Assert.Equal("999", Al<string>(form, "ListeSecilenUrunBarkod"));
+            });
+        }
+
+        [Fact]
         public void UrunKabulBekleyenleriKaldirDugmeleriSon30GunKabulunuIsler()
         {
             Calistir<UrunKabulListe>("Ürün Kabul", (db, dbs) =>
@@ -364,6 +382,19 @@ namespace telmeTia.Tests
                     Assert.All(db.Urunler.Where(x => x.UrunBarkod.StartsWith("86900000002")).ToList(), x => Assert.Equal("\uFFFDEKER", x.UrunAdi));
                     Assert.Equal(15, db.Urunler.Count());
                 }
+            }
+        }
+
+        [Fact]
+        public void TxtTerminalinTekBaytSHarfiAdaYazilir()
+        {
+            using (var vt = new VeriTabani())
+            {
+                // The terminal's single-byte Ş (0x9E) on 5 lines, so the file is read as code page 1254.
+                var satirlar = Enumerable.Range(1, 5).SelectMany(i => Encoding.ASCII.GetBytes($"869000000030{i} ").Concat(new byte[] { 0x9E }).Concat(Encoding.ASCII.GetBytes("EKER 10 1\n")));
+                Assert.Equal(5, Aktar(vt, satirlar.ToArray()).Eklendi);
+                using (var db = vt.Yerel())
+                    Assert.All(db.Urunler.ToList(), x => Assert.Equal("ŞEKER", x.UrunAdi));
             }
         }
     }
