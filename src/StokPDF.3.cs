@@ -844,7 +844,7 @@ namespace telmeTia
 
                                 if (urun != null)
                                 {
-                                    dataGridView1.Rows[currentRow].Cells[6].Value = urun.KutuiciAdet;
+                                    dataGridView1.Rows[currentRow].Cells[6].Value = Convert.ToDouble(urun.KutuiciAdet) > 0 ? (object)urun.KutuiciAdet : 1;
                                     dataGridView1.Rows[currentRow].Cells[10].Value = urun.SatisFiyati1;
                                 }
                                 else
