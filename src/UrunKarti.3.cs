@@ -549,9 +549,6 @@ namespace telmeTia
                         // and in practice inserts it.
                         db.YardimciBarkod.AddOrUpdate(yardimciBarkod);
                         db.SaveChanges();
-                        // idlabel must hold an integer, or this throws after the save has already
-                        // happened.
-                        var yardimciId = Convert.ToInt32(idlabel.Text);
 
                         YardimciGridView.AutoGenerateColumns = false;
                         YardimciGridView.DataSource = db.YardimciBarkod.Where(a => a.KontakBarkod == UrunEkleBarkodTextBox.Text && a.YKontrol == true).ToList();
