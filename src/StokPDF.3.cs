@@ -141,8 +141,8 @@ namespace telmeTia
                         using (MemoryStream memoryStream = new MemoryStream(webClient.DownloadData(imageUrl)))
                         {
                             System.Drawing.Image image = System.Drawing.Image.FromStream(memoryStream);
-                            pictureBox1.Image = image;
                             originalImage = new Bitmap(image);
+                            pictureBox1.Image = originalImage;
                         }
                     }
                     catch (Exception)
@@ -204,8 +204,8 @@ namespace telmeTia
                         using (MemoryStream memoryStream = new MemoryStream(webClient.DownloadData(imageUrl)))
                         {
                             System.Drawing.Image image = System.Drawing.Image.FromStream(memoryStream);
-                            pictureBox1.Image = image;
                             originalImage = new Bitmap(image);
+                            pictureBox1.Image = originalImage;
                         }
                     }
                     catch (Exception)
@@ -257,8 +257,8 @@ namespace telmeTia
             {
                 X = (int)((float)(this.cropRect.Left - imageRectangleInPictureBox.Left) * num),
                 Y = (int)((float)(this.cropRect.Top - imageRectangleInPictureBox.Top) * num2),
-                Width = (int)((float)this.cropRect.Width * num),
-                Height = (int)((float)this.cropRect.Height * num2)
+                Width = Math.Max(1, (int)((float)this.cropRect.Width * num)),
+                Height = Math.Max(1, (int)((float)this.cropRect.Height * num2))
             };
             this.croppedImage = new Bitmap(rectangle.Width, rectangle.Height);
             using (Graphics graphics = Graphics.FromImage(this.croppedImage))
