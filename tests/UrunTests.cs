@@ -209,6 +209,39 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>"Formu Kapatma": after the save the card is cleared, and a product typed in next does not overwrite the saved one.</summary>
+        [Fact]
+        public void UrunKartiFormuKapatmadaSonrakiKayitOncekiUrunuEzmez()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var kart = KartAc(f);
+                Alan<CheckBox>(kart, "checkBoxKapatma").Checked = true;
+                kart.miktarTextBox.Text = "";
+                Cagir(kart, "button4_Click_1");
+                Assert.False(kart.IsDisposed);
+                kart.UrunEkleBarkodTextBox.Text = "8690000000001";
+                kart.UrunEkleUrunAdiTextBox.Text = "KAHVE";
+                Cagir(kart, "button4_Click_1");
+                using (var db = vt.Yerel())
+                {
+                    Assert.Equal("ÇAY", db.Urunler.Single(x => x.UrunBarkod == "111").UrunAdi);
+                    Assert.False(db.Urunler.Any(x => x.UrunBarkod == "8690000000001"));
+                }
+            });
+        }
+
+        /// <summary>The image search (the card's Resim Bul) for a barcode in neither database opens and closes itself.</summary>
+        [Fact]
+        public void ResimAramaBilinmeyenBarkoddaAcilipKapanir()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                using (var bot = new webOtoResimBul("8690000000001"))
+                    Assert.Equal(DialogResult.Cancel, bot.ShowDialog());
+            });
+        }
+
         [Fact]
         public void UrunKartiYardimciBarkodEklerVeSiler()
         {
