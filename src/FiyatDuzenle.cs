@@ -483,11 +483,12 @@ namespace telmeTia
                 using (WebClient client = new WebClient())
                 {
                     byte[] imageBytes = await client.DownloadDataTaskAsync(url);
-                    // Image.FromStream normally needs its stream kept open for the image's
-                    // lifetime. Here the stream is disposed on return.
+                    // Image.FromStream needs its stream kept open for the image's lifetime, so a
+                    // Bitmap copy is returned before the stream is disposed.
                     using (MemoryStream ms = new MemoryStream(imageBytes))
+                    using (Image gelenResim = Image.FromStream(ms))
                     {
-                        return Image.FromStream(ms);
+                        return new Bitmap(gelenResim);
                     }
                 }
             }
@@ -525,8 +526,9 @@ namespace telmeTia
                 {
                     byte[] imageBytes = client.DownloadData(url);
                     using (MemoryStream ms = new MemoryStream(imageBytes))
+                    using (Image gelenResim = Image.FromStream(ms))
                     {
-                        return Image.FromStream(ms);
+                        return new Bitmap(gelenResim);
                     }
                 }
             }
