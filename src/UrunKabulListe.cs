@@ -301,8 +301,9 @@ namespace telmeTia
             {
                 using (var webClient = new WebClient())
                 using (var ms = new MemoryStream(webClient.DownloadData(url)))
+                using (var gelenResim = Image.FromStream(ms))
                 {
-                    return Image.FromStream(ms);
+                    return new Bitmap(gelenResim);
                 }
             }
             catch
