@@ -466,6 +466,7 @@ namespace telmeTia
                 }
                 catch (Exception ex)
                 {
+                    MessageBox.Show("Bir hata oluştu: " + ex.Message);
                 }
             }
         }
@@ -482,11 +483,12 @@ namespace telmeTia
                 using (WebClient client = new WebClient())
                 {
                     byte[] imageBytes = await client.DownloadDataTaskAsync(url);
-                    // Image.FromStream normally needs its stream kept open for the image's
-                    // lifetime. Here the stream is disposed on return.
+                    // Image.FromStream needs its stream kept open for the image's lifetime, so a
+                    // Bitmap copy is returned before the stream is disposed.
                     using (MemoryStream ms = new MemoryStream(imageBytes))
+                    using (Image gelenResim = Image.FromStream(ms))
                     {
-                        return Image.FromStream(ms);
+                        return new Bitmap(gelenResim);
                     }
                 }
             }
@@ -524,8 +526,9 @@ namespace telmeTia
                 {
                     byte[] imageBytes = client.DownloadData(url);
                     using (MemoryStream ms = new MemoryStream(imageBytes))
+                    using (Image gelenResim = Image.FromStream(ms))
                     {
-                        return Image.FromStream(ms);
+                        return new Bitmap(gelenResim);
                     }
                 }
             }
@@ -1006,9 +1009,9 @@ namespace telmeTia
                     }
                     catch (Exception ex)
                     {
-                        // Errors from other-branch updates, other than a bad number, are only
-                        // written to the console, so the user sees no message.
-                        Console.WriteLine("Bir hata oluştu: " + ex.Message);
+                        // Errors from other-branch updates, other than a bad number, are shown
+                        // to the user in a message.
+                        MessageBox.Show("Bir hata oluştu: " + ex.Message);
                     }
                 };
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -93,6 +94,127 @@ namespace telmeTia.Tests
                     Assert.Equal("033", yb.YBarkod);
                     Assert.Equal(6, yb.Miktar);
                 }
+            });
+        }
+
+        [Fact]
+        public void YeniUrunSunucuyaYerelStokEksiSatilanlaGider()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "333", UrunAdi = "Pirinç", SatisFiyati1 = 40, AlisFiyati = 30, KdvOrani = 10, StokMiktari = 10, SatilanMiktar = 3, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerServereSaniyedeKayit");
+                using (var db = vt.Server())
+                    Assert.True(7 == db.Urunler.Single(x => x.UrunBarkod == "333").StokMiktari, Log(d));
+                using (var db = vt.Yerel())
+                    Assert.Equal(7, db.Urunler.Single(x => x.UrunBarkod == "333").StokMiktari);
+            });
+        }
+
+        [Fact]
+        public void ArdArdaDegisenUrunSunucuyaGider()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerServereSaniyedeKayit");
+                // The same product changes again, and another one after it.
+                using (var db = vt.Yerel())
+                {
+                    var cay = db.Urunler.Single(x => x.UrunBarkod == "111");
+                    cay.SatisFiyati1 = 11;
+                    cay.islemTarih = DateTime.Now;
+                    db.SaveChanges();
+                    db.Urunler.Add(new Urunler { UrunBarkod = "222", UrunAdi = "Şeker", SatisFiyati1 = 5, AlisFiyati = 3, KdvOrani = 10, StokMiktari = 8, islemTarih = DateTime.Now.AddSeconds(1) });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerServereSaniyedeKayit");
+                using (var db = vt.Server())
+                {
+                    Assert.True(11 == db.Urunler.Single(x => x.UrunBarkod == "111").SatisFiyati1, Log(d));
+                    Assert.Equal(5, db.Urunler.Single(x => x.UrunBarkod == "222").SatisFiyati1);
+                }
+            });
+        }
+
+        [Fact]
+        public void GruptaYeniFiyattakiUrunGeriAlinmaz()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", Grup3 = "ÇAY", SatisFiyati1 = 12, SatisFiyati2 = 11, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = DateTime.Now, EnSonGuncelleyenSube = "2" });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "112", UrunAdi = "Çay 2", Grup3 = "ÇAY", SatisFiyati1 = 12, SatisFiyati2 = 11, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = Eski });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", Grup3 = "ÇAY", SatisFiyati1 = 10, SatisFiyati2 = 9, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = Eski });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "112", UrunAdi = "Çay 2", Grup3 = "ÇAY", SatisFiyati1 = 12, SatisFiyati2 = 11, AlisFiyati = 6, KdvOrani = 20, StokMiktari = 5, islemTarih = Eski });
+                    db.SaveChanges();
+                }
+                Cagir(d, "UrunlerYereleSaniyedeKayit");
+                using (var db = vt.Yerel())
+                {
+                    Assert.True(12 == db.Urunler.Single(x => x.UrunBarkod == "111").SatisFiyati1, Log(d));
+                    var uye = db.Urunler.Single(x => x.UrunBarkod == "112");
+                    Assert.Equal(12, uye.SatisFiyati1);
+                    Assert.Equal(11, uye.SatisFiyati2);
+                }
+                using (var db = vt.Server())
+                    Assert.Equal(12, db.Urunler.Single(x => x.UrunBarkod == "112").SatisFiyati1);
+            });
+        }
+
+        [Fact]
+        public void DegisenCalisanlarinHepsiSunucuyaGider()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.calisanlar.Add(new calisanlar { CalisanAdi = "Ayşe", Hafta = "1", Pazartesi = "09-18", Sube = "1", İslemTarihi = DateTime.Now });
+                    db.calisanlar.Add(new calisanlar { CalisanAdi = "Mehmet", Hafta = "1", Sali = "09-18", Sube = "1", İslemTarihi = DateTime.Now.AddMilliseconds(10) });
+                    db.SaveChanges();
+                }
+                Cagir(d, "digerKayitislemleri");
+                Cagir(d, "digerKayitislemleri");
+                using (var db = vt.Server())
+                    Assert.True(new[] { "Ayşe", "Mehmet" }.SequenceEqual(db.calisanlar.OrderBy(x => x.CalisanAdi).Select(x => x.CalisanAdi)), Log(d));
+            });
+        }
+
+        [Fact]
+        public void YereldeOlanYeniMusteriSonrakileriBeklemez()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Musteriler.Add(new Musteriler { musteriNo = "M1", MusteriAdi = "Ali" });
+                    db.SaveChanges();
+                }
+                using (var db = vt.Server())
+                {
+                    db.Musteriler.Add(new Musteriler { musteriNo = "M1", MusteriAdi = "Ali", Grup3 = "Yeni" });
+                    db.Musteriler.Add(new Musteriler { musteriNo = "M2", MusteriAdi = "Veli", Grup3 = "Yeni" });
+                    db.SaveChanges();
+                }
+                Cagir(d, "digerKayitislemleri");
+                Cagir(d, "digerKayitislemleri");
+                using (var db = vt.Yerel())
+                    Assert.True(db.Musteriler.Any(x => x.musteriNo == "M2"), Log(d));
+                using (var db = vt.Server())
+                    Assert.False(db.Musteriler.Any(x => x.Grup3 == "Yeni"));
             });
         }
 
@@ -201,6 +323,102 @@ namespace telmeTia.Tests
                 {
                     Assert.False(db.Etiketdb.Any());
                     Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
+                }
+            });
+        }
+
+        [Fact]
+        public void StokGirisSunucuHatasindanSonraYineCalisir()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.StokGirisRaporUrunler.Add(new StokGirisRaporUrunler { Barkod = "111", Ad = "Çay", Miktar = 3, FisNo = -7, UrunKabul = "0" });
+                    db.SaveChanges();
+                }
+                // The server is gone for one pass: the push throws, as Timer_Elapsed sees it.
+                File.Move(vt.ServerDosya, vt.ServerDosya + ".yok");
+                Assert.ThrowsAny<Exception>(() => Cagir(d, "stokGirisRaporUrunlerKaydet"));
+                File.Delete(vt.ServerDosya);
+                File.Move(vt.ServerDosya + ".yok", vt.ServerDosya);
+                // The next pass, with the server back, pushes the row.
+                Cagir(d, "stokGirisRaporUrunlerKaydet");
+                using (var db = vt.Yerel())
+                    Assert.Equal(7, db.StokGirisRaporUrunler.Single().FisNo);
+                using (var db = vt.Server())
+                    Assert.Equal("111", db.StokGirisRaporUrunler.Single().Barkod);
+            });
+        }
+
+        [Fact]
+        public void YerelKuyrukAyniBarkoddaTikanmaz()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10 });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "222", UrunAdi = "Şeker", SatisFiyati1 = 5 });
+                    foreach (var barkod in new[] { "111", "111", "222" })
+                        db.Etiketdb.Add(new Etiketdb { Barkod = barkod, Urunadi = "Ürün", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                // The label timer's job without internet, three passes: the second row repeats the barcode
+                // printed just before and is only taken off; the third row then prints.
+                var kapatici = new Timer { Interval = 200 };
+                kapatici.Tick += (s, e) => { foreach (var kutu in Application.OpenForms.Cast<Form>().Where(x => x.Visible && !(x is Form1)).ToList()) kutu.Close(); };
+                kapatici.Start();
+                for (int i = 0; i < 3; i++)
+                {
+                    var is_ = (Task)Cagir(d, "YerelEtiketYazdirMetot");
+                    while (!is_.IsCompleted) Application.DoEvents();
+                }
+                kapatici.Stop();
+                using (var db = vt.Yerel())
+                    Assert.False(db.Etiketdb.Any());
+            });
+        }
+
+        [Fact]
+        public void SunucuKuyrugundakiEtiketSunucuUrununuIsaretler()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10, SatisFiyati2 = 9 });
+                    db.Etiketdb.Add(new Etiketdb { Barkod = "111", Urunadi = "Çay", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                var yazdir = Activator.CreateInstance(typeof(Deneme).GetNestedType("Yazdir1", BindingFlags.NonPublic), true);
+                yazdir.GetType().GetMethod("Pdf_PrintPage3", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(yazdir, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(300, 200)), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Printing.PageSettings()) });
+                using (var db = vt.Server())
+                    Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
+            });
+        }
+
+        [Fact]
+        public void EtiketYardimciBarkoduDoluKoduTekrarlamaz()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "ABC1", UrunAdi = "Çay", SatisFiyati1 = 10, SatisFiyati2 = 9 });
+                    db.Etiketdb.Add(new Etiketdb { Barkod = "ABC1", Urunadi = "Çay", YazdirmaDurumu = "1", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
+                    // Every six-digit time code of the next minute is already another product's aux barcode.
+                    var simdi = DateTime.Now;
+                    foreach (var kod in Enumerable.Range(-10, 70).Select(i => simdi.AddSeconds(i).ToString("HHmmss")).Distinct())
+                        db.YardimciBarkod.Add(new YardimciBarkod { YBarkod = kod, KontakBarkod = "9" + kod, Miktar = 1, Carpim = 1, YKontrol = true, KontakID = 1, islemTarih = simdi });
+                    db.SaveChanges();
+                }
+                var yazdir = Activator.CreateInstance(typeof(Deneme).GetNestedType("Yazdir1", BindingFlags.NonPublic), true);
+                yazdir.GetType().GetMethod("Pdf_PrintPage1").Invoke(yazdir, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(System.Drawing.Graphics.FromImage(new System.Drawing.Bitmap(300, 200)), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Rectangle(0, 0, 300, 200), new System.Drawing.Printing.PageSettings()) });
+                using (var db = vt.Yerel())
+                {
+                    Assert.Equal("Etiketi Çıktı", db.Urunler.Single().Aciklama);
+                    Assert.All(db.YardimciBarkod.ToList().GroupBy(x => x.YBarkod), g => Assert.Single(g));
                 }
             });
         }
