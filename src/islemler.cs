@@ -281,7 +281,7 @@ namespace telmeTia
         }
 
         /// <summary>
-        /// Ürünün resmi yoksa resim bulucuyu (webOtoResimBul) gizli başlatır; StokPDF.5.cs'deki gibi.
+        /// Ürünün resmi yoksa resim bulucuyu (webOtoResimBul) gizli başlatır; StokPDF.ResimBul.cs'deki gibi.
         /// Bir hata, çağıranların attığı Task'ta kalır (kayıt sürer).
         /// </summary>
         public static async System.Threading.Tasks.Task Hangikisiyapilacak(string calismaSekli, string barkod, int adet)
