@@ -7,7 +7,7 @@ namespace telmeTia
 {
     public partial class UrunKarti
     {
-        private async void U060_BarkodText_KeyDown(object sender, KeyEventArgs e)
+        private async void BarkodText_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter)
                 return;
