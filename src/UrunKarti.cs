@@ -479,7 +479,7 @@ namespace telmeTia
 
                         // Keeps the price at load time for later price-change checks. A null
                         // SatisFiyati1 is kept as the default value.
-                        fytKotrol = (double)result.SatisFiyati1.GetValueOrDefault(); //Ürün Fiyat Kontrol İçin
+                        fytKotrol = result.SatisFiyati1.GetValueOrDefault(); //Ürün Fiyat Kontrol İçin
                         UrunEkleUrunAdiTextBox.Text = result.UrunAdi;
                         UrunEkleGrup1ComboBox.Text = result.Grup1;
                         UrunEkleGrup2ComboBox.Text = result.Grup2;
