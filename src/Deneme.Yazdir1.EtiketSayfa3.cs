@@ -193,15 +193,7 @@ namespace telmeTia
                                                 else
                                                 {
                                                     int sayi = random.Next(0, 10);
-                                                    string bosBarkod = null;
-                                                    for (int i = 0; i < 10 && bosBarkod == null; i++)
-                                                    {
-                                                        string aday = tarihBarkod.Substring(0, 5) + ((sayi + i) % 10);
-                                                        if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
-                                                        {
-                                                            bosBarkod = aday;
-                                                        }
-                                                    }
+                                                    string bosBarkod = BosYardimciBarkod(db, tarihBarkod, sayi);
 
                                                     if (bosBarkod != null)
                                                     {
@@ -525,15 +517,7 @@ namespace telmeTia
                                                 else
                                                 {
                                                     int sayi = random.Next(0, 10);
-                                                    string bosBarkod = null;
-                                                    for (int i = 0; i < 10 && bosBarkod == null; i++)
-                                                    {
-                                                        string aday = tarihBarkod.Substring(0, 5) + ((sayi + i) % 10);
-                                                        if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
-                                                        {
-                                                            bosBarkod = aday;
-                                                        }
-                                                    }
+                                                    string bosBarkod = BosYardimciBarkod(db, tarihBarkod, sayi);
 
                                                     if (bosBarkod != null)
                                                     {

@@ -199,13 +199,7 @@ namespace telmeTia
                                         // On a collision the last digit is replaced, starting from
                                         // a random 0 to 9, by the first one not yet taken. If all
                                         // ten are taken, no alias is stored.
-                                        string bosBarkod = null;
-                                        for (int r = 0; r < 10 && bosBarkod == null; r++)
-                                        {
-                                            string aday = tarihBarkod.Substring(0, 5) + ((random + r) % 10);
-                                            if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
-                                                bosBarkod = aday;
-                                        }
+                                        string bosBarkod = BosYardimciBarkod(db, tarihBarkod, random);
 
                                         if (bosBarkod != null)
                                         {

@@ -25,6 +25,21 @@ namespace telmeTia
         //------------------------------------------ETİKET YAZIDIR--------------------------------
         internal partial class Yazdir1
         {
+            /// <summary>
+            /// The first aux-barcode code not yet in YardimciBarkod: the time code's first five
+            /// digits and a last digit tried from ilkHane on, e.g. "14050" + 7, 8, ... 6. Null when
+            /// all ten are taken.
+            /// </summary>
+            private static string BosYardimciBarkod(prinovikDBEntities db, string tarihBarkod, int ilkHane)
+            {
+                for (int i = 0; i < 10; i++)
+                {
+                    string aday = tarihBarkod.Substring(0, 5) + ((ilkHane + i) % 10);
+                    if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
+                        return aday;
+                }
+                return null;
+            }
 
             public async Task Yazdirma1()
             {
@@ -364,15 +379,7 @@ namespace telmeTia
 											// label keeps its own barcode.
 											int rastgeleHane = random.Next(0, 10);
 
-											string bosBarkod = null;
-											for (int i = 0; i < 10 && bosBarkod == null; i++)
-											{
-												string aday = tarihBarkod.Substring(0, 5) + ((rastgeleHane + i) % 10);
-												if (!db.YardimciBarkod.Any(x => x.YBarkod == aday))
-												{
-													bosBarkod = aday;
-												}
-											}
+											string bosBarkod = BosYardimciBarkod(db, tarihBarkod, rastgeleHane);
 
 											if (bosBarkod != null)
 											{
