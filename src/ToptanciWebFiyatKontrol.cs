@@ -588,7 +588,7 @@ namespace telmeTia
                             passwordField.dispatchEvent(new Event('change', {{ bubbles: true }}));
                             loginButton.click();
                         }}
-                        return passwordField && loginButton;
+                        return !!(passwordField && loginButton);
                     }})();";
                                             if (webViewToptanci?.CoreWebView2 == null) break;
                                             if ((await webViewToptanci.ExecuteScriptAsync(scriptPass)).ToLower().Contains("false"))
@@ -637,7 +637,7 @@ namespace telmeTia
                                             await System.Threading.Tasks.Task.Delay(2000);
 
                                             string scriptPass = $@"
-                    (async function() {{
+                    (function() {{
                         var iframe = document.querySelector('iframe');
                         var doc = iframe ? (iframe.contentDocument || iframe.contentWindow.document) : document;
                         var passwordField = doc.querySelector('{passwordXPath}');
