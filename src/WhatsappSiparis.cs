@@ -91,10 +91,9 @@ namespace telmeTia
 
 
         /// <summary>
-        /// async void, so callers cannot await it; firmalar only spaces calls with a fixed 2000 ms
-        /// delay.
+        /// firmalar awaits each send, then waits a fixed 2000 ms before the next one.
         /// </summary>
-        private async void SendMessage(string phoneNumber, string message)
+        private async Task SendMessage(string phoneNumber, string message)
         {
 
 
@@ -270,9 +269,9 @@ namespace telmeTia
                                         string phoneNumber = sFirmaAdres.FirmaTelefon;
 
                                         SFirmaLabel.Text = firma + " Siparişi Veriliyor ..!";
-                                        // Not awaited; the 2000 ms delay is the only spacing
-                                        // between consecutive sends.
-                                        SendMessage(phoneNumber, a);
+                                        // Awaited, so the next send does not overwrite the
+                                        // search box while this one is still running.
+                                        await SendMessage(phoneNumber, a);
                                         await Task.Delay(2000);
                                     }
                                 }
@@ -289,7 +288,7 @@ namespace telmeTia
                         string message = " Sparişler " + gonderimSekli + " olacak şekilde " + siparisTarihi + " de teslim alacağınız firmalar : " + firmaListesi;
                         // The summary with every collected link goes to one fixed number after the
                         // loop.
-                        SendMessage("5550000000", message);
+                        await SendMessage("5550000000", message);
 
                         SFirmaLabel.Text = " Sipariş işlemleri Başarılı şekilde tamamlandı ... ";
                         Console.WriteLine("bitti");
