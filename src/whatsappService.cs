@@ -105,9 +105,10 @@ namespace telmeTia
                 }
                 catch (NoSuchElementException ex)
                 {
-                    // Only missing-element errors are caught here; any other exception leaves the
-                    // method.
+                    // A missing element ends the sending; the error is written here and passed on,
+                    // so the caller can show that the remaining suppliers got no message.
                     Console.WriteLine("Bir hata oluştu: " + ex.Message);
+                    throw;
                 }
                 finally
                 {
