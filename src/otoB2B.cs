@@ -102,7 +102,7 @@ namespace telmeTia
             try
             {
                 // An unknown company name makes fi null, and the next line throws, which the
-                // general catch only writes to the console.
+                // general catch writes to the console and shows to the user.
                 Firma fi = dbserv.Firma.Where(a => a.FirmaAdi == firma).FirstOrDefault();
 
                 XpatURL = fi.XpatURL;
@@ -144,10 +144,12 @@ namespace telmeTia
             catch (NoSuchElementException)
             {
                 Console.WriteLine("Gerekli element bulunamadı.");
+                MessageBox.Show("Gerekli element bulunamadı.");
             }
             catch (Exception e)
             {
                 Console.WriteLine("Hata oluştu: " + e.Message);
+                MessageBox.Show("Hata oluştu: " + e.Message);
             }
         }
 

@@ -171,8 +171,10 @@ namespace telmeTia.Tests
                     }
 
                     var robot = Activator.CreateInstance(typeof(Form1).Assembly.GetType("telmeTia.otoB2B"), true);
-                    Cagir(robot, "LoginToB2B", "Toptanci");
+                    // With no browser the login fails, and the user is told so, not only the console.
+                    var mesajlar = Pencereler.Yanitla(() => Cagir(robot, "LoginToB2B", "Toptanci"));
                     Assert.Contains("Hata oluştu: ", cikti.ToString());
+                    Assert.StartsWith("Hata oluştu: ", Assert.Single(mesajlar));
 
                     // The site: products 111 and 333 (the alternate of 222) with their prices.
                     var fiyatlar = new Dictionary<string, string> { ["111"] = "10,50 TL", ["333"] = "1.234,50 TL" };
