@@ -142,6 +142,8 @@ namespace telmeTia
                         request.Credentials = new NetworkCredential(ftpUser, ftpPass);
                         request.UseBinary = true;
                         request.UsePassive = true;
+                        // Credentials and file go over TLS (explicit FTPS).
+                        request.EnableSsl = true;
                         request.KeepAlive = false;
 
                         // The upload finishes when the request stream is disposed; no

@@ -57,6 +57,8 @@ namespace telmeTia
                             uploadRequest.Credentials = new NetworkCredential(Kullanici, Sifre);
                             uploadRequest.UseBinary = true;
                             uploadRequest.UsePassive = true;
+                            // Credentials and file go over TLS (explicit FTPS).
+                            uploadRequest.EnableSsl = true;
                             uploadRequest.KeepAlive = false;
 
                             using (Stream ftpStream = await uploadRequest.GetRequestStreamAsync())

@@ -347,6 +347,8 @@ namespace telmeTia
                                     request.Credentials = new NetworkCredential(ftpUsername, ftpPassword);
                                     request.UseBinary = true;
                                     request.UsePassive = true;
+                                    // Credentials and file go over TLS (explicit FTPS).
+                                    request.EnableSsl = true;
                                     request.KeepAlive = false;
 
                                     using (Stream requestStream = await request.GetRequestStreamAsync())

@@ -1148,6 +1148,8 @@ namespace telmeTia
                     // Passive mode with no keep-alive means each upload opens and then closes its
                     // own connection.
                     request.UsePassive = true;
+                    // Credentials and file go over TLS (explicit FTPS).
+                    request.EnableSsl = true;
                     request.KeepAlive = false;
 
                     using (Stream requestStream = await request.GetRequestStreamAsync())
