@@ -87,10 +87,9 @@ namespace telmeTia
 
                             // Barkod ve ürün adı
                             barkod = bg.Barkod ?? "";
-                            // okunanBarkod, not barkod, is what ends up encoded and printed:
-                            // barkod is overwritten with okunanBarkod before the barcode image is
-                            // drawn, so any numeric alias chosen further down for barkod never
-                            // reaches the label.
+                            // okunanBarkod, not barkod, is what ends up encoded and printed, so
+                            // the numeric alias chosen further down for a barcode with non-digit
+                            // characters is written to it.
                             okunanBarkod = bg.Barkod ?? "";
 
                             // Yardımcı barkod varsa eşleştir
@@ -170,7 +169,7 @@ namespace telmeTia
                                      .ToList()
                                      .FirstOrDefault(y => y.YBarkod.All(char.IsDigit));
                                 if (yb != null)
-                                    barkod = yb.YBarkod;
+                                    okunanBarkod = yb.YBarkod;
                                 else
                                 {
                                     // The alias is the current time as six digits, e.g. 14:05:09
@@ -178,7 +177,7 @@ namespace telmeTia
                                     string tarihBarkod = DateTime.Now.ToString("HHmmss");
                                     if (!db.YardimciBarkod.Any(x => x.YBarkod == tarihBarkod))
                                     {
-                                        barkod = tarihBarkod;
+                                        okunanBarkod = tarihBarkod;
                                         db.YardimciBarkod.AddOrUpdate(new YardimciBarkod
                                         {
                                             KontakID = 1,
@@ -204,7 +203,7 @@ namespace telmeTia
                                         if (bosBarkod != null)
                                         {
                                         tarihBarkod = bosBarkod;
-                                        barkod = tarihBarkod;
+                                        okunanBarkod = tarihBarkod;
 
                                         db.YardimciBarkod.AddOrUpdate(new YardimciBarkod
                                         {

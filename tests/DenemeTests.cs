@@ -542,5 +542,38 @@ namespace telmeTia.Tests
                     Assert.Equal("Sil111", db.Urunler.Single().UrunBarkod);
             });
         }
+
+        [Fact]
+        public void EtiketSayfa5HarfliBarkoduSayisalKoduylaBasar()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = Environment.MachineName + "EK001", Sube = "1", EtiketTuru = 5 });
+                    db.Urunler.Add(new Urunler { UrunBarkod = "ABC1", UrunAdi = "Çay", SatisFiyati1 = 10, SatisFiyati2 = 9 });
+                    db.Etiketdb.Add(new Etiketdb { Barkod = "ABC1", Urunadi = "Çay", YazdirmaDurumu = "5", Sube = "1", EtiketAdet = 1, islemTarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                // The page is drawn four times larger, so the printed barcode reads back from the bitmap.
+                var resim = new System.Drawing.Bitmap(1300, 700);
+                var g = System.Drawing.Graphics.FromImage(resim);
+                g.Clear(System.Drawing.Color.White);
+                g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
+                g.PageScale = 4;
+                var yazdir = Activator.CreateInstance(typeof(Deneme).GetNestedType("Yazdir1", BindingFlags.NonPublic), true);
+                using (var m = new MesajKapatici())
+                {
+                    yazdir.GetType().GetMethod("Pdf_PrintPage5").Invoke(yazdir, new object[] { null, new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(0, 0, 1300, 700), new System.Drawing.Rectangle(0, 0, 1300, 700), new System.Drawing.Printing.PageSettings()) });
+                    Assert.Empty(m.Mesajlar);
+                }
+                resim.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+                var okuyucu = new ZXing.BarcodeReader();
+                okuyucu.Options.TryHarder = true;
+                okuyucu.Options.PossibleFormats = new List<ZXing.BarcodeFormat> { ZXing.BarcodeFormat.CODE_128 };
+                using (var db = vt.Yerel())
+                    Assert.Equal(db.YardimciBarkod.Single(x => x.KontakBarkod == "ABC1").YBarkod, okuyucu.Decode(resim)?.Text);
+            });
+        }
     }
 }
