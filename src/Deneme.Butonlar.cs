@@ -12,9 +12,8 @@ namespace telmeTia
         {
             using (prinovikDBEntities db = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
             {
-                // The filter is taken from islemNOtextBox although the emptiness check reads
-                // DBaraTextBox.
-                if (DBaraTextBox.Text != "")
+                // The sale number typed in islemNOtextBox filters the lines by EvrakNo.
+                if (islemNOtextBox.Text != "")
                 {
                     this.SilinenBarkodDataGridView.DataSource = null;
                     SilinenBarkodDataGridView.Rows.Clear();

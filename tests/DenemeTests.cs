@@ -575,5 +575,30 @@ namespace telmeTia.Tests
                     Assert.Equal(db.YardimciBarkod.Single(x => x.KontakBarkod == "ABC1").YBarkod, okuyucu.Decode(resim)?.Text);
             });
         }
+
+        [Fact]
+        public void SatislarIslemNoKutusunaGoreListelenir()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Satis1.Add(new Satis1 { EvrakNo = "5", Barkod = "111", Miktar = 1 });
+                    db.Satis1.Add(new Satis1 { EvrakNo = "6", Barkod = "222", Miktar = 2 });
+                    db.SaveChanges();
+                }
+                d.Show();
+                Alan<TabControl>(d, "tabControl1").SelectedTab = Alan<TabPage>(d, "tabPage5");
+                var liste = Alan<DataGridView>(d, "SilinenBarkodDataGridView");
+                // A number lists that sale's lines; the barcode box plays no part.
+                Alan<TextBox>(d, "islemNOtextBox").Text = "5";
+                Alan<Button>(d, "button5").PerformClick();
+                Assert.Equal(new[] { "5" }, ((List<Satis1>)liste.DataSource).Select(x => x.EvrakNo).ToArray());
+                Alan<TextBox>(d, "islemNOtextBox").Text = "";
+                Alan<TextBox>(d, "DBaraTextBox").Text = "111";
+                Alan<Button>(d, "button5").PerformClick();
+                Assert.Equal(new[] { "5", "6" }, ((List<Satis1>)liste.DataSource).Select(x => x.EvrakNo).OrderBy(x => x).ToArray());
+            });
+        }
     }
 }
