@@ -75,10 +75,10 @@ namespace telmeTia
             {
                 if (label29.Text != "0")
                 {
-                    // bilgi is null when no product has the barcode in label29, and the field
-                    // assignments below then throw.
+                    // bilgi is null when no product has the barcode in label29 any more, e.g. one
+                    // just deleted; then nothing is asked or changed.
                     Urunler bilgi = db.Urunler.Where(x => x.UrunBarkod == label29.Text).FirstOrDefault();
-                    if (MessageBox.Show("Ürünü Silmek üzeresiniz! ", " Ürün Silinsin mi?  !", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                    if (bilgi != null && MessageBox.Show("Ürünü Silmek üzeresiniz! ", " Ürün Silinsin mi?  !", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                     {
                         {
                             // The original barcode is kept here because the local barcode is

@@ -600,5 +600,31 @@ namespace telmeTia.Tests
                 Assert.Equal(new[] { "5", "6" }, ((List<Satis1>)liste.DataSource).Select(x => x.EvrakNo).OrderBy(x => x).ToArray());
             });
         }
+
+        [Fact]
+        public void SilinmisUrunIkinciKezSilinmekIstenince()
+        {
+            Calistir((d, vt) =>
+            {
+                using (var db = vt.Yerel())
+                {
+                    db.Urunler.Add(new Urunler { UrunBarkod = "111", UrunAdi = "Çay", SatisFiyati1 = 10 });
+                    db.SaveChanges();
+                }
+                d.Show();
+                Alan<TabControl>(d, "tabControl1").SelectedTab = Alan<TabPage>(d, "tabPage6");
+                using (var m = new MesajKapatici(DialogResult.Yes))
+                {
+                    Alan<TextBox>(d, "YardimciBarkodtextBox").Text = "111";
+                    Alan<Button>(d, "button1").PerformClick();
+                    Alan<Button>(d, "buttonUrunSil").PerformClick();
+                    // The look-up's barcode still stands, but its product is gone.
+                    Alan<Button>(d, "buttonUrunSil").PerformClick();
+                    Assert.Single(m.Mesajlar);
+                }
+                using (var db = vt.Yerel())
+                    Assert.Equal("Sil111", db.Urunler.Single().UrunBarkod);
+            });
+        }
     }
 }
