@@ -125,7 +125,7 @@ namespace telmeTia
                             // placeholder.
                             for (int i = 0; i < satirSayisi - 1; i++)
                             {
-                                if (dataGridView1.Rows[i].Cells[0].Value.ToString() != "")
+                                if (Convert.ToString(dataGridView1.Rows[i].Cells[0].Value) != "")
                                 {
                                     YardimciBarkod yb;
                                     Urunler _uruntanim;

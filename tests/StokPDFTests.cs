@@ -353,6 +353,23 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void BarkoduBosSatirdaKayitDurupFisOzetiYazilir()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                ExcelAktar(f, vt);
+                Grid(f).Rows[1].Cells[0].Value = null;
+                Kaydet(f);
+                Assert.Contains("Girilecek Veri Yok", mesaj.Mesajlar);
+                using (var db = vt.Yerel())
+                {
+                    Assert.Equal(7, db.Urunler.Single(x => x.UrunBarkod == "8690000000011").StokMiktari);
+                    Assert.Equal("ACME", db.IslemOzet.Single().Firma);
+                }
+            });
+        }
+
+        [Fact]
         public void TopluKdvVeIskontoTumSatirlaraUygulanir()
         {
             Calistir((f, f1, vt, mesaj) =>
