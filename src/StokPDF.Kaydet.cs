@@ -670,7 +670,8 @@ namespace telmeTia
                                 islemozet.OdemeSekli = "Stok Giriş işlemi";
 
                                 // In branch mode, the summary is written to the server with the
-                                // branch number. Otherwise it goes to the local database.
+                                // branch number. Otherwise it goes to the local database. The
+                                // supplier balance is saved locally in both cases.
                                 if (BasKaSubeCheckBox.Checked == false)
                                 {
                                     istocdbcon.IslemOzet.Add(islemozet);
@@ -682,6 +683,7 @@ namespace telmeTia
                                     islemozet.Sube = sube;
                                     context.IslemOzet.Add(islemozet);
                                     context.SaveChanges();
+                                    istocdbcon.SaveChanges();
                                 }
                                 if (ServerListeResim == 1)
                                 {

@@ -353,6 +353,22 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void BaskaSubeKaydindaOdenmeyenFisFirmaBorcunaYazilir()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                ExcelAktar(f, vt);
+                K<TextBox>(f, "SubeNoTextBox").Text = "2";
+                K<CheckBox>(f, "BasKaSubeCheckBox").Checked = true;
+                Kaydet(f);
+                using (var db = vt.Server())
+                    Assert.Equal("2", db.IslemOzet.Single().Sube);
+                using (var db = vt.Yerel())
+                    Assert.Equal("-270", db.Firma.Single(x => x.FirmaAdi == "ACME").Xpat10);
+            });
+        }
+
+        [Fact]
         public void BarkoduBosSatirdaKayitDurupFisOzetiYazilir()
         {
             Calistir((f, f1, vt, mesaj) =>
