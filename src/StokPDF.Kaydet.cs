@@ -745,10 +745,8 @@ namespace telmeTia
                                     islemozet.ToplamAdet = islemozet.ToplamAdet + ToplamAdet;
                                     islemozet.Kullanci = KullaniciAdlabel.Text;
                                     islemozet.Tarih = DateTime.Now;
-                                    // Gider takes f.FisToplam as it stands before it is updated a
-                                    // few lines below, so this is the value from the previous
-                                    // save.
-                                    islemozet.Gider = f.FisToplam;
+                                    // Gider takes the same receipt total as AlisFiyatiToplam.
+                                    islemozet.Gider = islemozet.AlisFiyatiToplam;
                                     islemozet.OdemeSekli = "Stok Giriş işlemi";
 
                                     istocdbcon.SaveChanges();

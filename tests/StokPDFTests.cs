@@ -369,6 +369,27 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void AyniFiseEklenenListeGideriYeniToplamOlur()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                ExcelAktar(f, vt);
+                Kaydet(f);
+                ((ToolStripMenuItem)Al(f1, "stokPDFToolStripMenuItem")).PerformClick();
+                var f2 = (StokPDF)Application.OpenForms["StokPDF"];
+                ExcelAktar(f2, vt);
+                Assert.Equal(540m, Sayi(f2, "ToplamTextBox"));
+                Kaydet(f2);
+                using (var db = vt.Yerel())
+                {
+                    var ozet = db.IslemOzet.Single();
+                    Assert.Equal(540, ozet.AlisFiyatiToplam);
+                    Assert.Equal(540, ozet.Gider);
+                }
+            });
+        }
+
+        [Fact]
         public void BarkoduBosSatirdaKayitDurupFisOzetiYazilir()
         {
             Calistir((f, f1, vt, mesaj) =>
