@@ -645,14 +645,15 @@ namespace telmeTia
                                 islemozet.AlisFiyatiToplam = FisTutari;
 
                                 // Supplier debt is kept as text in Xpat10, with empty text read as
-                                // 0. This lookup expects the firm to exist.
+                                // 0. A typed name with no firm record has no balance, so the
+                                // payment question is skipped for it.
                                 var firma = istocdbcon.Firma.Where(r => r.FirmaAdi == comboBoxFirma.Text).FirstOrDefault();
-                                var fisborcu = firma.Xpat10;
+                                var fisborcu = firma?.Xpat10;
                                 if (string.IsNullOrEmpty(fisborcu))
                                 {
                                     fisborcu = "0"; // varsayılan değer
                                 }
-                                if (MessageBox.Show("Bu Fişin Toptancıya Ödemesi Yapıldı mı?"
+                                if (firma != null && MessageBox.Show("Bu Fişin Toptancıya Ödemesi Yapıldı mı?"
                                     , "Ödeme Kontrolü",
                                     MessageBoxButtons.YesNo,
                                     MessageBoxIcon.Question) == DialogResult.No)
@@ -725,16 +726,16 @@ namespace telmeTia
 
                                     islemozet.IslemNo = -islemNo;
                                     var firma = istocdbcon.Firma.Where(r => r.FirmaAdi == comboBoxFirma.Text).FirstOrDefault();
-                                    var fisborcu = firma.Xpat10;
+                                    var fisborcu = firma?.Xpat10;
 
                                     if (string.IsNullOrEmpty(fisborcu))
                                     {
                                         fisborcu = "0";
                                     }
-                                    // The payment question is asked again on every re-save. Each
-                                    // "No" reduces the supplier balance by the full receipt total
-                                    // once more.
-                                    if (MessageBox.Show("Bu Fişin Toptancıya Ödemesi Yapıldı mı?"
+                                    // The payment question is asked again on every re-save for a
+                                    // recorded firm. Each "No" reduces the supplier balance by the
+                                    // full receipt total once more.
+                                    if (firma != null && MessageBox.Show("Bu Fişin Toptancıya Ödemesi Yapıldı mı?"
                                        , "Ödeme Kontrolü",
                                        MessageBoxButtons.YesNo,
                                        MessageBoxIcon.Question) == DialogResult.No)

@@ -407,6 +407,24 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void KaydiOlmayanFirmaAdiylaFisOzetiYazilir()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                ExcelAktar(f, vt);
+                K<ComboBox>(f, "comboBoxFirma").Text = "ZETA";
+                Kaydet(f);
+                Assert.DoesNotContain("Bu Fişin Toptancıya Ödemesi Yapıldı mı?", mesaj.Mesajlar);
+                Assert.Equal("Yeni ürünler kayıt edildi , Mevcut olan ürünler güncellendi!", mesaj.Mesajlar.Last());
+                using (var db = vt.Yerel())
+                {
+                    Assert.Equal("ZETA", db.IslemOzet.Single().Firma);
+                    Assert.Equal(7, db.Urunler.Single(x => x.UrunBarkod == "8690000000011").StokMiktari);
+                }
+            });
+        }
+
+        [Fact]
         public void TopluKdvVeIskontoTumSatirlaraUygulanir()
         {
             Calistir((f, f1, vt, mesaj) =>
