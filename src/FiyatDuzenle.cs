@@ -639,13 +639,12 @@ namespace telmeTia
                                 {
                                     // Satış fiyatlarını oranla
                                     double sp1 = urun.SatisFiyati1 ?? 1;
-                                    double sp2 = urun.SatisFiyati2 ?? 1;
+                                    double sp2 = urun.SatisFiyati2 ?? sp1;
                                     // When the two prices differ, their ratio is kept: with
                                     // SatisFiyati1 = 12 and SatisFiyati2 = 10, the ratio is 1.2,
-                                    // so a new price of 24 gives SatisFiyati2 = 20. A null price
-                                    // counts as 1 here, so a null SatisFiyati2 with SatisFiyati1 =
-                                    // 12 gives a ratio of 12 and a new SatisFiyati2 of 24 / 12 =
-                                    // 2.
+                                    // so a new price of 24 gives SatisFiyati2 = 20. A null
+                                    // SatisFiyati2 counts as SatisFiyati1, so it takes the new
+                                    // price; a null SatisFiyati1 counts as 1.
                                     double orantı = sp1 / sp2;
                                     urun.SatisFiyati1 = newSatisFiyati;
                                     urun.SatisFiyati2 = newSatisFiyati / orantı;
@@ -784,10 +783,10 @@ namespace telmeTia
                                 {
                                     // Satış fiyatlarını oranla
                                     double sp1 = urun.SatisFiyati1 ?? 1;
-                                    double sp2 = urun.SatisFiyati2 ?? 1;
+                                    double sp2 = urun.SatisFiyati2 ?? sp1;
                                     // This ratio works the same way as in the local branch. With
                                     // 12 and 10 stored, a new price of 24 gives 20 for
-                                    // SatisFiyati2, and a null price counts as 1.
+                                    // SatisFiyati2; a null SatisFiyati2 takes the new price.
                                     double orantı = sp1 / sp2;
                                     urun.SatisFiyati1 = newSatisFiyati;
                                     urun.SatisFiyati2 = newSatisFiyati / orantı;
@@ -922,10 +921,10 @@ namespace telmeTia
                                 {
                                     // Satış fiyatlarını oranla
                                     double sp1 = urun.SatisFiyati1 ?? 1;
-                                    double sp2 = urun.SatisFiyati2 ?? 1;
+                                    double sp2 = urun.SatisFiyati2 ?? sp1;
                                     // This ratio works the same way as in the local branch. With
                                     // 12 and 10 stored, a new price of 24 gives 20 for
-                                    // SatisFiyati2, and a null price counts as 1.
+                                    // SatisFiyati2; a null SatisFiyati2 takes the new price.
                                     double orantı = sp1 / sp2;
                                     urun.SatisFiyati1 = newSatisFiyati;
                                     urun.SatisFiyati2 = newSatisFiyati / orantı;

@@ -140,6 +140,30 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void FiyatDuzenleIkinciFiyatiBosUrundeIkinciFiyatYeniFiyatOlur()
+        {
+            Calistir<FiyatDuzenle>("Fiyat Düzenle", (db, dbs) =>
+            {
+                FiyatVerisi(db, dbs);
+                db.Urunler.Local.Single().SatisFiyati2 = null;
+                dbs.Urunler2.Local.Single().SatisFiyati2 = null;
+            }, (form, vt) =>
+            {
+                Ara(form, "ÇAY", "");
+                FiyatGir(form, 7, "24");
+                FiyatGir(form, 10, "30");
+                using (var db = vt.Yerel())
+                {
+                    var urun = db.Urunler.Single();
+                    Assert.Equal(24, urun.SatisFiyati1);
+                    Assert.Equal(24, urun.SatisFiyati2);
+                }
+                using (var dbs = vt.Server())
+                    Assert.Equal(30, dbs.Urunler2.Single().SatisFiyati2);
+            });
+        }
+
+        [Fact]
         public void FiyatDuzenleDigerSubeFiyatiSunucudaDegisirEtiketVeGorevEklenir()
         {
             Calistir<FiyatDuzenle>("Fiyat Düzenle", FiyatVerisi, (form, vt) =>
