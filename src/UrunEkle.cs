@@ -1109,13 +1109,14 @@ public class UrunEkle : Form
 				UrunEkleBarkodTextBox.ReadOnly = true;
 				button2.Visible = false;
 				// The product is saved first, with the form kept open, so that the KontakBarkod
-				// written below refers to an existing product. Setting yzcKontrol to 2 afterwards
-				// makes the next Kayıt only close the form. With "Formu Kapatma" ticked the save
-				// puts the next generated barcode into the box, so the saved one is kept first.
+				// written below refers to an existing product. Setting yzcKontrol to 2 afterwards,
+				// once the product is in Urunler, makes the next Kayıt only close the form; if the
+				// save was refused, 0 lets the next Kayıt save it. With "Formu Kapatma" ticked the
+				// save puts the next generated barcode into the box, so the saved one is kept first.
 				string anaBarkod = UrunEkleBarkodTextBox.Text;
 				yzcKontrol = 1;
 				button1_Click(sender, e);
-				yzcKontrol = 2;
+				yzcKontrol = prinovikDBEntities.Urunler.Any((Urunler a) => a.UrunBarkod == anaBarkod) ? 2 : 0;
 				YardimciBarkod yardimciBarkod = new YardimciBarkod();
 				// This is the VeriKayit row whose a5 equals this machine's name. When no row
 				// matches, KontakID stays 0.
@@ -1152,10 +1153,11 @@ public class UrunEkle : Form
 		// queued only if the barcode now exists in Urunler.
 		yzcKontrol = 1;
 		UrunEkleBarkodTextBox.ReadOnly = true;
+		string anaBarkod = UrunEkleBarkodTextBox.Text;
 		button1_Click(null, EventArgs.Empty);
-		yzcKontrol = 2;
 		using (prinovikDBEntities prinovikDBEntities = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
 		{
+			yzcKontrol = prinovikDBEntities.Urunler.Any((Urunler a) => a.UrunBarkod == anaBarkod) ? 2 : 0;
 			if (prinovikDBEntities.Urunler.Any((Urunler a) => a.UrunBarkod == UrunEkleBarkodTextBox.Text))
 			{
 				Etiketdb etiketdb = new Etiketdb();
@@ -1259,9 +1261,13 @@ public class UrunEkle : Form
 		{
 			// The product must exist before the image search runs, because the search is keyed by
 			// the barcode. The barcode is then locked so the image stays matched to it.
+			string anaBarkod = UrunEkleBarkodTextBox.Text;
 			yzcKontrol = 1;
 			button1_Click(sender, e);
-			yzcKontrol = 2;
+			using (prinovikDBEntities prinovikDBEntities = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
+			{
+				yzcKontrol = prinovikDBEntities.Urunler.Any((Urunler a) => a.UrunBarkod == anaBarkod) ? 2 : 0;
+			}
 			UrunEkleBarkodTextBox.ReadOnly = true;
 			// The barcode is passed as the search key for the image dialog.
 			using (webOtoResimBul resimAraBOT = new webOtoResimBul(UrunEkleBarkodTextBox.Text))

@@ -167,6 +167,24 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>"Etiket Yazdır" with the name left empty saves nothing; Kayıt after the name is typed saves the product.</summary>
+        [Fact]
+        public void UrunEkleEksikAlanlaEtiketDugmesindenSonraKayitUrunuKaydeder()
+        {
+            Calistir((f, vt, mesajlar) =>
+            {
+                var ekle = UrunEkleAc("8691234567892");
+                Alan<TextBox>(ekle, "UrunEkleSatisFiyat1TextBox").Text = "25";
+                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "";
+                Cagir(ekle, "etiketYazdirbutton_Click");
+                Assert.Contains("Ürün adı boş bırakılamaz!", mesajlar);
+                Alan<TextBox>(ekle, "UrunEkleUrunAdiTextBox").Text = "Şeker";
+                Cagir(ekle, "button1_Click");
+                using (var db = vt.Yerel())
+                    Assert.Equal(25, db.Urunler.Single(x => x.UrunBarkod == "8691234567892").SatisFiyati1);
+            });
+        }
+
         [Fact]
         public void UrunEkleBosBarkoduReddeder()
         {
