@@ -169,8 +169,9 @@ namespace telmeTia
 
 
         /// <summary>
-        /// Settings are read from the local database before the grids are built. The basket list is
-        /// filled before the item grid's columns are created, and customer sync starts last.
+        /// Settings are read from the local database before the grids are built. The item grid's
+        /// columns are created before the basket list fill marks some of them read-only, and
+        /// customer sync starts last.
         /// </summary>
         private void SepetListe_Load(object sender, EventArgs e)
         {
@@ -231,8 +232,8 @@ namespace telmeTia
 
 
 
-            Grid5Doldur();
             InitializeSepetGrid();
+            Grid5Doldur();
             MusteriSenkronBaslat();
             
 

@@ -256,6 +256,18 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>Barcode, name, unit and amount of an opened order are read-only; the quantity is not.</summary>
+        [Fact]
+        public void SiparisSatirlarindaSabitSutunlarDuzenlenmez()
+        {
+            Calistir((f, vt) =>
+            {
+                var grid = Bul<DataGridView>(SiparisAc(f), "dataGridView1");
+                Assert.All(new[] { "UBarkod", "UAdi", "Birim", "Tutar" }, c => Assert.True(grid.Columns[c].ReadOnly));
+                Assert.False(grid.Columns["UMiktar"].ReadOnly);
+            });
+        }
+
         [Fact]
         public void SiparisA4SayfasiYazilir()
         {
