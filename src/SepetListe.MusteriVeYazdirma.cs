@@ -52,7 +52,7 @@ public   partial class SepetListe :Form
                                     string gridBarkod = Convert.ToString(row.Cells["UBarkod"].Value)?.Trim();
                                     if (string.IsNullOrEmpty(gridBarkod)) continue;
 
-                                    var hedef = editlist.FirstOrDefault(x => x.Barkod == gridBarkod);
+                                    var hedef = editlist.FirstOrDefault(x => x.Barkod?.Trim() == gridBarkod);
                                     if (hedef == null) continue;
 
                                     // Convert.ToInt32 throws on a non-numeric cell. Quantity is
@@ -79,15 +79,15 @@ public   partial class SepetListe :Form
                                 // Gridde kalmayan satırları tamamlandı / iptal olarak işaretle
                                 foreach (var item in editlist)
                                 {
-                                    // The grid value is trimmed but item.Barkod is not, so a
-                                    // stored barcode with spaces never counts as still present.
+                                    // Both the grid value and item.Barkod are trimmed, so a
+                                    // stored barcode with spaces still counts as present.
                                     // Marking sparisDurumu as completed drops the order from the
                                     // open-orders query below, while SepetDurumu records the
                                     // cancel.
                                     bool hala = dataGridView1.Rows
                                                   .Cast<DataGridViewRow>()
                                                   .Any(r => !r.IsNewRow &&
-                                                            Convert.ToString(r.Cells["UBarkod"].Value)?.Trim() == item.Barkod);
+                                                            Convert.ToString(r.Cells["UBarkod"].Value)?.Trim() == item.Barkod?.Trim());
                                     if (!hala)
                                     {
                                         item.sparisDurumu = "Sipariş Tamamlandı";

@@ -268,6 +268,24 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>
+        /// Siparişi Hazırla keeps a line whose stored barcode ends in a space while the grid shows it.
+        /// SQL Server's = ignores trailing spaces, so such a line opens on the grid; SQLite's does not,
+        /// so the space is put in after opening.
+        /// </summary>
+        [Fact]
+        public void BoslukluBarkodluSatirHazirlanir()
+        {
+            Calistir((f, vt) =>
+            {
+                var s = SiparisAc(f);
+                using (var db = vt.Server()) { db.Sepet.Single(a => a.Barkod == "111").Barkod = "111 "; db.SaveChanges(); }
+                Yanitla(() => Bul<Button>(s, "button8").PerformClick());
+                using (var db = vt.Server())
+                    Assert.Equal("Sipariş Hazırlanıyor", db.Sepet.Single(a => a.Barkod == "111 ").SepetDurumu);
+            });
+        }
+
         [Fact]
         public void SiparisA4SayfasiYazilir()
         {
