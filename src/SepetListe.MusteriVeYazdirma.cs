@@ -116,7 +116,7 @@ public   partial class SepetListe :Form
 
                                     // Aynı barkod satır yeterli; miktarları topluyoruz
                                     var toplu = editlist
-                                        .Where(x => !string.IsNullOrWhiteSpace(x.Barkod))
+                                        .Where(x => !string.IsNullOrWhiteSpace(x.Barkod) && x.SepetDurumu != "Sipariş iptal")
                                         .GroupBy(x => x.Barkod)
                                         .Select(bg => new
                                         {
@@ -125,8 +125,8 @@ public   partial class SepetListe :Form
                                         })
                                         .ToList();
 
-                                    // editlist still holds the rows just marked as removed, so
-                                    // their quantities are included in the totals. Each line is
+                                    // Rows marked as cancelled, such as those just removed from
+                                    // the grid, are left out of the totals. Each line is
                                     // padded to 18 characters. For example, barcode
                                     // "8690000000001" (13 chars) with quantity "12" gets 18-13-2=3
                                     // spaces. When barcode and quantity together reach 18

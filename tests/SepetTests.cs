@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -283,6 +284,23 @@ namespace telmeTia.Tests
                 Yanitla(() => Bul<Button>(s, "button8").PerformClick());
                 using (var db = vt.Server())
                     Assert.Equal("Sipariş Hazırlanıyor", db.Sepet.Single(a => a.Barkod == "111 ").SepetDurumu);
+            });
+        }
+
+        /// <summary>A line removed from the grid before Siparişi Hazırla is left out of the export file.</summary>
+        [Fact]
+        public void KaldirilanSatirAktarimaYazilmaz()
+        {
+            Calistir((f, vt) =>
+            {
+                string klasor = Path.Combine(vt.Klasor, "vega");
+                using (var db = vt.Yerel()) { db.Bilgisayar.Add(new Bilgisayar { BilgisayarAdi = "ENTEGRE", ServerBaglanti = klasor, YerelBaglanti = "1", KurulumNo = 1 }); db.SaveChanges(); }
+                var s = SiparisAc(f);
+                var grid = Bul<DataGridView>(s, "dataGridView1");
+                s.GetType().GetField("_rightClickRowIndex", Gizli).SetValue(s, grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["UBarkod"].Value == "222").Index);
+                ((ContextMenuStrip)Alan(s, "contextMenuStrip2")).Items[0].PerformClick();
+                Yanitla(() => Bul<Button>(s, "button8").PerformClick());
+                Assert.Equal(new[] { "111" + new string(' ', 14) + "2" }, File.ReadAllLines(Path.Combine(klasor, "1")));
             });
         }
 
