@@ -302,6 +302,10 @@ public   partial class SepetListe :Form
                     // repeated prints do not draw each page twice.
                     pd.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(pd_PrintPage);
                     pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(pd_PrintPage);
+                    // The paper size is chosen before printing starts, because a size set inside
+                    // PrintPage does not apply to the page that is being drawn.
+                    using (drasatro_prinovikDBEntities1 sepets = new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString))
+                        pd.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("80mm Termal", 500, 140 + 20 * sepets.Sepet.Count(a => a.sparisNo == labelislemNo.Text) + 105);
                     pd.Print();
 
 

@@ -257,6 +257,25 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>The slip's paper fits the order being printed, also right after a longer order's slip.</summary>
+        [Fact]
+        public void FisKagidiYazilanSiparisKadarUzun()
+        {
+            Calistir((f, vt) =>
+            {
+                var s = SiparisAc(f);
+                KagitVer(s, "pd");
+                Bul<Button>(s, "button13").PerformClick();
+                var liste = Bul<DataGridView>(s, "dataGridView5");
+                Cagir(s, "dataGridView5_CellClick", liste, new DataGridViewCellEventArgs(0, liste.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["SiparisNo"].Value == "SP2").Index));
+                int boy = 0;
+                // PageSettings.PaperSize throws here without a printer, so its field is read.
+                ((PrintDocument)Alan(s, "pd")).PrintPage += (o, e) => boy = ((PaperSize)Alan(e.PageSettings, "paperSize")).Height;
+                Bul<Button>(s, "button13").PerformClick();
+                Assert.Equal(140 + 20 + 105, boy);
+            });
+        }
+
         /// <summary>Barcode, name, unit and amount of an opened order are read-only; the quantity is not.</summary>
         [Fact]
         public void SiparisSatirlarindaSabitSutunlarDuzenlenmez()
