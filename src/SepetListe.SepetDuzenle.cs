@@ -540,7 +540,9 @@ namespace telmeTia
                 if (item == null) return;
 
                 // 2) GLOBAL olarak tüm aynı satırları sil (barkod+isim+fiyat+kdv+stok)
+                // The selected row's own record (item) stays; only its identical copies go.
                 var esitSepetler = _db.Sepet.Where(x =>
+                        x.SepetId != item.SepetId &&
                         x.Barkod == item.Barkod &&
                         x.UrunAdi == item.UrunAdi &&
                         (x.Fiyat ?? 0) == (item.Fiyat ?? 0) &&
