@@ -511,6 +511,9 @@ namespace telmeTia
                     // Reached when the clicked row has no order number. Lines are matched by
                     // status "Sepette" and customer name only, so every such line under that name
                     // is listed together, whatever basket it came from.
+                    // labelislemNo goes back to "0", so the sale and the print buttons do not
+                    // act on the order that was open before.
+                    labelislemNo.Text = "0";
                     using (drasatro_prinovikDBEntities1 sqlContext = new drasatro_prinovikDBEntities1(DbConnectionHelper.ServerConnectionString))
                     using (prinovikDBEntities localContext = new prinovikDBEntities(DbConnectionHelper.LocalConnectionString))
                     {

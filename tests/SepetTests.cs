@@ -221,6 +221,27 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>A basket without an order number, opened after an order, is sold without closing that order's lines.</summary>
+        [Fact]
+        public void SepetSatisiOncekiSiparisiKapatmaz()
+        {
+            Calistir((f, vt) =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.Sepet.Add(new Sepet { musteriNo = "8", MusteriAdi = "Veli", Barkod = "111", UrunAdi = "Çay", Miktar = 1, SepetDurumu = "Sepette", sparisDurumu = "Sipariş Alındı", Tarih = DateTime.Now });
+                    db.SaveChanges();
+                }
+                var s = SiparisAc(f);
+                var liste = Bul<DataGridView>(s, "dataGridView5");
+                Cagir(s, "dataGridView5_CellClick", liste, new DataGridViewCellEventArgs(0, liste.Rows.Cast<DataGridViewRow>().First(r => r.Cells["SiparisNo"].Value == null).Index));
+                Bul<TextBox>(s, "NakitTextBox").Text = "10";
+                Yanitla(() => Bul<Button>(s, "SatisYapButton").PerformClick());
+                using (var db = vt.Server())
+                    Assert.All(db.Sepet.Where(a => a.sparisNo == "SP1").ToList(), a => Assert.Equal("Sipariş Alındı", a.sparisDurumu));
+            });
+        }
+
         /// <summary>Cancel reads the order number by name, also once Siparişi Hazırla lists the customer first.</summary>
         [Fact]
         public void SiparisIptalEdilir()
