@@ -1197,10 +1197,9 @@ public class UrunEkle : Form
 		double fiyat4 = 0.0;
 		if (UrunEkleSatisFiyat2TextBox.Text != "")
 		{
-			// Price 1 is rebuilt by taking the percentage off price 2, not by dividing it back
-			// out. For example, 110 with 10 % gives 99, not 100. Prices 3 and 4 are then derived
-			// from that value.
-			fiyat1 = Convert.ToDouble(UrunEkleSatisFiyat2TextBox.Text) * (1.0 + -1 * Convert.ToInt32(oranlabel2.Text) / 100.0);
+			// Price 1 is rebuilt by dividing the percentage back out of price 2. For example, 110
+			// with 10 % gives 100. Prices 3 and 4 are then derived from that value.
+			fiyat1 = Convert.ToDouble(UrunEkleSatisFiyat2TextBox.Text) / (1.0 + Convert.ToInt32(oranlabel2.Text) / 100.0);
 			fiyat3 = fiyat1 * (1.0 + Convert.ToInt32(oranlabel3.Text) / 100.0);
 			fiyat4 = fiyat1 * (1.0 + Convert.ToInt32(oranlabel4.Text) / 100.0);
 		}
@@ -1388,7 +1387,7 @@ public class UrunEkle : Form
 		double fiyat4 = 0.0;
 		if (UrunEkleSatisFiyat3TextBox.Text != "")
 		{
-			fiyat1 = Convert.ToDouble(UrunEkleSatisFiyat3TextBox.Text) * (1.0 + -1 * Convert.ToInt32(oranlabel3.Text) / 100.0);
+			fiyat1 = Convert.ToDouble(UrunEkleSatisFiyat3TextBox.Text) / (1.0 + Convert.ToInt32(oranlabel3.Text) / 100.0);
 			fiyat2 = fiyat1 * (1.0 + Convert.ToInt32(oranlabel2.Text) / 100.0);
 			fiyat4 = fiyat1 * (1.0 + Convert.ToInt32(oranlabel4.Text) / 100.0);
 		}
@@ -1411,7 +1410,7 @@ public class UrunEkle : Form
 		double fiyat3 = 0.0;
 		if (UrunEkleSatisFiyat4TextBox.Text != "")
 		{
-			fiyat1 = Convert.ToDouble(UrunEkleSatisFiyat4TextBox.Text) * (1.0 + -1 * Convert.ToInt32(oranlabel4.Text) / 100.0);
+			fiyat1 = Convert.ToDouble(UrunEkleSatisFiyat4TextBox.Text) / (1.0 + Convert.ToInt32(oranlabel4.Text) / 100.0);
 			fiyat2 = fiyat1 * (1.0 + Convert.ToInt32(oranlabel2.Text) / 100.0);
 			fiyat3 = fiyat1 * (1.0 + Convert.ToInt32(oranlabel3.Text) / 100.0);
 		}

@@ -615,9 +615,10 @@ namespace telmeTia
                 double sonuc3 = 0;
                 if (UrunEkleSatisFiyat2TextBox.Text != "")
                 {
-                    // Price 1 is price 2 lowered by oranlabel2, for example 110 with 10 gives 99.
+                    // Price 1 is price 2 with the oranlabel2 markup taken back out, for example 110
+                    // with 10 gives 100.
                     // Prices 3 and 4 are raised from that unrounded value, not from price 2.
-                    sonuc = Convert.ToDouble(UrunEkleSatisFiyat2TextBox.Text) * (1 + (((-1) * Convert.ToInt32(oranlabel2.Text)) / 100d));
+                    sonuc = Convert.ToDouble(UrunEkleSatisFiyat2TextBox.Text) / (1 + ((Convert.ToInt32(oranlabel2.Text)) / 100d));
                     sonuc2 = sonuc * (1 + ((Convert.ToInt32(oranlabel3.Text)) / 100d));
                     sonuc3 = sonuc * (1 + ((Convert.ToInt32(oranlabel4.Text)) / 100d));
                 }

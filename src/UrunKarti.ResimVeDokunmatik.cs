@@ -439,11 +439,11 @@ namespace telmeTia
                 double ucret = 0, ucret2 = 0, ucret3 = 0;
                 if (UrunEkleSatisFiyat4TextBox.Text != "")
                 {
-                    // When tier 4 is the base, tier 1 is taken as tier 4 lowered by oranlabel4
-                    // percent. Tiers 2 and 3 are then built up from tier 1. Example: 120 with
-                    // oranlabel4 = 20 gives tier 1 = 96. With oranlabel2 = 10 tier 2 is 105.6,
-                    // rounded to 106.
-                    ucret = Convert.ToDouble(UrunEkleSatisFiyat4TextBox.Text) * (1 + -1 * Convert.ToInt32(oranlabel4.Text) / 100.0);
+                    // When tier 4 is the base, tier 1 is tier 4 with the oranlabel4 markup taken
+                    // back out, the inverse of the tier-1 handler. Tiers 2 and 3 are then built up
+                    // from tier 1. Example: 120 with oranlabel4 = 20 gives tier 1 = 100. With
+                    // oranlabel2 = 10 tier 2 is 110.
+                    ucret = Convert.ToDouble(UrunEkleSatisFiyat4TextBox.Text) / (1 + Convert.ToInt32(oranlabel4.Text) / 100.0);
                     ucret2 = ucret * (1 + Convert.ToInt32(oranlabel2.Text) / 100.0);
                     ucret3 = ucret * (1 + Convert.ToInt32(oranlabel3.Text) / 100.0);
                 }
@@ -473,7 +473,7 @@ namespace telmeTia
                 if (UrunEkleSatisFiyat3TextBox.Text != "")
                 {
                     // The same derivation as with tier 4, but tier 3 is the base tier.
-                    ucret = Convert.ToDouble(UrunEkleSatisFiyat3TextBox.Text) * (1 + -1 * Convert.ToInt32(oranlabel3.Text) / 100.0);
+                    ucret = Convert.ToDouble(UrunEkleSatisFiyat3TextBox.Text) / (1 + Convert.ToInt32(oranlabel3.Text) / 100.0);
                     ucret2 = ucret * (1 + Convert.ToInt32(oranlabel2.Text) / 100.0);
                     ucret4 = ucret * (1 + Convert.ToInt32(oranlabel4.Text) / 100.0);
                 }

@@ -123,7 +123,8 @@ namespace telmeTia.Tests
 
         /// <summary>
         /// With +KDV the save writes the prices and the VAT amount the screen shows (VAT 10, cost 20,
-        /// markup 25 %: 28, tiers 31/34/36 by SatisFiyatButon row 2), though the VAT box then goes back to 20.
+        /// markup 25 %: 28, tiers 31/34/36 by SatisFiyatButon row 2), though the VAT box then goes back to 20;
+        /// a price typed into a base tier other than 1 gives tier 1 back.
         /// </summary>
         [Fact]
         public void UrunEkleArtiKdvIleEkrandakiFiyatlariKaydeder()
@@ -144,6 +145,10 @@ namespace telmeTia.Tests
                     Assert.Equal(new double?[] { 28, 31, 34, 36 }, new[] { urun.SatisFiyati1, urun.SatisFiyati2, urun.SatisFiyati3, urun.SatisFiyati4 });
                     Assert.Equal(new double?[] { 10, 2.8 }, new[] { urun.KdvOrani, urun.KdvTutari });
                 }
+                // Tier 2 as the base: tier 1 is tier 2 with its markup taken back out.
+                Alan<RadioButton>(ekle, "radioButton2").Checked = true;
+                Alan<TextBox>(ekle, "UrunEkleSatisFiyat2TextBox").Text = "110";
+                Assert.Equal(new[] { "100", "120", "130" }, new[] { "UrunEkleSatisFiyat1TextBox", "UrunEkleSatisFiyat3TextBox", "UrunEkleSatisFiyat4TextBox" }.Select(k => Alan<TextBox>(ekle, k).Text));
             });
         }
 
@@ -343,7 +348,7 @@ namespace telmeTia.Tests
         /// <summary>
         /// Price 1 from purchase price and markup under each rounding mode of the card
         /// (islemler.tamsayiyayuvarla, yuvarla90, yuvarla), with and without VAT, and tiers 2-4
-        /// from price 1 by the percentages of SatisFiyatButon row 2 (10, 20, 30).
+        /// from price 1 by the percentages of SatisFiyatButon row 2 (10, 20, 30), and back from tier 4.
         /// </summary>
         [Fact]
         public void FiyatHesabiYuvarlamaVeKademeKurallari()
@@ -369,6 +374,10 @@ namespace telmeTia.Tests
                 Assert.Equal(new[] { "14", "16", "17" }, new[] { kart.UrunEkleSatisFiyat2TextBox.Text, kart.UrunEkleSatisFiyat3TextBox.Text, kart.UrunEkleSatisFiyat4TextBox.Text });
                 Alan<CheckBox>(kart, "artiKDVcheckBox1").Checked = true;
                 Assert.Equal(15, hesapla("Kuruş yok", "25"));
+                // Tier 4 as the base: tier 1 is tier 4 with its markup taken back out, the others follow from it.
+                Alan<RadioButton>(kart, "radioButton4").Checked = true;
+                kart.UrunEkleSatisFiyat4TextBox.Text = "130";
+                Assert.Equal(new[] { "100", "110", "120" }, new[] { kart.UrunEkleSatisFiyat1TextBox.Text, kart.UrunEkleSatisFiyat2TextBox.Text, kart.UrunEkleSatisFiyat3TextBox.Text });
             });
         }
     }
