@@ -29,13 +29,12 @@ namespace telmeTia
                 // The status reads "Server Off" first and changes to "Başarılı" only after Open
                 // succeeds.
                 CalisKontrolEkranaYazdir("", "", "", "", "Server Off");
-                // The server connection is opened explicitly here, so an unreachable server throws
-                // before any section starts. That throw is not caught by the section handlers
-                // below.
-                map.Database.Connection.Open();
+                // The server connection is opened explicitly here. When the server can't be
+                // reached, no section runs and the "not connected" branch below is taken.
+                try { map.Database.Connection.Open(); } catch (Exception) { }
 
                 // Bağlantı durumu kontrolü
-                if (map != null)
+                if (map.Database.Connection.State == ConnectionState.Open)
                 {
                     try
                     {

@@ -352,6 +352,22 @@ namespace telmeTia.Tests
         }
 
         [Fact]
+        public void SunucuAcilamayincaBaglantiYokYazilirSonrakiGecisBeklemez()
+        {
+            Calistir((d, vt) =>
+            {
+                // The server file can't be opened for one pass (a folder stands in its place).
+                File.Move(vt.ServerDosya, vt.ServerDosya + ".yok");
+                Directory.CreateDirectory(vt.ServerDosya);
+                Cagir(d, "UrunlerYereleSaniyedeKayit");
+                Assert.Equal("Server Bağlı değil", ((Form1)Application.OpenForms["Form1"]).internetLabel.Text);
+                Assert.True(Alan<bool>(d, "Start"));
+                Directory.Delete(vt.ServerDosya);
+                File.Move(vt.ServerDosya + ".yok", vt.ServerDosya);
+            });
+        }
+
+        [Fact]
         public void YerelKuyrukAyniBarkoddaTikanmaz()
         {
             Calistir((d, vt) =>
