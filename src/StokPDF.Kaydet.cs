@@ -179,11 +179,13 @@ namespace telmeTia
                                         // In branch mode, the barcode is mapped again through the
                                         // server's auxiliary table after the local product lookup.
                                         // The report rows and any new product use this mapped
-                                        // code.
+                                        // code, and a product the local lookup missed is looked up
+                                        // again under it.
                                         if (context.YardimciBarkod.Any(a => a.YBarkod == barkod))
                                         {
                                             yb = context.YardimciBarkod.Where(a => a.YBarkod == barkod).FirstOrDefault();
                                             barkod = yb.KontakBarkod;
+                                            if (_uruntanim == null) _uruntanim = istocdbcon.Urunler.Where(a => a.UrunBarkod == barkod).FirstOrDefault();
                                         }
                                     }
                                     if (_uruntanim != null)

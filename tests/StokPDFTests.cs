@@ -368,6 +368,28 @@ namespace telmeTia.Tests
             });
         }
 
+        /// <summary>In branch mode, KAHVE's barcode is on the server an aux barcode of ŞEKER: its row adds to ŞEKER.</summary>
+        [Fact]
+        public void BaskaSubeKaydindaSunucuYardimciBarkoduAnaUruneYazilir()
+        {
+            Calistir((f, f1, vt, mesaj) =>
+            {
+                ExcelAktar(f, vt);
+                K<TextBox>(f, "SubeNoTextBox").Text = "2";
+                K<CheckBox>(f, "BasKaSubeCheckBox").Checked = true;
+                Kaydet(f);
+                using (var db = vt.Yerel())
+                    Assert.Equal(14, db.Urunler.Single(x => x.UrunBarkod == "8690000000028").StokMiktari);
+            }, vt =>
+            {
+                using (var db = vt.Server())
+                {
+                    db.YardimciBarkod.Add(new YardimciBarkod { YBarkod = "8690000000035", KontakBarkod = "8690000000028" });
+                    db.SaveChanges();
+                }
+            });
+        }
+
         [Fact]
         public void AyniFiseEklenenListeGideriYeniToplamOlur()
         {
