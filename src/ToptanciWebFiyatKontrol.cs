@@ -1018,6 +1018,10 @@ namespace telmeTia
                                     Console.WriteLine(fiyat);
 
                                     double FiyatDonusturulen;
+                                    // A price that can't be read, or a product missing here, goes
+                                    // on to step 6.
+                                    islemTamam6 = 1;
+                                    islemAdimi = 6;
                                     // Fiyat değerini düzgün şekilde çözümleyin
                                     if (double.TryParse(fiyat, NumberStyles.Number, new CultureInfo("tr-TR"), out FiyatDonusturulen))
                                     {
@@ -1088,15 +1092,15 @@ namespace telmeTia
                                                     this.Close();
                                                 }
                                             }
-                                            // All paths end the loop through devamEt below. Close
+                                            // All paths end the loop through devamEt here. Close
                                             // is only a request here, so the step still runs to
                                             // its end.
                                             fiyat = "0";
                                             FiyatDonusturulen = 0;
                                             this.Close();
+                                            devamEt = false;
                                         }
                                     }
-                                    devamEt = false;
                                 }
                                 break;
 
@@ -1129,6 +1133,9 @@ namespace telmeTia
                                                 else { yFiyat = 0.1; this.Close(); }
                                             }
                                         }
+                                        // A product missing here has nothing to estimate from, so
+                                        // the caller gets 0 at once.
+                                        else { this.Close(); }
                                         Console.WriteLine("oran ile hesap : "+ yFiyat.ToString());
                                         devamEt = false;
                                     }
