@@ -1010,8 +1010,8 @@ namespace telmeTia
                                 if (islemTamam5 == 1)
                                 {
                                     // Keeps the first non-empty line. A text with no lines left
-                                    // throws here.
-                                    fiyat = fiyat.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries)[0];
+                                    // becomes empty and is not read as a price.
+                                    fiyat = fiyat.Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
                                     // Strips currency signs and letters and keeps digits, ',' and
                                     // '.'. "1.234,56 TL" becomes "1.234,56".
                                     fiyat = System.Text.RegularExpressions.Regex.Replace(fiyat, @"[^0-9,\.]", "").Trim();
