@@ -1447,7 +1447,7 @@ public class UrunEkle : Form
 						prinovikDBEntities.SaveChanges();
 					}
 					SatisFiyatButon satisFiyatButon2 = drasatro_prinovikDBEntities.SatisFiyatButon.Where((SatisFiyatButon a) => a.Id == 2).SingleOrDefault();
-					if (satisFiyatButon != null)
+					if (satisFiyatButon2 != null)
 					{
 						if (!indirimcheckBox.Checked)
 						{
