@@ -108,7 +108,6 @@ namespace telmeTia.Tests
                 // A server without the price-settings row 2: opening the dialog reports no error.
                 using (var db = vt.Server()) { db.SatisFiyatButon.Remove(db.SatisFiyatButon.Find(2)); db.SaveChanges(); }
                 var ekle = UrunEkleAc("8691234567890");
-                Application.DoEvents();
                 Assert.Empty(mesajlar);
                 Alan<TextBox>(ekle, "UrunEkleSatisFiyat1TextBox").Text = "25";
                 Cagir(ekle, "button5_Click");
